@@ -1,0 +1,31 @@
+using DevExpress.Mvvm;
+using PMSTBZiXinBiao.Data;
+
+namespace PMSTBZiXinBiao.ViewModel
+{
+    /// <summary>
+    /// BiddingPerformanceInformationViewModel6.xaml 的视图模型
+    /// 投标类似工程业绩信息（查阅、其他方式接受）
+    /// </summary>
+    public class BiddingPerformanceInformationViewModel6 : ViewModelBase
+    {
+        #region 命令
+
+        #endregion
+        #region 属性
+
+        #endregion
+
+        #region 构造函数
+        /// <summary>
+        /// 构造函数
+        /// </summary>
+        /// <param name="TreeNode">工具箱节点</param>
+        ///<param name="accessToken">访问令牌</param>
+        public BiddingPerformanceInformationViewModel6(TreeNode treeNode,string accessToken)
+        {
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Reflection;
+using log4net;
+using PMSFramework.Core;
+using PMSFramework.Service;
+using PMSPlatFrameWork.forms;
+using PMSPlatFrameWork.ui;
+using ServiceContract.drarolia;
+using ServiceContract.drarolia.Public;
+using ServiceContract.drarolia.zb;
+using ServiceContract.drarolia.zb.Template;
+using ServiceContract.drarolia.Consts;
+using ServiceContract.drarolia.system;
+using ServiceContract.drarolia.system.User;
+
+namespace PMSZBService  
+{
+    public class BundleActivator : IBundleActivator
+    {
+        public static readonly ILog Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
+
+        public static IBundleContext BundleContext;
+
+        public static IPlatformModuleService GetModuleSvr()
+        {
+            IServiceReference serviceReference = BundleContext.GetServiceReference<IPlatformModuleService>();
+            IPlatformModuleService platformModuleService = BundleContext.GetService<IPlatformModuleService>(serviceReference);
+            return platformModuleService;
+        }
+         public static ITemplateService GetTemplateService()
+            {
+                IServiceReference serviceReference = BundleContext.GetServiceReference<ITemplateService>();
+                ITemplateService templateService = BundleContext.GetService<ITemplateService>(serviceReference);
+            return templateService;
+            
+        }
+        public void Start(IBundleContext context)
+        {
+            BundleContext = context;
+            BundleContext.RegisterService<IZbDataContextBuilder>(new DataContextService(), (IDictionary<string, object>)null);
+            BundleContext.RegisterService<IZbConsleBuilder>(new ConsoleBuilderService(), (IDictionary<string, object>)null);
+        }
+
+        public void Stop(IBundleContext context)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace EvdeVex
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Handler for AfterLoadOcx; kept hidden from COM.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _DHNCAPdfOcxEvents_AfterLoadOcxEventHandler();
+}

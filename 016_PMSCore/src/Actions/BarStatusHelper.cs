@@ -1,0 +1,26 @@
+using System;
+using System.Windows;
+using PMSPlatFrameWork.ui;
+using ServiceContract.drarolia.Public;
+
+namespace PMSCore.Actions
+{
+    class BarStatusHelper
+    {
+        static IWorkBench _ben;
+       
+        /// <summary>
+        /// Fetches the active workbench on each call and refreshes its command bar on the window's
+        /// UI thread. Invoke waits until that finishes.
+        /// </summary>
+        public static void UpdateBarButtonsStatus()
+        {
+            _ben = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
+            // If the workbench is not a Window, nothing is refreshed.
+            Window window = _ben as Window;
+            window?.Dispatcher.Invoke(new Action(() =>{
+            _ben.CommandBar.UpdateStatus();
+            }));           
+        }
+    }
+}

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using ServiceContract.drarolia.Check.Enties;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
+
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleSpecial.ChiZhouTb
+{
+    public class CheckClSbresponse : CheckBaseCode
+    {
+        public List<JgType> ZbClzgList { get; set; }
+        public List<JgType> TbClzgList { get; set; }
+        public List<InpatientFbfxSubRecord> TbsubrcjList { get; set; }
+        public override void InitData()
+        {
+            base.InitData();
+            // Bz is compared without a null check, so a row with null Bz throws here.
+            ZbClzgList = SqliteZbQdDbHelper?.DataListFromTable<JgType>()
+                ?.Where(tt => tt.Bz.Equals("unit_clzg"))
+                .ToList();
+
+            TbClzgList = SqliteDbHelper?.DataListFromTable<JgType>()
+                ?.Where(tt => tt.Bz.Equals("unit_clzg"))
+                .ToList();
+            TbsubrcjList = SqliteDbHelper?.DataListFromTable<InpatientFbfxSubRecord>()
+                ?.ToList();
+        }
+
+        public virtual void DoCaluEx(List<CheckResultData> lst)
+        {
+            // Every tender-list provisional material must appear in the tender file with the same
+            // unit project, code, name, spec, unit and price; any field mismatch reports it as
+            // unanswered.
+            foreach (var item in ZbClzgList)
+            {
+                var r = TbClzgList?.Find(a => a.Mid.Equals(item.Mid) && a.Pid.Equals(item.Pid) && a.Ss.Equals(item.Ss) &&
+                                              a.N.Equals(item.N) && a.S.Equals(item.S) && a.U.Equals(item.U) &&
+                                              a.Up.Equals(item.Up));
+                if (r ==null)
+                {
+                    var t = new CheckResultData()
+                    {
+                        CheckName = GetCheckName(item.Mid, item.Pid),
+                        CheckDesc = "暂定价材料响应",
+                        Code = item.C,
+                        Name = item.N,
+                        TendValue = string.Empty,
+                        StdValue = string.Empty,
+                    };
+                    lst.Add(t);
+                }
+            }
+            // The second pass checks that each provisional material in the tender file also
+            // appears in the labour, material and machine summary.
+            if (TbClzgList !=null)
+            {
+                foreach (var item in TbClzgList)
+                {
+                    var t = TbsubrcjList?.Find(a => item.C.Equals(a.I.ToString()) && a.C.Equals(item.Ss) && a.N.Equals(item.N) && a.S.Equals(item.S) && a.U.Equals(item.U) && a.Up.Equals(item.Up) && a.A.Equals(item.A));
+                    if (t == null)
+                    {
+                        var r = new CheckResultData
+                        {
+                            CheckName = GetCheckName(item.Mid, item.Pid),
+                            CheckDesc = "人材机汇总表未找到暂定价材料",
+                            Code = item.C,
+                            Name = item.N,
+                            TendValue = string.Empty,
+                            StdValue = string.Empty
+                        };
+                        lst.Add(r);
+                    }
+                   
+                }
+            }
+        }
+
+        public override void DoCalu()
+        {
+            var resultLst = new List<CheckResultData>();
+            // InitData must run first; ZbClzgList is iterated without a null check.
+            InitData();
+
+            DoCaluEx(resultLst);
+            CheckResultData.Add("default", resultLst);
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Ext;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
+using ServiceContract.drarolia.Check.Enties;
+using System.Collections.Generic;
+using Label = DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels.Label;
+using System.Linq;
+using System;
+
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleSpecial.ChiZhouTb
+{
+    /// <summary>
+    /// 总报价就是按总计价计算的报价值
+    /// </summary>
+    public class CheckTbSum:CheckBaseCode
+    {
+      public override void  DoCalu()
+      {
+            InitData();
+            List<CheckResultData> lst = new List<CheckResultData>();
+            /*查询总计价、总报价总计*/
+            List<BpMonomial> linq = SqliteDbHelper.DataListFromTable<BpMonomial>().ToList();
+            // Find returns null if no row is marked "Prj_BidderPrice", and label.N would then
+            // throw; the row is taken from OInfoList after InitData.
+            var label = OInfoList.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("Prj_BidderPrice"));
+            double priceSum = 0;
+            foreach (var checkInterim in linq)
+            {
+                // Every row of the table is summed, and an unparsable Price adds zero.
+                priceSum += ToDoubleOrZero(checkInterim.Price);
+            } 
+            
+            if ((Math.Abs(priceSum - Convert.ToDouble(label.N)) > DoubleRange))
+            {
+                CheckResultData cr = new CheckResultData { CheckName = "总报价", CheckDesc = CheckDesc };
+                cr.Code = string.Empty;
+              cr.Name = string.Empty;
+                // The bid total is reported as stored, while the computed sum is formatted with
+                // the invariant culture.
+                cr.TendValue = label.N;
+                cr.StdValue = priceSum.ToString("G", System.Globalization.CultureInfo.InvariantCulture);
+                lst.Add(cr);
+            }
+            CheckResultData.Add("default", lst);
+        }
+       
+      
+    }
+}

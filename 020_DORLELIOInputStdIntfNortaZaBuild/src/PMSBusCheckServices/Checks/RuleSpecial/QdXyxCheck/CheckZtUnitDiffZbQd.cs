@@ -1,0 +1,40 @@
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
+using ServiceContract.drarolia.Check.Enties;
+
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpecial.QdXyxCheck
+{
+    public class CheckZtUnitDiffZbQd : CheckZtQdDiffZbQd
+    {
+        public CheckZtUnitDiffZbQd()
+        {
+        }
+        /// <summary>
+        /// Both sides expose the unit, so the reported bid and tender values are the same field.
+        /// </summary>
+        public override string CaluValue(object obj)
+        {
+            if (obj as OtecRecord is OtecRecord td)
+                return td.U;
+            return string.Empty;
+        }
+        public override string TendValue(object obj)
+        {
+            if (obj as OtecRecord is OtecRecord td)
+                return td.U;
+            return string.Empty;
+        }
+        public override bool CheckInfo(object obj1, object obj2)
+        {
+            // Anything other than a bill item counts as matching. The second argument is cast
+            // without a check, so it must be a bill item too, and a null unit on either side
+            // throws.
+            if (obj1 as OtecRecord is OtecRecord td)
+            {
+                var td2 = (OtecRecord)obj2;
+                return td.U.ToString() == td2.U.ToString();
+            }
+            return true;
+        }
+    }
+}
