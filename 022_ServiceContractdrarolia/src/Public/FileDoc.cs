@@ -6,7 +6,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using Newtonsoft.Json;
 using PMSFramework.Core;
 using ServiceContract.drarolia.Consts;
@@ -336,7 +336,7 @@ namespace ServiceContract.drarolia.Public
                 fs.Position = 0;
                 while ((nSize = fs.Read(buffer, 0, buffer.Length)) > 0)
                 {
-                    crc32Alg.Update(buffer, 0, nSize);
+                    crc32Alg.Update(new ArraySegment<byte>(buffer, 0, nSize));
                 }
 
                 uint iChecksum = (uint)(crc32Alg.Value);

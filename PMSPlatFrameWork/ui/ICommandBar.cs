@@ -1,0 +1,13 @@
+namespace PMSPlatFrameWork.ui
+{
+    /// <summary>
+    /// A workbench's toolbar.
+    /// </summary>
+    public interface ICommandBar
+    {
+        /// <summary>
+        /// Runs every button's update handler and enables the buttons accordingly.
+        /// </summary>
+        void UpdateStatus();
+    }
+}
