@@ -12,7 +12,6 @@ using PMSPlatFrameWork.ui.defaultview;
 using PMSCore.View;
 using PMSCore.Actions;
 using PMSCore.Properties;
-using PMSPlatFrameWork.ui.strings;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.tb;

@@ -4,7 +4,6 @@ using PMSFramework.Core;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Public;
-using PMSPlatFrameWork.ui.strings;
 using PMSCore.Actions;
 using PMSPlatFrameWork.ui.defaultview;
 
