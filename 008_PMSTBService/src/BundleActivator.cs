@@ -1,7 +1,6 @@
 using System.Reflection;
 using System.Windows;
 using log4net;
-using PMSCommonApi.CA;
 using PMSFramework.Core;
 using PMSFramework.Service;
 using PMSPlatFrameWork.ui;

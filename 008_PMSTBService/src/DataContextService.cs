@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Windows;
 using log4net;
-using PMSCommonApi.CA;
 using PMSFramework.Service;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Consts;
@@ -228,7 +227,7 @@ namespace PMSTBService
             }
         }
 
-        public PackFileType GetFileType(string filename)
+        public FileType GetFileType(string filename)
         {
             return TbDataContextHelper.GetFileType(filename);
         }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Reflection;
 using System.Threading.Tasks;
 using log4net;
-using PMSCommonApi.CA;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.tb;
@@ -289,7 +288,7 @@ namespace PMSTBService
                     fileHead.token_v1 = FileDoc.CodeBytes(sourceToken, 39);
                     fileHead.FileMajorVer_v1 = 1;//投标文件
                     fileHead.FileMinorVer_v1 = 0;
-                    fileHead.FileType_v1 = (int)PackFileType.TbDoc;
+                    fileHead.FileType_v1 = (int)FileType.TbDoc;
                     fileHead.PrjGuid_v3 = FileDoc.CodeBytes(tbDataContext.Configuration.PrjGuid,39);
                     fileHead.PrjVersion_v3 = FileDoc.CodeBytes(tbDataContext.Configuration.Version,11);
                     fileHead.JM_Class_v2 = FileDoc.CodeBytes(caToken, 21);
@@ -352,7 +351,7 @@ namespace PMSTBService
             return true;
         }
 
-        public static PackFileType GetFileType(string file)
+        public static FileType GetFileType(string file)
         {
             return FileDoc.GetFileFileType(file);
         }

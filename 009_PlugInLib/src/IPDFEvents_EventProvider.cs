@@ -10,7 +10,7 @@ namespace PlugInLib
 	/// added handler gets its own sink and its own Advise call, so one event source may hold many
 	/// advisory connections.
 	/// </summary>
-	internal sealed class IPDFEvents_EventProvider : IPDFEvents_Event, IDisposable
+	internal sealed partial class IPDFEvents_EventProvider : IPDFEvents_Event, IDisposable
 	{
 		private IConnectionPointContainer m_ConnectionPointContainer;
 		private ArrayList m_aEventSinkHelpers;

@@ -3,15 +3,12 @@ using System.Reflection;
 using log4net;
 using PMSFramework.Core;
 using PMSFramework.Service;
-using PMSPlatFrameWork.forms;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Template;
 using ServiceContract.drarolia.Consts;
-using ServiceContract.drarolia.system;
-using ServiceContract.drarolia.system.User;
 
 namespace PMSZBService  
 {

@@ -7,7 +7,6 @@ using System.Text;
 using PMZip;
 using log4net;
 using PMSFramework.Core;
-using PMSPlatFrameWork.forms;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.Public;

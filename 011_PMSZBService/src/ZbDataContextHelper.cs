@@ -4,7 +4,6 @@ using WPF.PMSUI.WaitControl;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.Consts;
-using PMSPlatFrameWork.forms;
 using PMSZBService;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.CustomSingInformation;
@@ -260,9 +259,9 @@ namespace PMSZBService
             }
         }
 
-        public static bool OpenProject(IZbDataContext zbDataContext, PackFileType packFileType)
+        public static bool OpenProject(IZbDataContext zbDataContext, FileType packFileType)
         {
-            if (packFileType == PackFileType.Pmkzj)
+            if (packFileType == FileType.Pmkzj)
             {
                 var result5 = PMZip.PmZipUtils.UnZipPm(zbDataContext.FileName, zbDataContext.TemporaryPath + "\\", "");
                 if (result5 == false)
@@ -298,7 +297,7 @@ namespace PMSZBService
             return true;
         }
 
-        public static PackFileType GetFileType(string file)
+        public static FileType GetFileType(string file)
         {
             Log.Info("file:" + file);
             return FileDoc.GetFileFileType(file);

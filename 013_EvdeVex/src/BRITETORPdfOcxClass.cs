@@ -365,5 +365,10 @@ namespace EvdeVex {
         [MethodImplAttribute(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispIdAttribute(60)]
         public virtual extern int verifyCert([MarshalAs(UnmanagedType.BStr)] [InAttribute()] string bstrCert);
+        
+        public virtual extern event _DHNCAPdfOcxEvents_AfterSignPdfEventHandler AfterSignPdf;
+        public virtual extern event _DHNCAPdfOcxEvents_AfterSavePdfEventHandler AfterSavePdf;
+        public virtual extern event _DHNCAPdfOcxEvents_AfterDeleteSignatureEventHandler AfterDeleteSignature;
+        public virtual extern event _DHNCAPdfOcxEvents_AfterLoadOcxEventHandler AfterLoadOcx;
     }
 }

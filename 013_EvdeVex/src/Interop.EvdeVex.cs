@@ -302,12 +302,10 @@ namespace EvdeVex
         }
 
         /// <summary>
-        /// Dispose runs the finalization logic directly and then suppresses the finalizer, so that
-        /// cleanup runs only once.
+        /// Dispose only suppresses the finalizer; the provider has no finalization logic of its own.
         /// </summary>
         public void Dispose()
         {
-            Finalize();
             GC.SuppressFinalize(this);
         }
     }

@@ -2,7 +2,6 @@ using System;
 using PMSFramework.Core;
 using PMSFramework.Service;
 using PMSPlatFrameWork.ui;
-using PMSPlatFrameWork.ui.container;
 
 namespace PDFReader.PelviVel
 {

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using AxPlugInLib;
 using PlugInLib;
-using PMSFramework.View;
 using System.Text.RegularExpressions;
 
 namespace PDFReader.PelviVel

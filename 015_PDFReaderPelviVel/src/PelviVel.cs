@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using PMSCommonApi.PDF;
-using PMSFramework.View;
 using PMSPlatFrameWork.ui;
-using PMSPlatFrameWork.ui.container;
 using PMSPlatFrameWork.ui.defaultview;
 using System.Xml;
 

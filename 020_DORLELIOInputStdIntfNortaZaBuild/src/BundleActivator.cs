@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Impl;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.Service;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.Views;
-using DORLELIO.InputStdIntfNortaZaBuild.View.Build.Sys;
-using DORLELIOFramework.Core;
-using DORLELIOFramework.Service;
-using FastReport;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.Service;
+using PMSFramework.Core;
+using PMSFramework.Service;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
@@ -15,21 +12,11 @@ using System.Xml.Serialization;
 using System.Reflection;
 using log4net;
 using DORLELIO.InputStdIntfNortaZaBuild.PmFileReader;
-using DORLELIO.InputStdIntfNortaZaBuild.View;
-using DORLELIO.InputStdIntfNortaZaBuild.View.Build;
-using DORLELIO.InputStdIntfNortaZaBuild.ViewModel;
-using DORLELIO.InputStdIntfNortaZaBuild.ViewModel.Build;
-using DORLELIO.InputStdIntfNortaZaBuild.ViewModel.Build.Sys;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOPlugins.MenuFactorys;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOPlugins.Menus;
-using DORLELIO.InputStdIntfNortaZaBuild.BasicTreeView;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Check.Enties;
 using ServiceContract.drarolia.Check;
-using ServiceContract.drarolia.Public.EditorHelper;
 using DORLELIO.InputStdIntfNortaZaBuild.Report;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOControls;
 namespace DORLELIO.InputStdIntfNortaZaBuild
 {
     public class BundleActivator : IBundleActivator

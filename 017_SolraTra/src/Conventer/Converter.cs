@@ -5,8 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Input;
-using DevExpress.Xpf.Core;
-using PMSPlatFrameWork;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.zb.Review;
 using SolraTra.ViewModel;
@@ -285,7 +283,7 @@ namespace SolraTra.Conventer
                 // Throws when the item is neither Parameter nor ZbReviewContent, or when Tokenref
                 // is null.
                 var data = item as ZbReviewContent;
-                if (data.Tokenref.Equals(Consts.PmsConsts.Jsbdef))
+                if (data.Tokenref.Equals(ServiceContract.drarolia.Consts.PmsConsts.Jsbdef))
                 {
                     return element?.FindResource("CellTemplateStringFour") as DataTemplate;
                 }

@@ -1,5 +1,3 @@
-using PMSFramework.BLL;
-using ServiceContract.Interface;
 
 namespace SolraTra.Template
 {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.Xpf.Editors;
 using DevExpress.Xpf.Grid;
-using DevExpress.Xpf.Grid.LookUp;
 using PMSCommonApi.System;
 using PMSPlatFrameWork.ui;
 using SolraTra.Reviews;

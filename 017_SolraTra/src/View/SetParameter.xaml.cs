@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
-using DevExpress.Mvvm.UI.ViewInjection;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia.zb.Review;
 using WPF.PMSUI.views;

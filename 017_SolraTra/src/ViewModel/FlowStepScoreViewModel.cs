@@ -5,7 +5,6 @@ using SolraTra.FlowXml;
 using SolraTra.Operation;
 using SolraTra.Reviews;
 using SolraTra.View;
-using PMSFramework.common.ViewModel;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Review;

@@ -17,6 +17,8 @@ using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Review;
+using Add = ServiceContract.drarolia.zb.Review.Add;
+using SolraTra.Operation;
 using WPF.PMSUI.Common;
 
 namespace SolraTra.ViewModel

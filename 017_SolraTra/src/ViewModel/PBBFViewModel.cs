@@ -1,4 +1,5 @@
 using DevExpress.Mvvm;
+using DevExpress.Mvvm.Native;
 using SolraTra.Common;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia;
@@ -6,6 +7,7 @@ using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Review;
+using SolraTra.Operation;
 using System;
 using System.Collections.ObjectModel;
 

@@ -4,6 +4,7 @@ using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Review;
+using Add = ServiceContract.drarolia.zb.Review.Add;
 using System.Collections.Generic;
 
 namespace SolraTra.ViewModel

@@ -1,10 +1,13 @@
 using DevExpress.Mvvm;
+using DevExpress.Mvvm.Native;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb;
 using ServiceContract.drarolia.zb.Review;
+using Add = ServiceContract.drarolia.zb.Review.Add;
+using SolraTra.Operation;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -75,16 +75,26 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             // application, no message is shown.
             if (!System.IO.File.Exists(path))
             {
-                System.Windows.Application.Current?.Dispatcher?.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                {
-                    BZMessageBoxEx.Error("变量表不存在，请联系客服处理！");
-                }));
+                ShowError("变量表不存在，请联系客服处理！");
             }
             else
             {
                 PmsIndexs _wholeProjetVar = DzpbVarHelper.LoadWholeProject(path);
                 _dzpbVarHelper = new DzpbVarChangeHelper(_wholeProjetVar);
             }
+        }
+
+        /// <summary>
+        /// Posts the error box to the UI dispatcher at background priority without blocking the
+        /// caller; with no WPF application no message is shown. Kept in its own method so the
+        /// import itself compiles and runs where no WPF is loaded.
+        /// </summary>
+        private static void ShowError(string message)
+        {
+            System.Windows.Application.Current?.Dispatcher?.BeginInvoke(DispatcherPriority.Background, new Action(() =>
+            {
+                BZMessageBoxEx.Error(message);
+            }));
         }
 
         /// <summary>
@@ -198,7 +208,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 // id
                 _pmDatabase.oinfo.Id = _pmDatabase.oinfo.GenerateId();
                 //编码
-                _pmDatabase.oinfo.C = ppi.Name;
+                _pmDatabase.oinfo.Code = ppi.Name;
                 //匹配编码 关联数据
                 string mark = _dzpbVarHelper.GetDzpbVarByFeeName(_dzpbVarHelper.ZtVarConfig.Info, ppi.Name);
                 if (!string.IsNullOrEmpty(mark))
@@ -206,13 +216,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                     _pmDatabase.oinfo.Mark = mark;
                 }
                 //专业类型
-                _pmDatabase.oinfo.Loc = 13;
+                _pmDatabase.oinfo.Location = 13;
                 //内容
                 object oTemp = ppi.GetValue(_project.建设项目信息表, null);
                 // A null value leaves N unset. An enum value is stored by its XmlEnum name rather
                 // than its numeric value, so it matches the text in the source file.
                 if (oTemp != null)
-                    _pmDatabase.oinfo.N = oTemp.GetType().IsEnum ? EnumHelper.GetXmlEnumAttribute(oTemp as Enum) : Convert.ToString(oTemp);
+                    _pmDatabase.oinfo.Name = oTemp.GetType().IsEnum ? EnumHelper.GetXmlEnumAttribute(oTemp as Enum) : Convert.ToString(oTemp);
 
                 _pmDatabase.oinfo.Save();
             }
@@ -246,7 +256,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 // id
                 _pmDatabase.oinfo.Id = _pmDatabase.oinfo.GenerateId();
                 //编码
-                _pmDatabase.oinfo.C = ppi.Name;
+                _pmDatabase.oinfo.Code = ppi.Name;
                 //匹配编码 关联数据
                 string mark = _dzpbVarHelper.GetDzpbVarByFeeName(_dzpbVarHelper.ZtVarConfig.Info, ppi.Name);
                 if ( !string.IsNullOrEmpty(mark) )
@@ -254,11 +264,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                     _pmDatabase.oinfo.Mark = mark;
                 }
                 //专业类型
-                _pmDatabase.oinfo.Loc = 13;
+                _pmDatabase.oinfo.Location = 13;
                 //内容
                 object oTemp = ppi.GetValue(obj, null);
                 if ( oTemp != null )
-                    _pmDatabase.oinfo.N = oTemp.GetType().IsEnum ? EnumHelper.GetXmlEnumAttribute(oTemp as Enum) : Convert.ToString(oTemp);
+                    _pmDatabase.oinfo.Name = oTemp.GetType().IsEnum ? EnumHelper.GetXmlEnumAttribute(oTemp as Enum) : Convert.ToString(oTemp);
 
                 _pmDatabase.oinfo.Save();
             }
@@ -308,10 +318,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 // Two records with the same ID abort the import before any unit is written.
                 if ( _resourcesDictionary.ContainsKey(gljTemp.人材机ID) )
                 {
-                    System.Windows.Application.Current?.Dispatcher?.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                    {
-                        BZMessageBoxEx.Error("导入失败，存在重复人材机记录！");
-                    }));
+                    ShowError("导入失败，存在重复人材机记录！");
                     _isRepeatGjl = false;
                     return false;
                 }
@@ -703,10 +710,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             {
                 // Any exception while filling or saving the row is reported, and the overall
                 // result is marked as failed. The import then continues.
-                System.Windows.Application.Current?.Dispatcher?.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                {
-                    BZMessageBoxEx.Error($"人材机汇总表不存在该资源{sub.人材机ID}");
-                }));
+                ShowError($"人材机汇总表不存在该资源{sub.人材机ID}");
                 BundleActivator.Log.Error($"人材机汇总表不存在该资源{sub.人材机ID}:{ex}");
                 returnbool = false;
             }
@@ -938,10 +942,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             }
             catch ( Exception ex )
             {
-                System.Windows.Application.Current?.Dispatcher?.BeginInvoke(DispatcherPriority.Background, new Action(() =>
-                {
-                    BZMessageBoxEx.Error($"人材机汇总表不存在该资源{sub.人材机ID}");
-                }));
+                ShowError($"人材机汇总表不存在该资源{sub.人材机ID}");
                 BundleActivator.Log.Error($"人材机汇总表不存在该资源{sub.人材机ID}:{ex}");
                 returnbool = false;
             }

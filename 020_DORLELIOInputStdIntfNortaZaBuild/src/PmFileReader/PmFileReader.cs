@@ -8,7 +8,6 @@ using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia.InputNortaZa.Build.Data;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.Consts;
-using ServiceContract.drarolia.SummaryPropertyView;
 using ServiceContract.drarolia.tb;
 using ServiceContract.drarolia.zb;
 using WPF.PMSUI.views;

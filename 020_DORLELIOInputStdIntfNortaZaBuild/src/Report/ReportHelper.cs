@@ -8,17 +8,13 @@ using System.Text;
 using FastReport;
 using FastReport.Export.Pdf;
 using PMSPDFHelperByITextSharp;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties;
 using DORLELIO.InputStdIntfNortaZaBuild.Report.Data;
 using ServiceContract.drarolia.InputNortaZa.Build.Data;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.Consts;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbEasyModels;
 using System.ComponentModel;
 using WPF.PMSUI.WaitControl;
 using System.Windows;
-using DORLELIOFramework.Service;
 namespace DORLELIO.InputStdIntfNortaZaBuild.Report
 {
     public class ReportHelper
@@ -77,7 +73,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
             DataTree = new VarRoot();
 
             // Requires BundleActivator.Start to have run, otherwise BundleContext is null here.
-            DORLELIOFramework.Service.IServiceReference reference = BundleActivator.BundleContext.GetServiceReference<ServiceContract.drarolia.InputNortaZa.Build.Data.IInputStdIntfNortaZaBuild>();
+            PMSFramework.Service.IServiceReference reference = BundleActivator.BundleContext.GetServiceReference<ServiceContract.drarolia.InputNortaZa.Build.Data.IInputStdIntfNortaZaBuild>();
             service = BundleActivator.BundleContext.GetService<ServiceContract.drarolia.InputNortaZa.Build.Data.IInputStdIntfNortaZaBuild>(reference);
             _bgWorker = new BackgroundWorker();
             _bgWorker.WorkerReportsProgress = true;
@@ -227,7 +223,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                 _pdfNumber++;
 
 
-                mark.FilePath = Path.Combine(AppHelper.AppTempCopeDirByReport, _pdfNumber.ToString() + DorlelioConsts.ExtPdf);
+                mark.FilePath = Path.Combine(AppHelper.AppTempCopeDirByReport, _pdfNumber.ToString() + PmsConsts.ExtPdf);
                 _fastReport.Export(_pdf, mark.FilePath);
                 _pdfList.Add(mark.FilePath);
                 // Forces collection after each export to keep memory down across many sequential
@@ -289,11 +285,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
         {
             try
             {
-                _varRoot = ReportConfigHelper.LoadReportConfig(Path.Combine(_reportPath, DorlelioConsts.ReportConfig));
+                _varRoot = ReportConfigHelper.LoadReportConfig(Path.Combine(_reportPath, PmsConsts.ReportConfig));
             }
             catch (Exception e)
             {
-                BundleActivator.Log.Error($"序列化XML失败，XML路径:{Path.Combine(_reportPath, DorlelioConsts.ReportConfig)},Message:{e}");
+                BundleActivator.Log.Error($"序列化XML失败，XML路径:{Path.Combine(_reportPath, PmsConsts.ReportConfig)},Message:{e}");
                 return false;
             }
             if (_varRoot != null)

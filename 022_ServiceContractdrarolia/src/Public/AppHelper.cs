@@ -20,7 +20,7 @@ namespace ServiceContract.drarolia.Public
         /// <summary>
         /// 程序目录（以分隔符结尾）
         /// </summary>
-        public static string AppDir => AppDomain.CurrentDomain.BaseDirectory;
+        public static string AppDir => AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
 
         /// <summary>
         /// 临时目录，启动时清空

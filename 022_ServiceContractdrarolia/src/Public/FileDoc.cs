@@ -300,9 +300,9 @@ namespace ServiceContract.drarolia.Public
                 string str = DESEncrypt.DesEncryptHex(_bidder);
                 byte[] biddertoken = Encoding.Default.GetBytes(str);
 
+                _fileHead.BidderInfo_v3.Position = _fileHead.SignInfo_v1.Position + _fileHead.SignInfo_v1.Size;
                 if(_bidder.Length >0)
                 {
-                    _fileHead.BidderInfo_v3.Position = _fileHead.SignInfo_v1.Position + _fileHead.SignInfo_v1.Size;
                     _fileHead.BidderInfo_v3.Size = biddertoken.Length;
                 }
 

@@ -8,7 +8,7 @@ namespace ServiceContract.drarolia.Public
         /// <summary>
         /// 枚举值的整数文本，如 AtDummy → "4"
         /// </summary>
-        public static string EnumToIntStr(Enum value)
+        public static string EnumToIntStr(this Enum value)
         {
             return Convert.ToInt32(value).ToString(CultureInfo.InvariantCulture);
         }

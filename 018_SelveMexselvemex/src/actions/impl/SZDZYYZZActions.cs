@@ -1,6 +1,6 @@
 using SelveMex.selvemex.bean;
 using SelveMex.selvemex.dzyyzz.service;
-using Calletro.Json;
+using Newtonsoft.Json;
 using System.Collections.Generic;
 
 namespace SelveMex.selvemex.actions.impl

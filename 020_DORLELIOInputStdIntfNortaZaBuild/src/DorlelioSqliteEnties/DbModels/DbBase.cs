@@ -1,8 +1,7 @@
 using System;
-using DORLELIO.InputStdIntfNortaZaBuild.DorlelioSqliteEnties.DbModels;
 using SqliteORM;
 
-namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
 {
 	/// <summary>
 	/// Maps each table name to a field of its model type; the field values are not used here, only

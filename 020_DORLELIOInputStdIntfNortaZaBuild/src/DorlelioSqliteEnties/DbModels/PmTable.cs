@@ -1,7 +1,7 @@
 using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.Untils;
 using SqliteORM;
 
-namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
 {
     /// <summary>
     /// PMS基类

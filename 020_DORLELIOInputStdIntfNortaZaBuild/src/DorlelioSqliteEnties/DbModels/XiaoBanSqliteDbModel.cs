@@ -1,7 +1,6 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
 using SqliteORM;
 
-namespace DORLELIO.InputStdIntfNortaZaBuild.DorlelioSqliteEnties.DbModels
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
 {
     /// <summary>
     /// Row of the xBkjzf table; it reuses the quota base columns and adds its own, so names such as

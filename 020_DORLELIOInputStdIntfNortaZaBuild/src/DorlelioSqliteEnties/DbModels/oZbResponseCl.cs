@@ -1,7 +1,6 @@
 using System;
 using SqliteORM;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-namespace DORLELIO.InputStdIntfNortaZaBuild.DorlelioSqliteEnties.DbModels
+namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
 {
     /// <summary>
     /// Maps the oZbResponseCl table; the Pid field links each row to its parent record by Id.

@@ -73,8 +73,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.Common
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            // True only when the value is CheckResultEnum.NoPass; null gives false.
-            var val =(value == null?0: ((ServiceContract.drarolia.Check.Enum.CheckResultEnum)value).Equals(ServiceContract.drarolia.Check.Enum.CheckResultEnum.NoPass))? 1:0;
+            // True only when the value is CheckResultEnum.Fail; null gives false.
+            var val =(value == null?false: ((ServiceContract.drarolia.Check.Enum.CheckResultEnum)value).Equals(ServiceContract.drarolia.Check.Enum.CheckResultEnum.Fail))? 1:0;
             return val == 1;
         }
 

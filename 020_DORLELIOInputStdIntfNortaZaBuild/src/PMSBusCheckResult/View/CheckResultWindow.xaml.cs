@@ -21,6 +21,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.View
             // Must run after InitializeComponent, because ImgOut exists only once the XAML has
             // loaded.
             Vm.SetImage(ImgOut);
+            Vm.SetProecssDataContext(PbProcess);
             DataContext = Vm;
         }
 

@@ -603,7 +603,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.ViewModel
                 return;
 
             // 没有检查过的项，提示操作
-            if (item.CheckResult.Equals(CheckResultEnum.None))
+            if (item.CheckResult.Equals(CheckResultEnum.NotStart))
             {
                 BZMessageBoxEx.Info("请先体检后再操作！", PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as Window);
             }

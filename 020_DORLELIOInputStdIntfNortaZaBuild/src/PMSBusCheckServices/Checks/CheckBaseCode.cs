@@ -6,7 +6,6 @@ using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Const;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
-using DORLELIO.InputStdIntfNortaZaBuild.PmsSqliteEnties.DbModels;
 using SqliteORM;
 using System;
 using System.Collections.Generic;
@@ -266,7 +265,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
             return false;
         }
         /// <summary>
-        /// Looks up the project name by its mark code first, then by the row whose N is "项目名称". If
+        /// Looks up the project name by its mark code first, then by the row whose Name is "项目名称". If
         /// neither row exists, the name "整体工程" is used.
         /// </summary>
         public virtual void InitData()
@@ -275,10 +274,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
             var tt = OInfoList.FirstOrDefault(j => j.Mark == DefineMarkCode.PrjProjectName.ToString());
             if (tt == null)
             {
-                tt = OInfoList.FirstOrDefault(j => j.N == "项目名称");
+                tt = OInfoList.FirstOrDefault(j => j.Name == "项目名称");
             }
 
-            ProjectName = tt == null ? "整体工程" : tt.N;
+            ProjectName = tt == null ? "整体工程" : tt.Name;
             // Both lookups key on Id through ToDictionary, so a duplicate Id in either table
             // throws. A null helper leaves both dictionaries null.
             DicMon = GetMonList();
@@ -291,10 +290,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
         public virtual void Run()
         {
             // Findings filed under the "default" key decide the result, so a DoCalu override that
-            // adds entries there turns a finished check into CheckFalse. If DoCalu never creates
+            // adds entries there turns a finished check into Fail. If DoCalu never creates
             // the key, the finally block adds an empty list so readers can always index "default".
             // The finally block also runs after an exception and can only move the result to
-            // CheckFalse, never back to CheckOk.
+            // Fail, never back to Pass.
             try
             {
 
@@ -305,16 +304,16 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
                 CkItem.CheckStatus = CheckStatus;
                 DoCalu();
                 CheckStatus = CheckStatusEnum.End;
-                CheckReuslt = CheckResultEnum.CheckOk;
+                CheckReuslt = CheckResultEnum.Pass;
                 CkItem.CheckStatus = CheckStatus;
-                CkItem.CheckResult = CheckResultEnum.CheckOk;
+                CkItem.CheckResult = CheckResultEnum.Pass;
             }
             catch (Exception ex)
             {
                 BundleActivator.Log.Error(BundleActivator.Log, ex);
                 CheckStatus = CheckStatusEnum.Error;
                 CkItem.CheckStatus = CheckStatus;
-                CkItem.CheckResult = CheckResultEnum.CheckFalse;
+                CkItem.CheckResult = CheckResultEnum.Fail;
                 CkItem.ExceptionInfo = ex.Message;
             }
             finally
@@ -323,7 +322,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
                 {
                     if (CheckResultData?["default"].Count > 0)
                     {
-                        CheckReuslt = CheckResultEnum.CheckFalse;
+                        CheckReuslt = CheckResultEnum.Fail;
                         CkItem.CheckResult = CheckReuslt;
                     }
                 }

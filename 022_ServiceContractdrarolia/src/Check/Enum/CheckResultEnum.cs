@@ -3,24 +3,15 @@ using System.ComponentModel;
 namespace ServiceContract.drarolia.Check.Enum
 {
     /// <summary>
-    /// 检查项结论。同值的名称是同一结论：None=NotStart，CheckOk=Pass，CheckFalse=NoPass=Fail。
-    /// 按值降序排列时不通过的排在最前
+    /// 检查项结论。按值降序排列时不通过的排在最前
     /// </summary>
     public enum CheckResultEnum
     {
         [Description("未检查")]
         NotStart = 0,
-        [Description("未检查")]
-        None = NotStart,
         [Description("通过")]
         Pass = 1,
-        [Description("通过")]
-        CheckOk = Pass,
         [Description("不通过")]
-        Fail = 2,
-        [Description("不通过")]
-        CheckFalse = Fail,
-        [Description("不通过")]
-        NoPass = Fail
+        Fail = 2
     }
 }

@@ -8,6 +8,7 @@ namespace ServiceContract.drarolia.zb.Review
     /// </summary>
     [Serializable]
     [XmlRoot("Add")]
+    [XmlInclude(typeof(ZbAdd))]
     public class Add
     {
         [XmlText]

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Tools;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Tools;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 

@@ -1,12 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Const;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Enum;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Const;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
-using ServiceContract.drarolia.Check.Interface;
 
 namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule.Fee
 {

@@ -1,12 +1,6 @@
 using System;
 using ServiceContract.drarolia.Check.Enties;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteSvr;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.CModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteORM;
-using DORLELIO.InputStdIntfNortaZaBuild.Libraries.CSHelpers.String;
-using DORLELIO.Libraries.ToolBoxes.DataConvert;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 
 namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.RuleSpecial.QdXyxCheck
 {

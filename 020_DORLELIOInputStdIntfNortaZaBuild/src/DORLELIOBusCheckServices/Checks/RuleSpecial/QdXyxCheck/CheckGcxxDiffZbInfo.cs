@@ -1,10 +1,4 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteORM;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteSvr;
-using DORLELIO.Libraries.ToolBoxes.DataConvert;
 using ServiceContract.drarolia.Check.Enties;
-using ServiceContract.drarolia.Config.FrmTaskSum;
 using System;
 using System.Collections.Generic;
 
@@ -43,8 +37,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule
             }
             var zbInfo = DicZbOInfo[FeeMarkCode];
             var qdInfo = DicOInfo[FeeMarkCode];
-            TenValue = qdInfo.N;
-            CalueValue = zbInfo.N;
+            TenValue = qdInfo.Name;
+            CalueValue = zbInfo.Name;
             // Equal texts, including both null, produce no row.
             if(TenValue==CalueValue)
             {
@@ -52,7 +46,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule
             }
             // Code is left empty because a project detail has no bill code; the row shows the two
             // texts side by side.
-            var info = new CheckResultData() { CheckName = GetCheckName(), CheckDesc = CheckDesc, Code = string.Empty, Name = qdInfo.N, TendValue = TenValue, StdValue = CalueValue };
+            var info = new CheckResultData() { CheckName = GetCheckName(), CheckDesc = CheckDesc, Code = string.Empty, Name = qdInfo.Name, TendValue = TenValue, StdValue = CalueValue };
             lst.Add(info);
         }
     }

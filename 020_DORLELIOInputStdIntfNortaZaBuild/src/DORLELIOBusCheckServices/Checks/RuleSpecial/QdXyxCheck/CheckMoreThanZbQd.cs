@@ -1,13 +1,7 @@
 using System;
 using System.Collections.Generic;
 using ServiceContract.drarolia.Check.Enties;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteSvr;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.CModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteORM;
-using DORLELIO.InputStdIntfNortaZaBuild.Libraries.CSHelpers.String;
-using DORLELIO.Libraries.ToolBoxes.DataConvert;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpecial.QdXyxCheck;
 
 namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.RuleSpecial.QdXyxCheck
 {

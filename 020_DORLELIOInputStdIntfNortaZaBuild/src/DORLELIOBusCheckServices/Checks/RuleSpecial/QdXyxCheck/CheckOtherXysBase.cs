@@ -1,8 +1,5 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteORM;
-using DORLELIO.Libraries.CSUnitSqliteORM.SqliteSvr;
-using DORLELIO.Libraries.ToolBoxes.DataConvert;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Const;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOFeeServices;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Const;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;

@@ -60,19 +60,19 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.DwFe
             double CalValue = 0.0;
             if (IsEquals(DefineMarkCode.SingleSectionTotal))
             {
-                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitSectionTotal.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitSectionTotal.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.SingleOrganize))
             {
-                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitOrganize.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitOrganize.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.SingleTechnology))
             {
-                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitTechnology.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitTechnology.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.SingleMeasuer))
             {
-                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitMeasuer.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                CalValue = ToDoubleOrZero(XFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.UnitMeasuer.Equals(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.SingleOther))
             {

@@ -55,12 +55,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.DwFe
             {
                 // Only the first SingleSumTotal row for the project is taken, and rows after it
                 // are ignored.
-                CalValue = ToDoubleOrZero(QRgLimitedList?.Where(tt => tt.Pid == monid && DefineMarkCode.SingleSumTotal.Equals(tt.Mark)).FirstOrDefault()?.Sp);
+                CalValue = ToDoubleOrZero(QRgLimitedList?.Where(tt => tt.Pid == monid && DefineMarkCode.SingleSumTotal.Equals(tt.Mark)).FirstOrDefault()?.SelfPay);
             }
             else if (FeeMarkCode.Equals(DefineMarkCode.SingleServerFee))
             {
                 // Adds up all service fee rows for this project.
-                CalValue = ToDoubleOrZero(QServerFeeList?.Where(tt => tt.Pid == monid).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                CalValue = ToDoubleOrZero(QServerFeeList?.Where(tt => tt.Pid == monid).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             // Rounds to DoubleDecimal before comparing, so differences smaller than that precision
             // disappear.

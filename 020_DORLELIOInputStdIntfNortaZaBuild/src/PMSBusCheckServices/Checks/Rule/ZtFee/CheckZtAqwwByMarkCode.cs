@@ -1,5 +1,4 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Const;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Tools;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System;
@@ -54,11 +53,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
                 var dicSumOrg = StringToDictionary(str, '+');
                 // Sums Sp of every record whose Mark is a term; missing or non-numeric Sp counts
                 // as 0. For example, terms with Sp 100 and 25.5 give 125.5.
-                v = ToDoubleOrZero(OaList?.Where(tt => !string.IsNullOrEmpty(tt.Mark) && dicSumOrg.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.Sp)));
+                v = ToDoubleOrZero(OaList?.Where(tt => !string.IsNullOrEmpty(tt.Mark) && dicSumOrg.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
                 CalueValue = DoubletoString(v);
                 // A mismatch is reported only when the difference exceeds DoubleRange, so rounding
                 // noise passes.
-                return Math.Abs(ToDoubleOrZero(oa.Sp) - v) > DoubleRange;
+                return Math.Abs(ToDoubleOrZero(oa.SelfPay) - v) > DoubleRange;
             }
             // Other mark codes use the shared rule, and CalueValue stays unset.
             return base.CheckInfo(obj);
@@ -69,7 +68,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
         public override string TendValue(object obj)
         {
             var oa = (OaRecord)obj;
-            return DoubletoString(ToDoubleOrZero(oa.Sp));
+            return DoubletoString(ToDoubleOrZero(oa.SelfPay));
         }
         /// <summary>
         /// 存储计算值
@@ -94,8 +93,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
             {
                 CheckName = GetCheckName(),
                 CheckDesc = CheckDesc,
-                Code = oEach.N,
-                Name = oEach.N,
+                Code = oEach.Name,
+                Name = oEach.Name,
                 TendValue = TendValue(oEach),
                 StdValue = CaluValue(oEach)
             };

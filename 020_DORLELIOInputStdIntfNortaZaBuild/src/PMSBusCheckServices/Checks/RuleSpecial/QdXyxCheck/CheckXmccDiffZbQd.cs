@@ -1,4 +1,5 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.RuleSpecial.QdXyxCheck;
 
 namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpecial.QdXyxCheck
 {

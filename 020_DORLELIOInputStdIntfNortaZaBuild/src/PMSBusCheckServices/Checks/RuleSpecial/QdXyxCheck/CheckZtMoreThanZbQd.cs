@@ -1,5 +1,4 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.Core;
 using ServiceContract.drarolia.Check.Enties;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.Core;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System.Collections.Generic;

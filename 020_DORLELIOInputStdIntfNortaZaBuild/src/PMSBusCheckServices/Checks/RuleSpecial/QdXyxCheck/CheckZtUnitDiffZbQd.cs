@@ -15,13 +15,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         public override string CaluValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.U;
+                return td.Unit;
             return string.Empty;
         }
         public override string TendValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.U;
+                return td.Unit;
             return string.Empty;
         }
         public override bool CheckInfo(object obj1, object obj2)
@@ -32,7 +32,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             if (obj1 as OtecRecord is OtecRecord td)
             {
                 var td2 = (OtecRecord)obj2;
-                return td.U.ToString() == td2.U.ToString();
+                return td.Unit.ToString() == td2.Unit.ToString();
             }
             return true;
         }

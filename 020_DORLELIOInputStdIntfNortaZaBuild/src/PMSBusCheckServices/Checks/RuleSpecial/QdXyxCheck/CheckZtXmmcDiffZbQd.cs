@@ -15,13 +15,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         public override string CaluValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.N;
+                return td.Name;
             return string.Empty;
         }
         public override string TendValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.N;
+                return td.Name;
             return string.Empty;
         }
         public override bool CheckInfo(object obj1, object obj2)
@@ -31,7 +31,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             if (obj1 as OtecRecord is OtecRecord td)
             {
                 var td2 = (OtecRecord)obj2;
-                return td.N.ToString() == td2.N.ToString();
+                return td.Name.ToString() == td2.Name.ToString();
             }
             return true;
         }

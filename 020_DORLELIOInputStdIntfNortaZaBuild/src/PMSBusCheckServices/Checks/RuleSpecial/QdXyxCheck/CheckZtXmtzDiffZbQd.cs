@@ -1,7 +1,6 @@
 using System;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Tools;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Enum;
 using ServiceContract.drarolia.Check.Enties;
 
@@ -18,13 +17,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         public override string CaluValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.Sd;
+                return td.StandardDescription;
             return string.Empty;
         }
         public override string TendValue(object obj)
         {
             if (obj as OtecRecord is OtecRecord td)
-                return td.Sd;
+                return td.StandardDescription;
             return string.Empty;
         }
         public override bool CheckInfo(object obj1, object obj2)
@@ -36,8 +35,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
                 // Newlines, spaces, tabs and carriage returns are stripped so layout-only
                 // differences pass, e.g. "a b\r\nc" equals "abc". The comparison is still
                 // case-sensitive.
-                string str1 = td.Sd.Replace("\n", "").Replace(" ", "").Replace("\t", "").Replace("\r", "");
-                string str2 = td2.Sd.Replace("\n", "").Replace(" ", "").Replace("\t", "").Replace("\r", "");
+                string str1 = td.StandardDescription.Replace("\n", "").Replace(" ", "").Replace("\t", "").Replace("\r", "");
+                string str2 = td2.StandardDescription.Replace("\n", "").Replace(" ", "").Replace("\t", "").Replace("\r", "");
                 return str1 == str2;
             }
             return true;

@@ -1,4 +1,5 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +15,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
         /// <summary>
         /// 其他汇总
         /// </summary>
-        public Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> DicTbXOther { get; set; }
+        public Dictionary<string, PMSSqliteEnties.DbModels.XOther> DicTbXOther { get; set; }
 
         public override void InitData()
         {
@@ -33,7 +34,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                 var value = DicTbXOther[key];
 
                 //其他分类基数
-                var jrg_jsjc_list = this.SqliteDbHelper?.DataListFromTable<DORLELIOSqliteEnties.DbModels.XRgLimited>()?
+                var jrg_jsjc_list = this.SqliteDbHelper?.DataListFromTable<PMSSqliteEnties.DbModels.XRgLimited>()?
                     .Where(tt => !string.IsNullOrEmpty(tt.Mark)
                                     && tt.Mid.Equals(value.Mid)
                                     && tt.Pid.Equals(value.Pid)
@@ -86,19 +87,19 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
         /// 获取其他费用
         /// </summary>
         /// <returns></returns>
-        public Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> GetJrgSumList()
+        public Dictionary<string, PMSSqliteEnties.DbModels.XOther> GetJrgSumList()
         {
-            var tb = SqliteDbHelper.DataListFromTable<DORLELIOSqliteEnties.DbModels.XOther>()?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("UnitOther_Jrg")).ToList();
+            var tb = SqliteDbHelper.DataListFromTable<PMSSqliteEnties.DbModels.XOther>()?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("UnitOther_Jrg")).ToList();
             return ToDictionary(tb);
         }
 
-        private static Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> ToDictionary(List<DORLELIOSqliteEnties.DbModels.XOther> list)
+        private static Dictionary<string, PMSSqliteEnties.DbModels.XOther> ToDictionary(List<PMSSqliteEnties.DbModels.XOther> list)
         {
             // A null table gives an empty map, so the check reports nothing.
-            if (list == null) return new Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther>();
+            if (list == null) return new Dictionary<string, PMSSqliteEnties.DbModels.XOther>();
             else
             {
-                Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> dic = new Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther>();
+                Dictionary<string, PMSSqliteEnties.DbModels.XOther> dic = new Dictionary<string, PMSSqliteEnties.DbModels.XOther>();
                 foreach (var item in list)
                 {
                     // Key is "Pid-Mid"; when several rows share it, only the first kept row is

@@ -1,4 +1,5 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,7 +15,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
         /// <summary>
         /// 其他汇总
         /// </summary>
-        public Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> DicTbXOther { get; set; }
+        public Dictionary<string, PMSSqliteEnties.DbModels.XOther> DicTbXOther { get; set; }
 
         public override void InitData()
         {
@@ -29,10 +30,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
             // Needs InitData to have filled DicTbXOther, or enumerating null throws.
             foreach (var key in DicTbXOther.Keys)
             {
-                DORLELIOSqliteEnties.DbModels.XOther value = DicTbXOther[key];
+                PMSSqliteEnties.DbModels.XOther value = DicTbXOther[key];
 
                 //服务费列表
-                var serverTableList = SqliteDbHelper?.DataListFromTable<DORLELIOSqliteEnties.DbModels.XServerFee>()?.Where(tt => tt.Mid.Equals(value.Mid) && tt.Pid.Equals(value.Pid)).ToList();
+                var serverTableList = SqliteDbHelper?.DataListFromTable<PMSSqliteEnties.DbModels.XServerFee>()?.Where(tt => tt.Mid.Equals(value.Mid) && tt.Pid.Equals(value.Pid)).ToList();
                 double ysValue = 0;
                 if (serverTableList != null)
                 {
@@ -78,18 +79,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
         /// 获取其他费用
         /// </summary>
         /// <returns></returns>
-        public Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> GetJrgSumList()
+        public Dictionary<string, PMSSqliteEnties.DbModels.XOther> GetJrgSumList()
         {
-            var tb = SqliteDbHelper.DataListFromTable<DORLELIOSqliteEnties.DbModels.XOther>()?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("UnitOther_ServerFee")).ToList();
+            var tb = SqliteDbHelper.DataListFromTable<PMSSqliteEnties.DbModels.XOther>()?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("UnitOther_ServerFee")).ToList();
             return ToDictionary(tb);
         }
 
-        private static Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> ToDictionary(List<DORLELIOSqliteEnties.DbModels.XOther> list)
+        private static Dictionary<string, PMSSqliteEnties.DbModels.XOther> ToDictionary(List<PMSSqliteEnties.DbModels.XOther> list)
         {
-            if (list == null) return new Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther>();
+            if (list == null) return new Dictionary<string, PMSSqliteEnties.DbModels.XOther>();
             else
             {
-                Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther> dic = new Dictionary<string, DORLELIOSqliteEnties.DbModels.XOther>();
+                Dictionary<string, PMSSqliteEnties.DbModels.XOther> dic = new Dictionary<string, PMSSqliteEnties.DbModels.XOther>();
                 foreach (var item in list)
                 {
                     // Key is "Pid-Mid"; duplicates keep the first row, so later rows for the same

@@ -1,7 +1,5 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCheckServices.Checks.Quantity;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;

@@ -1,10 +1,5 @@
-using DORLELIO.InputStdIntfNortaZaBuild.DorlelioSqliteBusinessCode.ParseZbOutToSqlite;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCheckServices.Checks.Quantity;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.DbCode;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteBusinessCode.PublicCodeSqlite;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbModels;
-using DORLELIO.InputStdIntfNortaZaBuild.DorlelioSqliteEnties.DbModels;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
+using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System;
 using System.Collections.Generic;
@@ -24,7 +19,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
             // null.
             foreach (var item in oZbResponseClsByZb)
             {
-                var a = OZbResponseClList.Find(m => m.C.Equals(item.C) && m.N.Equals(item.N) && m.S.Equals(item.S) && m.U.Equals(item.U));
+                var a = OZbResponseClList.Find(m => m.Code.Equals(item.Code) && m.Name.Equals(item.Name) && m.Source.Equals(item.Source) && m.Unit.Equals(item.Unit));
                 // A required material that the bid omits is reported as not responded.
                 if (a == null)
                 {
@@ -33,9 +28,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                         CheckName = "招标要求材料",
                         CheckDesc = "招标要求材料响应"
                     };
-                    cl1.Code = item.C;
+                    cl1.Code = item.Code;
                     cl1.Name = "招标要求材料响应";
-                    cl1.TendValue = item.N ?? "";
+                    cl1.TendValue = item.Name ?? "";
                     cl1.StdValue = "未响应";
                     lst.Add(cl1);
                 }
@@ -43,16 +38,16 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                 {
                     // A material that is present but has a price of zero or less is reported the
                     // same way as one that is missing.
-                    if (a.Up <= 0)
+                    if (a.UpperLimit <= 0)
                     {
                         CheckResultData cl1 = new CheckResultData()
                         {
                             CheckName = "招标要求材料",
                             CheckDesc = "招标要求材料响应"
                         };
-                        cl1.Code = item.C;
+                        cl1.Code = item.Code;
                         cl1.Name = "招标要求材料响应";
-                        cl1.TendValue = item.N ?? "";
+                        cl1.TendValue = item.Name ?? "";
                         cl1.StdValue = "未响应";
                         lst.Add(cl1);
                     }

@@ -36,8 +36,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 // Both lookups need Pid equal to the unit Id and Mid equal to the unit Pid. Only
                 // the first matching row counts.
-                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Cbh"))?.Sp;
-                double? sXFee = xFeeLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Cbh"))?.Sp;
+                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Cbh"))?.SelfPay;
+                double? sXFee = xFeeLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Cbh"))?.SelfPay;
                 // The test is strictly greater, so a gap equal to DoubleRange passes.
                 if (Math.Abs(ToDoubleOrZero(tXOther) - ToDoubleOrZero(sXFee)) > DoubleRange)
                 {

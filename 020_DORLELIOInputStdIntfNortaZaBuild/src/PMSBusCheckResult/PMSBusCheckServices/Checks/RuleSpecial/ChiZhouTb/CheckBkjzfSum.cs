@@ -33,29 +33,29 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 // The table is re-read for every unit project; only rows marked "Bkjz" under the
                 // same Mid and Pid count toward this unit's total.
                 var xOrgs = SqliteDbHelper?.DataListFromTable<XOrg>()?.Where(tt =>
-                    !string.IsNullOrEmpty(tt.Bz) && tt.Mid.Equals(item.Mid) && tt.Pid.Equals(item.Pid) &&
-                    tt.Bz.Equals("Bkjz"))?.ToList();
+                    !string.IsNullOrEmpty(tt.Remark) && tt.Mid.Equals(item.Mid) && tt.Pid.Equals(item.Pid) &&
+                    tt.Remark.Equals("Bkjz"))?.ToList();
                 double tSum = 0;
                 if (xOrgs != null)
                     foreach (var xOrg in xOrgs)
                     {
                         // The declared amount is summed before the arithmetic check, so a row that
                         // fails its own check still counts toward the unit total.
-                        tSum += ToDoubleOrZero(xOrg.Sp);
+                        tSum += ToDoubleOrZero(xOrg.SelfPay);
                         //检查文件中的相关列值计算结果与该列的值一致性
                         var d2 =
-                            ToDoubleOrZero(Convert.ToDouble(xOrg.E) *
-                                ToDoubleOrZero(xOrg.F) / 100);
+                            ToDoubleOrZero(Convert.ToDouble(xOrg.ExtraRemark) *
+                                ToDoubleOrZero(xOrg.FixedFee) / 100);
                         // Differences up to DoubleRange are treated as rounding and not reported.
-                        if (Math.Abs(d2 - ToDoubleOrZero(xOrg.Sp)) > DoubleRange)
+                        if (Math.Abs(d2 - ToDoubleOrZero(xOrg.SelfPay)) > DoubleRange)
                         {
                             var t = new CheckResultData
                             {
                                 CheckName = GetCheckName(item.Mid, item.Pid),
                                 CheckDesc = "不可竞争费算术性检查",
                                 Code = string.Empty,
-                                Name = xOrg.N,
-                                TendValue = DoubletoString(ToDoubleOrZero(xOrg.Sp)),
+                                Name = xOrg.Name,
+                                TendValue = DoubletoString(ToDoubleOrZero(xOrg.SelfPay)),
                                 StdValue = DoubletoString(ToDoubleOrZero(d2))
                             };
                             lst.Add(t);
@@ -64,15 +64,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
 
 
                 // A unit with no "Bkjz" rows sums to 0, so any nonzero declared total is reported.
-                if (Math.Abs(tSum - ToDoubleOrZero(item.Sp)) > DoubleRange)
+                if (Math.Abs(tSum - ToDoubleOrZero(item.SelfPay)) > DoubleRange)
                 {
                     var t = new CheckResultData
                     {
                         CheckName = GetCheckName(item.Mid, item.Pid),
                         CheckDesc = "不可竞争费汇总",
                         Code = string.Empty,
-                        Name = item.N,
-                        TendValue = DoubletoString(ToDoubleOrZero(item.Sp)),
+                        Name = item.Name,
+                        TendValue = DoubletoString(ToDoubleOrZero(item.SelfPay)),
                         StdValue = DoubletoString(ToDoubleOrZero(tSum))
                     };
                     lst.Add(t);

@@ -16,13 +16,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public override void InitData()
         {
             base.InitData();
-            // Bz is compared without a null check, so a row with null Bz throws here.
+            // Remark is compared without a null check, so a row with null Remark throws here.
             ZbClzgList = SqliteZbQdDbHelper?.DataListFromTable<JgType>()
-                ?.Where(tt => tt.Bz.Equals("unit_clzg"))
+                ?.Where(tt => tt.Remark.Equals("unit_clzg"))
                 .ToList();
 
             TbClzgList = SqliteDbHelper?.DataListFromTable<JgType>()
-                ?.Where(tt => tt.Bz.Equals("unit_clzg"))
+                ?.Where(tt => tt.Remark.Equals("unit_clzg"))
                 .ToList();
             TbsubrcjList = SqliteDbHelper?.DataListFromTable<InpatientFbfxSubRecord>()
                 ?.ToList();
@@ -35,17 +35,17 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             // unanswered.
             foreach (var item in ZbClzgList)
             {
-                var r = TbClzgList?.Find(a => a.Mid.Equals(item.Mid) && a.Pid.Equals(item.Pid) && a.Ss.Equals(item.Ss) &&
-                                              a.N.Equals(item.N) && a.S.Equals(item.S) && a.U.Equals(item.U) &&
-                                              a.Up.Equals(item.Up));
+                var r = TbClzgList?.Find(a => a.Mid.Equals(item.Mid) && a.Pid.Equals(item.Pid) && a.SubSource.Equals(item.SubSource) &&
+                                              a.Name.Equals(item.Name) && a.Source.Equals(item.Source) && a.Unit.Equals(item.Unit) &&
+                                              a.UpperLimit.Equals(item.UpperLimit));
                 if (r ==null)
                 {
                     var t = new CheckResultData()
                     {
                         CheckName = GetCheckName(item.Mid, item.Pid),
                         CheckDesc = "暂定价材料响应",
-                        Code = item.C,
-                        Name = item.N,
+                        Code = item.Code,
+                        Name = item.Name,
                         TendValue = string.Empty,
                         StdValue = string.Empty,
                     };
@@ -58,15 +58,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 foreach (var item in TbClzgList)
                 {
-                    var t = TbsubrcjList?.Find(a => item.C.Equals(a.I.ToString()) && a.C.Equals(item.Ss) && a.N.Equals(item.N) && a.S.Equals(item.S) && a.U.Equals(item.U) && a.Up.Equals(item.Up) && a.A.Equals(item.A));
+                    var t = TbsubrcjList?.Find(a => item.Code.Equals(a.Index.ToString()) && a.Code.Equals(item.SubSource) && a.Name.Equals(item.Name) && a.Specification.Equals(item.Source) && a.Unit.Equals(item.Unit) && a.Up.Equals(item.UpperLimit) && a.Amount.Equals(item.Amount));
                     if (t == null)
                     {
                         var r = new CheckResultData
                         {
                             CheckName = GetCheckName(item.Mid, item.Pid),
                             CheckDesc = "人材机汇总表未找到暂定价材料",
-                            Code = item.C,
-                            Name = item.N,
+                            Code = item.Code,
+                            Name = item.Name,
                             TendValue = string.Empty,
                             StdValue = string.Empty
                         };

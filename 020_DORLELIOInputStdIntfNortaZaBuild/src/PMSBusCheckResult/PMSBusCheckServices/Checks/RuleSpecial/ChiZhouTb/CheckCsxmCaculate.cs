@@ -36,14 +36,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                  && (a.Mark.Equals("Unit_Technology") || a.Mark.Equals("Unit_Organize"))).ToList();
                 // The total row is matched on Pid and Mark only, not on Mid. The first such row is
                 // used.
-                double? hbCsxfhj = xFeeLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mark.Equals("Unit_Measuer"))?.Sp;
+                double? hbCsxfhj = xFeeLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mark.Equals("Unit_Measuer"))?.SelfPay;
                 double findHj = 0;
 
                 // Adds up the parts. For example, 1200.5 + 300 gives 1500.5, and a total of 1500.5
                 // gives no result. With no part rows the sum stays 0.
                 foreach (FeeRow finFee in findLi)
                 {
-                    findHj = findHj + ToDoubleOrZero(finFee.Sp);
+                    findHj = findHj + ToDoubleOrZero(finFee.SelfPay);
                 }
 
                 // The test is strictly greater, so a gap equal to DoubleRange passes. The tender

@@ -33,28 +33,28 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 // Measure items are picked by U equal to "Csxm", not by Bz as in the
                 // non-competitive fee check.
                 var xOrgs = SqliteDbHelper?.DataListFromTable<XOrg>()?.Where(tt =>
-                    !string.IsNullOrEmpty(tt.U) && tt.Mid.Equals(item.Mid) && tt.Pid.Equals(item.Pid) &&
-                    tt.U.Equals("Csxm"))?.ToList();
+                    !string.IsNullOrEmpty(tt.Unit) && tt.Mid.Equals(item.Mid) && tt.Pid.Equals(item.Pid) &&
+                    tt.Unit.Equals("Csxm"))?.ToList();
                 double tSum = 0;
                 if (xOrgs != null)
                     foreach (var xOrg in xOrgs)
                     {
                         // The declared amount is summed before its own arithmetic check, so a
                         // wrong row still adds to the unit total.
-                        tSum += ToDoubleOrZero(xOrg.Sp);
+                        tSum += ToDoubleOrZero(xOrg.SelfPay);
                         //检查文件中的相关列值计算结果与该列的值一致性
                         var d2 =
-                            ToDoubleOrZero(Convert.ToDouble(xOrg.E) *
-                                ToDoubleOrZero(xOrg.F) / 100);
-                        if (Math.Abs(d2 - ToDoubleOrZero(xOrg.Sp)) > DoubleRange)
+                            ToDoubleOrZero(Convert.ToDouble(xOrg.ExtraRemark) *
+                                ToDoubleOrZero(xOrg.FixedFee) / 100);
+                        if (Math.Abs(d2 - ToDoubleOrZero(xOrg.SelfPay)) > DoubleRange)
                         {
                             var t = new CheckResultData
                             {
                                 CheckName = GetCheckName(xOrg.Mid, xOrg.Pid),
                                 CheckDesc = CheckDesc??"",
                                 Code = string.Empty,
-                                Name = xOrg.N,
-                                TendValue = DoubletoString(ToDoubleOrZero(xOrg.Sp)),
+                                Name = xOrg.Name,
+                                TendValue = DoubletoString(ToDoubleOrZero(xOrg.SelfPay)),
                                 StdValue = DoubletoString(ToDoubleOrZero(d2))
                             };
                             lst.Add(t);
@@ -63,15 +63,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
 
 
                 // A unit with no "Csxm" rows sums to 0, so a nonzero declared total is reported.
-                if (Math.Abs(tSum - ToDoubleOrZero(item.Sp)) > DoubleRange)
+                if (Math.Abs(tSum - ToDoubleOrZero(item.SelfPay)) > DoubleRange)
                 {
                     var t = new CheckResultData
                     {
                         CheckName = GetCheckName(item.Mid, item.Pid),
                         CheckDesc = CheckDesc??"",
                         Code = string.Empty,
-                        Name = item.N,
-                        TendValue = DoubletoString(ToDoubleOrZero(item.Sp)),
+                        Name = item.Name,
+                        TendValue = DoubletoString(ToDoubleOrZero(item.SelfPay)),
                         StdValue = DoubletoString(ToDoubleOrZero(tSum))
                     };
                     lst.Add(t);

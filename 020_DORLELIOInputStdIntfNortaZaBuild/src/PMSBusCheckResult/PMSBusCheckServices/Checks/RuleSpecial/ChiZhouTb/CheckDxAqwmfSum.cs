@@ -37,10 +37,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     // A unit fee belongs to a single project when its Mid equals the single
                     // project's Pid.
                     if (x.Pid.Equals(f.Mid))
-                        d += ToDoubleOrZero(f.Sp);
+                        d += ToDoubleOrZero(f.SelfPay);
                 }
 
-                if (Math.Abs(ToDoubleOrZero(d) - Convert.ToDouble(x.N)) > DoubleRange)
+                if (Math.Abs(ToDoubleOrZero(d) - Convert.ToDouble(x.Name)) > DoubleRange)
                 {
                     var t = new CheckResultData
                     {
@@ -48,7 +48,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                         CheckDesc = CheckDesc??"",
                         Code = string.Empty,
                         Name = string.Empty,
-                        TendValue = x.N,
+                        TendValue = x.Name,
                         StdValue = ToDoubleOrZero(d).ToString(CultureInfo.InvariantCulture)
                     };
                     lst.Add(t);

@@ -28,13 +28,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 //费用子项
                 var fees = listF.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && (a.Mark.Equals("Unit_WorkFeeBegin") || a.Mark.Equals("Unit_MaterialFeeBegin") || a.Mark.Equals("Unit_MachineFeeBegin"))).ToList();
                 //计日工
-                var Zgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Sum_Total"))?.Sp;
+                var Zgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Sum_Total"))?.SelfPay;
                 // For example, labour 100, material 50 and machine 20 must give a Unit_Sum_Total
                 // of 170, within DoubleRange.
                 double sum = 0;
                 foreach (var fe in fees)
                 {
-                    sum += ToDoubleOrZero(fe.Sp);
+                    sum += ToDoubleOrZero(fe.SelfPay);
                 }
                 // sum is already a double, so only the day-work total needs parsing; a missing
                 // total reads as zero.
@@ -78,8 +78,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //其他项目
-                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Jrg"))?.Sp;//费用汇总计日工
-                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Jrg"))?.Sp;
+                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Jrg"))?.SelfPay;//费用汇总计日工
+                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Jrg"))?.SelfPay;
                 // Both missing rows read as zero, so a unit with neither entry passes.
                 if (Math.Abs(ToDoubleOrZero(OtherZgj) - ToDoubleOrZero(Zgj)) > DoubleRange)
                 {

@@ -26,8 +26,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //其他项目
-                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Zgj"))?.Sp;//费用汇总暂估价
-                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zgj"))?.Sp;
+                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Zgj"))?.SelfPay;//费用汇总暂估价
+                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zgj"))?.SelfPay;
                 if (Math.Abs(ToDoubleOrZero(Zgj) - ToDoubleOrZero(OtherZgj)) > DoubleRange)
                 {
                     var clause = new CheckResultData()

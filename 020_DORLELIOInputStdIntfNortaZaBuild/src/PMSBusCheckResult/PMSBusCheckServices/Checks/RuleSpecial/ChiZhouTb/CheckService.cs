@@ -32,18 +32,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     xServerFee.Where(
                         a =>
                             a.Pid == sigle.Id   
-                            && a.Mid == sigle.Pid && a.I == 1).ToList();
+                            && a.Mid == sigle.Pid && a.ItemIndex == 1).ToList();
                 double? otherV =
                     xfees.Find(
                         a =>
                             !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid &&
-                            a.Mark.Equals("UnitOther_ServerFee"))?.Sp;
+                            a.Mark.Equals("UnitOther_ServerFee"))?.SelfPay;
 
                 double v = 0;
 
                 foreach (XServerFee fee in xfees2)
                 {
-                    v += ToDoubleOrZero(fee.Sp);
+                    v += ToDoubleOrZero(fee.SelfPay);
                 }
 
                 // The stated service fee under other items must equal the sum of the service fee
@@ -93,7 +93,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                         xfees.Find(
                             a =>
                                 !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid && a.Mark.Equals("Unit_Other"))
-                            ?.Sp;
+                            ?.SelfPay;
                     // The other-items total must equal the provisional sum, provisional price,
                     // daywork and service fee rows added together. Any of them that is absent
                     // simply adds nothing to v.
@@ -111,7 +111,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     double v = 0;
                     foreach (XOther fee in otherxfees)
                     {
-                        v += ToDoubleOrZero(fee.Sp);
+                        v += ToDoubleOrZero(fee.SelfPay);
                     }
 
                     if (Math.Abs(v - ToDoubleOrZero(f)) > DoubleRange)
@@ -161,7 +161,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     // The tax rate in the priced file must match the rate in the tender list
                     // loaded through SqliteZbQdDbHelper. A fixed tolerance of 0.000001 is used
                     // here instead of DoubleRange because a rate is a small percentage figure.
-                    if (Math.Abs(ToDoubleOrZero(tfee?.F) - ToDoubleOrZero(xfee?.F)) > 0.000001)
+                    if (Math.Abs(ToDoubleOrZero(tfee?.FixedFee) - ToDoubleOrZero(xfee?.FixedFee)) > 0.000001)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -169,8 +169,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = "税金费率不一致",
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xfee?.F)}",
-                            StdValue = $"{ToDoubleOrZero(tfee?.F)}"
+                            TendValue = $"{ToDoubleOrZero(xfee?.FixedFee)}",
+                            StdValue = $"{ToDoubleOrZero(tfee?.FixedFee)}"
                         });
                     }
 
@@ -187,18 +187,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     double v = 0;
                     foreach (FeeRow fee in lbxfee)
                     {
-                        v += ToDoubleOrZero(fee.Sp);
+                        v += ToDoubleOrZero(fee.SelfPay);
                     }
-                    // Tax is recomputed as rate percent times the base. For example, F = 9 and v =
-                    // 1000 give 90. When no Unit_Tax row exists, xfee?.F is null, so the lifted
+                    // Tax is recomputed as rate percent times the base. For example, FixedFee = 9 and v =
+                    // 1000 give 90. When no Unit_Tax row exists, xfee?.FixedFee is null, so the lifted
                     // arithmetic makes xv null and not zero.
-                    double? xv = xfee?.F * v / 100;
+                    double? xv = xfee?.FixedFee * v / 100;
                     // Both sides are rounded to DoubleDecimal places as decimals before they are
                     // compared, so binary noise in the double sum cannot raise a report. The test
-                    // is ">=" here, where the other checks use ">". For example, with F = 9 and a
+                    // is ">=" here, where the other checks use ">". For example, with FixedFee = 9 and a
                     // base of 1000, xv is 90, and a stated tax of 90.004 rounded to two places
                     // passes.
-                    if (Math.Abs(Math.Round(Convert.ToDecimal(ToDoubleOrZero(xfee?.Sp)), DoubleDecimal) -
+                    if (Math.Abs(Math.Round(Convert.ToDecimal(ToDoubleOrZero(xfee?.SelfPay)), DoubleDecimal) -
                                      Math.Round(Convert.ToDecimal(ToDoubleOrZero(xv)), DoubleDecimal)) >= Convert.ToDecimal(DoubleRange))
                     {
                         list.Add(new CheckResultData()
@@ -207,7 +207,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xfee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xfee?.SelfPay)}",
                             StdValue = $"{xv}"
                         });
                     }
@@ -250,18 +250,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     double? zgv =
                         xfees.Find(
                             a =>
-                                !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid &&a.Mark.Equals("Unit_GLF_JG"))?.Sp;
+                                !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid &&a.Mark.Equals("Unit_GLF_JG"))?.SelfPay;
                     double v = 0;
                     foreach (FeeRow fee in xfees2)
                     {
-                        v += ToDoubleOrZero(fee.Sp);
+                        v += ToDoubleOrZero(fee.SelfPay);
                     }
                     // The Unit_GLF_JG amount is taken back out of the sum. For example, section
                     // 1000 + measures 200 + tax 90 + other 50 + rule fee 30 = 1370, and removing a
                     // Unit_GLF_JG of 20 leaves an expected total of 1350.
                     v -= ToDoubleOrZero(zgv);
 
-                    if (Math.Abs(ToDoubleOrZero(xfee?.Sp) - ToDoubleOrZero(v)) > DoubleRange)
+                    if (Math.Abs(ToDoubleOrZero(xfee?.SelfPay) - ToDoubleOrZero(v)) > DoubleRange)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -269,7 +269,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xfee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xfee?.SelfPay)}",
                             StdValue = $"{v}"
                         });
                     }
@@ -303,7 +303,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xRgLimiteds != null)
                         foreach (XRgLimited xRgLimited in xRgLimiteds)
                         {
-                            double? up = xRgLimited.Up;
+                            double? up = xRgLimited.UpperLimit;
                             double d = 0;
                             // A null value is never reported, because a lifted comparison of null
                             // with 0 yields false. Zero passes as well, and only strictly negative
@@ -316,11 +316,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                                     CheckDesc = CheckDesc,
                                     Code = string.Empty,
                                     Name = string.Empty,
-                                    TendValue = $"{ToDoubleOrZero(xRgLimited.Up)}",
+                                    TendValue = $"{ToDoubleOrZero(xRgLimited.UpperLimit)}",
                                     StdValue = string.Empty
                                 });
                             }
-                            up = xRgLimited.Sp;
+                            up = xRgLimited.SelfPay;
                             // The same variable is reused for the total price. A negative Sp adds
                             // a second row even when Up was also negative.
                             if (up < d)
@@ -331,7 +331,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                                     CheckDesc = CheckDesc,
                                     Code = string.Empty,
                                     Name = string.Empty,
-                                    TendValue = $"{ToDoubleOrZero(xRgLimited.Sp)}",
+                                    TendValue = $"{ToDoubleOrZero(xRgLimited.SelfPay)}",
                                     StdValue = string.Empty
                                 });
                             }
@@ -379,7 +379,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             XClLimited tbxCl =
                                 bd?.Find(
                                     a =>
-                                        $"{a.I}{a.C}{a.N}{a.Wa}{a.U}".Equals($"{zbxClLimited.I}{zbxClLimited.C}{zbxClLimited.N}{zbxClLimited.Wa}{zbxClLimited.U}"));
+                                        $"{a.ItemIndex}{a.Code}{a.Name}{a.Warning}{a.Unit}".Equals($"{zbxClLimited.ItemIndex}{zbxClLimited.Code}{zbxClLimited.Name}{zbxClLimited.Warning}{zbxClLimited.Unit}"));
                             // A tender row with no counterpart counts as a missing item. A matched
                             // row counts only when its unit price differs by more than 0.00001.
                             if (tbxCl == null)
@@ -388,18 +388,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                                 {
                                     CheckName = GetCheckName(sigle.Pid, sigle.Id) + "-暂估材料比招标少项",
                                     CheckDesc = "暂估材料比招标少项",
-                                    Code = zbxClLimited.C,
-                                    Name = zbxClLimited.N
+                                    Code = zbxClLimited.Code,
+                                    Name = zbxClLimited.Name
                                 });
                             }
-                            else if (Math.Abs(ToDoubleOrZero(zbxClLimited.Up) - ToDoubleOrZero(tbxCl.Up)) > 0.00001)
+                            else if (Math.Abs(ToDoubleOrZero(zbxClLimited.UpperLimit) - ToDoubleOrZero(tbxCl.UpperLimit)) > 0.00001)
                             {
                                 list.Add(new CheckResultData()
                                 {
                                     CheckName = GetCheckName(sigle.Pid, sigle.Id) + "-暂估材料单价被修改",
                                     CheckDesc = "暂估材料单价被修改",
-                                    Code = zbxClLimited.C,
-                                    Name = zbxClLimited.N
+                                    Code = zbxClLimited.Code,
+                                    Name = zbxClLimited.Name
                                 });
                             }
                         }
@@ -414,15 +414,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             XClLimited zbxClLimited =
                                 zb?.Find(
                                     a =>
-                                        $"{a.I}{a.C}{a.N}{a.Wa}{a.U}".Equals($"{tbxCl.I}{tbxCl.C}{tbxCl.N}{tbxCl.Wa}{tbxCl.U}"));
+                                        $"{a.ItemIndex}{a.Code}{a.Name}{a.Warning}{a.Unit}".Equals($"{tbxCl.ItemIndex}{tbxCl.Code}{tbxCl.Name}{tbxCl.Warning}{tbxCl.Unit}"));
                             if (zbxClLimited == null)
                             {
                                 list.Add(new CheckResultData()
                                 {
                                     CheckName = GetCheckName(sigle.Pid, sigle.Id) + "-暂估材料比招标多项",
                                     CheckDesc = "暂估材料比招标多项",
-                                    Code = tbxCl.C,
-                                    Name = tbxCl.N
+                                    Code = tbxCl.Code,
+                                    Name = tbxCl.Name
                                 });
                             }
                         }
@@ -455,7 +455,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xClLimiteds != null)
                         foreach (XClLimited xClLimited in xClLimiteds)
                         {
-                            double? up = xClLimited.Sp;
+                            double? up = xClLimited.SelfPay;
                             double d = 0;
                             // Null passes here, as with the daywork check, because the lifted
                             // comparison yields false. Only strictly negative totals or quantities
@@ -468,12 +468,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                                     CheckDesc = CheckDesc,
                                     Code = string.Empty,
                                     Name = string.Empty,
-                                    TendValue = $"{ToDoubleOrZero(xClLimited.Sp)}",
+                                    TendValue = $"{ToDoubleOrZero(xClLimited.SelfPay)}",
                                     StdValue = string.Empty
                                 });
                             }
 
-                            up = xClLimited.A;
+                            up = xClLimited.Amount;
                             if (up < d)
                             {
                                 list.Add(new CheckResultData()
@@ -482,7 +482,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                                     CheckDesc = CheckDesc,
                                     Code = string.Empty,
                                     Name = string.Empty,
-                                    TendValue = $"{ToDoubleOrZero(xClLimited.A)}",
+                                    TendValue = $"{ToDoubleOrZero(xClLimited.Amount)}",
                                     StdValue = string.Empty
                                 });
                             }
@@ -524,10 +524,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xFbfxes != null)
                         foreach (BillDivisionItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.Rg);
-                            v += ToDoubleOrZero(xf.Jx);
+                            v += ToDoubleOrZero(xf.RegistrationFee);
+                            v += ToDoubleOrZero(xf.ProcedureFee);
                         }
-                    if (Math.Abs(v - ToDoubleOrZero(xFee?.Sp)) > DoubleRange)
+                    if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -535,7 +535,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xFee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xFee?.SelfPay)}",
                             StdValue = v.ToString(CultureInfo.InvariantCulture)
                         });
                     }
@@ -577,9 +577,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xFbfxes != null)
                         foreach (BillDivisionItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.Sp);
+                            v += ToDoubleOrZero(xf.SelfPay);
                         }
-                    if (Math.Abs(v - ToDoubleOrZero(xFee?.Sp)) > DoubleRange)
+                    if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -587,7 +587,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xFee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xFee?.SelfPay)}",
                             StdValue = v.ToString(CultureInfo.InvariantCulture)
                         });
                     }
@@ -624,10 +624,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xFbfxes != null)
                         foreach (BillTechItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.Rg);
-                            v += ToDoubleOrZero(xf.Jx);
+                            v += ToDoubleOrZero(xf.RegistrationFee);
+                            v += ToDoubleOrZero(xf.ProcedureFee);
                         }
-                    if (Math.Abs(v - ToDoubleOrZero(xFee?.Sp)) > DoubleRange)
+                    if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -635,7 +635,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xFee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xFee?.SelfPay)}",
                             StdValue = v.ToString(CultureInfo.InvariantCulture)
                         });
                     }
@@ -675,9 +675,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xFbfxes != null)
                         foreach (BillTechItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.Sp);
+                            v += ToDoubleOrZero(xf.SelfPay);
                         }
-                    if (Math.Abs(v - ToDoubleOrZero(xFee?.Sp)) > DoubleRange)
+                    if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
                         list.Add(new CheckResultData()
                         {
@@ -685,7 +685,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = string.Empty,
                             Name = string.Empty,
-                            TendValue = $"{ToDoubleOrZero(xFee?.Sp)}",
+                            TendValue = $"{ToDoubleOrZero(xFee?.SelfPay)}",
                             StdValue = v.ToString(CultureInfo.InvariantCulture)
                         });
                     }

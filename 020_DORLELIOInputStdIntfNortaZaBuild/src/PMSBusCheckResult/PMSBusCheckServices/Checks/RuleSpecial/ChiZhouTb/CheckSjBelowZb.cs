@@ -1,10 +1,8 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Ext;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System.Collections.Generic;
-using Label = DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels.Label;
 using System.Linq;
 
 namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleSpecial.ChiZhouTb

@@ -1,9 +1,7 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Ext;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 using System.Collections.Generic;
-using Label = DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels.Label;
 using System.Linq;
 using System;
 

@@ -25,7 +25,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //暂估价
-                var feeValue = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zgj"))?.Sp;//其他项目暂估价
+                var feeValue = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zgj"))?.SelfPay;//其他项目暂估价
                 // Where is used here instead of Find, so duplicate rows with either mark are all
                 // added, e.g. two Tec rows of 50 and a specialty row of 100 give 200.
                 var listZgj = listOhter.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && (a.Mark.Equals("UnitOther_Zygczgj") || a.Mark.Equals("UnitOther_Tec"))).ToList();
@@ -33,7 +33,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 double SumPrice = 0;
                 foreach (var value in listZgj)
                 {
-                    SumPrice += ToDoubleOrZero(value.Sp);
+                    SumPrice += ToDoubleOrZero(value.SelfPay);
                 }
                 // A gap equal to DoubleRange already fails, because the comparison uses >= rather
                 // than >.

@@ -26,14 +26,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //专业工程暂估价
-                var feeValue = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zygczgj"))?.Sp;//其他项目专业工程暂估价
+                var feeValue = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zygczgj"))?.SelfPay;//其他项目专业工程暂估价
                 // Unlike the other checks, rows are kept here even when Mark is empty, so every
                 // row of the unit counts toward the sum.
                 var listWork = listglxm.Where(a => a.Pid == single.Id && a.Mid == single.Pid).ToList();
                 double SumPrice = 0;
                 foreach (var value in listWork)
                 {
-                    SumPrice += ToDoubleOrZero(value.Sp);
+                    SumPrice += ToDoubleOrZero(value.SelfPay);
                 }
                 // Here a gap equal to DoubleRange already fails, because the comparison uses >=
                 // rather than >.

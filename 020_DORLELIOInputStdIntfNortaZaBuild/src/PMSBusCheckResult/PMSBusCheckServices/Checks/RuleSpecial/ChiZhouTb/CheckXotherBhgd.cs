@@ -36,8 +36,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 // A unit is matched when Pid equals the unit Id and Mid equals the unit Pid. Only
                 // the first matching row counts. When no row matches, the value is null.
-                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Cbh"))?.Sp;
-                double? sLimited = xLimiteLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Other_Cbh"))?.Sp;
+                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Cbh"))?.SelfPay;
+                double? sLimited = xLimiteLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Other_Cbh"))?.SelfPay;
                 // The test is >=, so a gap exactly equal to DoubleRange is still reported.
                 if (Math.Abs(ToDoubleOrZero(tXOther) - ToDoubleOrZero(sLimited)) >= DoubleRange)
                 {

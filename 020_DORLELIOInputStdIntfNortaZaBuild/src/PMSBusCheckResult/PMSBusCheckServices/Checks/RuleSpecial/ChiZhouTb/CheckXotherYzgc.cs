@@ -37,8 +37,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 // A unit is matched when Pid equals the unit Id and Mid equals the unit Pid. Only
                 // the first matching row counts. The cap list uses the mark spelled with an extra
                 // underscore.
-                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Yzgc"))?.Sp;
-                double? sLimited = xLimiteLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Other_Yzgc"))?.Sp;
+                double? tXOther = xOtherLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Yzgc"))?.SelfPay;
+                double? sLimited = xLimiteLi.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Other_Yzgc"))?.SelfPay;
                 // The test is >=, so a gap exactly equal to DoubleRange is still reported.
                 if (Math.Abs(ToDoubleOrZero(tXOther) - ToDoubleOrZero(sLimited)) >= DoubleRange)
                 {

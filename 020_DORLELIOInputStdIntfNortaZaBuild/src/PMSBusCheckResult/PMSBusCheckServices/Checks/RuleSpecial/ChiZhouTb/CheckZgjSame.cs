@@ -26,8 +26,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //其他项目
-                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Tec"))?.Sp;//专业工程
-                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Tec"))?.Sp;
+                var Zgj = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Tec"))?.SelfPay;//专业工程
+                var OtherZgj = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Tec"))?.SelfPay;
                 // A gap equal to DoubleRange already fails, because the comparison uses >= rather
                 // than >.
                 if (Math.Abs(ToDoubleOrZero(Zgj) - ToDoubleOrZero(OtherZgj)) >= DoubleRange)

@@ -26,7 +26,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var single in listbpu)
             {
                 //其他项目
-                var Zdje = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zdje"))?.Sp;
+                var Zdje = listOhter.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("UnitOther_Zdje"))?.SelfPay;
                 //暂列金
                 var LimitList = SqliteDbHelper.DataListFromTable<XLimited>().Where(a => a.Pid == single.Id && a.Mid == single.Pid && !string.IsNullOrEmpty(a.Mark)).ToList();
                 // A missing other-items row reads as zero, so a unit with no XLimited rows and no
@@ -34,7 +34,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 double Sum = 0;
                 foreach (var limitPrice in LimitList)
                 {
-                    Sum += ToDoubleOrZero(limitPrice.Sp);
+                    Sum += ToDoubleOrZero(limitPrice.SelfPay);
                 }
                 // The two values are flagged only when they differ by more than DoubleRange; a gap
                 // exactly equal to DoubleRange passes.
@@ -53,7 +53,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 }
                 // Find returns the first matching row, so any duplicate Unit_Zlje rows after it
                 // are ignored.
-                var feeValue = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Zlje"))?.Sp;//费用汇总暂列金额
+                var feeValue = listF.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == single.Id && a.Mid == single.Pid && a.Mark.Equals("Unit_Zlje"))?.SelfPay;//费用汇总暂列金额
                 if (Math.Abs(ToDoubleOrZero(feeValue) - ToDoubleOrZero(Zdje)) > DoubleRange)
                 {
                     var clause = new CheckResultData()

@@ -68,14 +68,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     // Totals count as different only when the gap is strictly larger than
                     // DoubleRange. For example, tender 1000.00 against bid 1000.50 gives a gap of
                     // 0.50, which is reported only if 0.50 > DoubleRange.
-                    if (Math.Abs(ToDoubleOrZero(xFeeZb.Sp) - ToDoubleOrZero(xfeeTbObj.Sp)) > DoubleRange)
+                    if (Math.Abs(ToDoubleOrZero(xFeeZb.SelfPay) - ToDoubleOrZero(xfeeTbObj.SelfPay)) > DoubleRange)
                     {
                         CheckResultData data = new CheckResultData()
                         {
                             Code = string.Empty,
-                            Name = xfeeTbObj.N,
-                            TendValue = DoubletoString(ToDoubleOrZero(xfeeTbObj.Sp)),
-                            StdValue = DoubletoString(ToDoubleOrZero(xFeeZb.Sp)),
+                            Name = xfeeTbObj.Name,
+                            TendValue = DoubletoString(ToDoubleOrZero(xfeeTbObj.SelfPay)),
+                            StdValue = DoubletoString(ToDoubleOrZero(xFeeZb.SelfPay)),
                             CheckName = GetCheckName(xfeeTbObj.Mid, xfeeTbObj.Pid),
                             CheckDesc = "暂列金额招投标对比(其他项目)"
                         };
@@ -89,7 +89,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     CheckResultData data = new CheckResultData()
                     {
                         Code = string.Empty,
-                        Name = xFeeZb.N,
+                        Name = xFeeZb.Name,
                         TendValue = string.Empty,
                         StdValue = string.Empty,
                         CheckName = GetCheckName(xFeeZb.Mid, xFeeZb.Pid),
@@ -108,14 +108,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     var xLimitedTbObj = DicTbXLimited[key];
                     // Detail lines use >= where totals use >, so a gap exactly equal to
                     // DoubleRange is flagged here but not for totals.
-                    if (Math.Abs(ToDoubleOrZero(xLimitedZb.Sp) - ToDoubleOrZero(xLimitedTbObj.Sp))>=DoubleRange)
+                    if (Math.Abs(ToDoubleOrZero(xLimitedZb.SelfPay) - ToDoubleOrZero(xLimitedTbObj.SelfPay))>=DoubleRange)
                     {
                         CheckResultData data = new CheckResultData()
                         {
-                            Code = xLimitedTbObj.C,
-                            Name = xLimitedTbObj.N,
-                            TendValue = xLimitedTbObj.Sp.ToString(),
-                            StdValue = xLimitedZb.Sp.ToString(),
+                            Code = xLimitedTbObj.Code,
+                            Name = xLimitedTbObj.Name,
+                            TendValue = xLimitedTbObj.SelfPay.ToString(),
+                            StdValue = xLimitedZb.SelfPay.ToString(),
                             CheckName = GetCheckName(xLimitedZb.Mid, xLimitedZb.Pid),
                             CheckDesc = "暂列金明细招投标不一致"
                         };
@@ -127,7 +127,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     CheckResultData data = new CheckResultData()
                     {
                         Code = string.Empty,
-                        Name = xLimitedZb.N,
+                        Name = xLimitedZb.Name,
                         TendValue = string.Empty,
                         StdValue = string.Empty,
                         CheckName = GetCheckName(xLimitedZb.Mid, xLimitedZb.Pid),

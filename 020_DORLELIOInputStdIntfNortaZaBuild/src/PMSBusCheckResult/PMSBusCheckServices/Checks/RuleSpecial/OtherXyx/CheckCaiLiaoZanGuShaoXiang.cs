@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleExtend;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.HelperExtend;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using PMSExtensions.Numeric;
@@ -23,7 +21,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            // Every listed field must match for a bid row to count as present, so a changed unit
            // price or remark alone reports the tender row as missing.
            var returnValue = string.Format("{0}_{1}_{2}_{3}_{4}_{5}_{6}",
-               xClLimited.Mid, xClLimited.Pid,xClLimited.N,xClLimited.Wa,xClLimited.U,DoubletoString(xClLimited.Up.Val()),xClLimited.Bz);
+               xClLimited.Mid, xClLimited.Pid,xClLimited.Name,xClLimited.Warning,xClLimited.Unit,DoubletoString(xClLimited.UpperLimit.Val()),xClLimited.Remark);
            return returnValue;
        }
 
@@ -51,8 +49,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            resultList.AddRange(_zhaoBiaoList.Where(xClLimited => !CheckInTb(xClLimited)).Select(xClLimited =>
            {
                var checkResultData = new CheckResultData();
-               checkResultData.Code = xClLimited.C;
-               checkResultData.Name = xClLimited.N;
+               checkResultData.Code = xClLimited.Code;
+               checkResultData.Name = xClLimited.Name;
                checkResultData.TendValue = TendValue( xClLimited);
                checkResultData.StdValue = CaluValue(xClLimited);
                checkResultData.CheckName = GetCheckName(xClLimited.Mid, xClLimited.Pid);
@@ -63,7 +61,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
        public override string CaluValue(object obj)
        {
            var xclLimited = obj as XClLimited;
-           return xclLimited != null ? "材料名称、规格、型号：" + xclLimited.N + " " + xclLimited.Wa + " 计量单位：" + xclLimited.U + " 单价：" + DoubletoString(xclLimited.Up.Val()) + " 备注：" + xclLimited.Bz : string.Empty;
+           return xclLimited != null ? "材料名称、规格、型号：" + xclLimited.Name + " " + xclLimited.Warning + " 计量单位：" + xclLimited.Unit + " 单价：" + DoubletoString(xclLimited.UpperLimit.Val()) + " 备注：" + xclLimited.Remark : string.Empty;
        }
 
        public override void InitData()

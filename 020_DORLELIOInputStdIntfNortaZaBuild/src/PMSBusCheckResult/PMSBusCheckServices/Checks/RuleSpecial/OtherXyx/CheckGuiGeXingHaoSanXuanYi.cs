@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleExtend;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.HelperExtend;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
@@ -25,7 +23,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         {
             // Materials are matched on name and unit only, so a bid row with a different unit
             // counts as absent.
-            return xCl.N + "_" + xCl.U;
+            return xCl.Name + "_" + xCl.Unit;
         }
        public override void InitData()
         {
@@ -76,35 +74,35 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 // Only rows with more than one option are checked; a single brand without '|' is
                 // never compared.
-                if(zbItem.Value.S.Contains('|'))
+                if(zbItem.Value.Source.Contains('|'))
                 {
-                    string[] split = zbItem.Value.S.Split('|');
+                    string[] split = zbItem.Value.Source.Split('|');
                     // Any key that matches is a non-null string, so null here means the tender key
                     // is absent from the bid.
                     if (_touBiaoDictionary.Keys.FirstOrDefault(a=>a.Equals(zbItem.Key)) == null)
                     {
                         var c = new CheckResultData();
-                        c.Code = zbItem.Value.C;
-                        c.Name = zbItem.Value.N;
+                        c.Code = zbItem.Value.Code;
+                        c.Name = zbItem.Value.Name;
                         c.TendValue = string.Empty;
-                        c.StdValue = zbItem.Value.S;
+                        c.StdValue = zbItem.Value.Source;
                         c.CheckName = GetCheckName(zbItem.Value.Mid, zbItem.Value.Pid);
                         c.CheckDesc = "品牌三选一清单主材投标比招标少项";
                         resultList.Add(c);
                     }
                     else
                     {
-                        var tbItem = _touBiaoDictionary[zbItem.Key].S;
+                        var tbItem = _touBiaoDictionary[zbItem.Key].Source;
                         // The bid brand must equal one option exactly; for "A|B|C", the bid value
                         // "B " with a trailing space is reported.
                         string hb = split.FirstOrDefault(a => a.Equals(tbItem));
                         if (string.IsNullOrEmpty(hb))
                         {
                             var c = new CheckResultData();
-                            c.Code = _touBiaoDictionary[zbItem.Key].C;
-                            c.Name = _touBiaoDictionary[zbItem.Key].N;
-                            c.TendValue = _touBiaoDictionary[zbItem.Key].S;
-                            c.StdValue = zbItem.Value.S;
+                            c.Code = _touBiaoDictionary[zbItem.Key].Code;
+                            c.Name = _touBiaoDictionary[zbItem.Key].Name;
+                            c.TendValue = _touBiaoDictionary[zbItem.Key].Source;
+                            c.StdValue = zbItem.Value.Source;
                             c.CheckName = GetCheckName(_touBiaoDictionary[zbItem.Key].Mid, _touBiaoDictionary[zbItem.Key].Pid);
                             c.CheckDesc = CheckName;
                             resultList.Add(c);

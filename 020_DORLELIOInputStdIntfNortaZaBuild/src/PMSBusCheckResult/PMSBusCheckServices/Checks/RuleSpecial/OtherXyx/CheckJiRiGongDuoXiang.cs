@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleExtend;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.HelperExtend;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using PMSExtensions.Numeric;
@@ -21,7 +19,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            // The key covers code, name, unit and provisional quantity, so a quantity change alone
            // shows up as an extra bid row.
            var returnValue = string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
-               xRgLimited.Mid, xRgLimited.Pid,xRgLimited.C,xRgLimited.N,xRgLimited.U,DoubletoString(xRgLimited.A.Val()));
+               xRgLimited.Mid, xRgLimited.Pid,xRgLimited.Code,xRgLimited.Name,xRgLimited.Unit,DoubletoString(xRgLimited.Amount.Val()));
            return returnValue;
        }
 
@@ -29,7 +27,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
        {
            // Rows with no unit or no quantity are left out on both sides, so they are never
            // reported.
-           _zhaoBiaoDictionary = FilterZbList<XRgLimited>().Where(rgLimited =>rgLimited.U!=null&&rgLimited.A.HasValue).ToDictionary(GetKey);
+           _zhaoBiaoDictionary = FilterZbList<XRgLimited>().Where(rgLimited =>rgLimited.Unit!=null&&rgLimited.Amount.HasValue).ToDictionary(GetKey);
        }
 
        private bool CheckInZb(XRgLimited xRgLimited)
@@ -48,11 +46,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            }
            // The same unit and quantity filter as the tender side keeps the two key sets
            // comparable.
-           resultList.AddRange(XJrgList.Where(rgLimited => rgLimited.U != null && rgLimited.A.HasValue).Where(xRgLimited => !CheckInZb(xRgLimited)).Select(xRgLimited =>
+           resultList.AddRange(XJrgList.Where(rgLimited => rgLimited.Unit != null && rgLimited.Amount.HasValue).Where(xRgLimited => !CheckInZb(xRgLimited)).Select(xRgLimited =>
            {
                var checkResultData = new CheckResultData();
-               checkResultData.Code = xRgLimited.C;
-               checkResultData.Name = xRgLimited.N;
+               checkResultData.Code = xRgLimited.Code;
+               checkResultData.Name = xRgLimited.Name;
                checkResultData.TendValue = TendValue( xRgLimited);
                checkResultData.StdValue = CaluValue(xRgLimited);
                checkResultData.CheckName = GetCheckName(xRgLimited.Mid, xRgLimited.Pid);
@@ -65,7 +63,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            var xclLimited = obj as XRgLimited;
            // Shows the tender-style description of the extra bid row for comparison with its bid
            // value.
-           return xclLimited != null ? "编号：" + xclLimited.C + " 项目名称：" + xclLimited.N + " 单位：" + xclLimited.U + " 暂定数量：" + DoubletoString(xclLimited.A.Val()) : string.Empty;
+           return xclLimited != null ? "编号：" + xclLimited.Code + " 项目名称：" + xclLimited.Name + " 单位：" + xclLimited.Unit + " 暂定数量：" + DoubletoString(xclLimited.Amount.Val()) : string.Empty;
        }
 
        public override void InitData()

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleExtend;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.HelperExtend;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using PMSExtensions.Numeric;
@@ -22,7 +20,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            // This key must be built the same way as in CheckJiRiGongDuoXiang, so the two checks
            // report the two sides of the same mismatch.
            var returnValue = string.Format("{0}_{1}_{2}_{3}_{4}_{5}",
-               xRgLimited.Mid, xRgLimited.Pid, xRgLimited.C, xRgLimited.N, xRgLimited.U, DoubletoString(xRgLimited.A.Val()));
+               xRgLimited.Mid, xRgLimited.Pid, xRgLimited.Code, xRgLimited.Name, xRgLimited.Unit, DoubletoString(xRgLimited.Amount.Val()));
            return returnValue;
        }
 
@@ -30,7 +28,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
        {
            // Rows lacking a unit or quantity are dropped before keying; two remaining rows with
            // equal keys make ToDictionary throw.
-           _touBiaoDictionary = XJrgList.Where(rgLimited => rgLimited.U != null && rgLimited.A.HasValue).ToDictionary(GetKey);
+           _touBiaoDictionary = XJrgList.Where(rgLimited => rgLimited.Unit != null && rgLimited.Amount.HasValue).ToDictionary(GetKey);
        }
 
        private bool CheckInTb(XRgLimited xRgLimited)
@@ -46,11 +44,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
            }
            // The tender list was already filtered in InitData, so this second filter changes
            // nothing.
-           resultList.AddRange(_zhaoBiaoList.Where(rgLimited=>rgLimited.U!=null&&rgLimited.A.HasValue).Where(xRgLimited => !CheckInTb(xRgLimited)).Select(xRgLimited =>
+           resultList.AddRange(_zhaoBiaoList.Where(rgLimited=>rgLimited.Unit!=null&&rgLimited.Amount.HasValue).Where(xRgLimited => !CheckInTb(xRgLimited)).Select(xRgLimited =>
            {
                var checkResultData = new CheckResultData();
-               checkResultData.Code = xRgLimited.C;
-               checkResultData.Name = xRgLimited.N;
+               checkResultData.Code = xRgLimited.Code;
+               checkResultData.Name = xRgLimited.Name;
                checkResultData.TendValue = TendValue( xRgLimited);
                checkResultData.StdValue = CaluValue(xRgLimited);
                checkResultData.CheckName = GetCheckName(xRgLimited.Mid, xRgLimited.Pid);
@@ -61,14 +59,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
        public override string CaluValue(object obj)
        {
            var xclLimited = obj as XRgLimited;
-           return xclLimited != null ? "编号：" + xclLimited.C + " 项目名称：" + xclLimited.N + " 单位：" + xclLimited.U + " 暂定数量：" + DoubletoString(xclLimited.A.Val()) : string.Empty;
+           return xclLimited != null ? "编号：" + xclLimited.Code + " 项目名称：" + xclLimited.Name + " 单位：" + xclLimited.Unit + " 暂定数量：" + DoubletoString(xclLimited.Amount.Val()) : string.Empty;
        }
 
        public override void InitData()
        {
            base.InitData();
            // Filtering here keeps incomplete tender rows out of the report.
-           _zhaoBiaoList = FilterZbList<XRgLimited>().Where(rgLimited => rgLimited.U != null && rgLimited.A.HasValue).ToList();
+           _zhaoBiaoList = FilterZbList<XRgLimited>().Where(rgLimited => rgLimited.Unit != null && rgLimited.Amount.HasValue).ToList();
            GetXJrg();
            BuildTbClDictionary();
        }

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.Checks.RuleExtend;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckServices.HelperExtend;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using PMSExtensions.Numeric;
@@ -21,7 +19,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             // The amount and remark are part of the key, so editing either one in the bid reports
             // the row as extra.
             var returnValue = string.Format("{0}_{1}_{2}_{3}_{4}_{5}_{6}",
-                xLimited.Mid, xLimited.Pid, xLimited.C, xLimited.N, xLimited.U,DoubletoString(xLimited.Sp.Val()),xLimited.Bz);
+                xLimited.Mid, xLimited.Pid, xLimited.Code, xLimited.Name, xLimited.Unit,DoubletoString(xLimited.SelfPay.Val()),xLimited.Remark);
             return returnValue;
         }
 
@@ -49,8 +47,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 resultList.AddRange(XLimitedList.Where(xLimited => !CheckInZb(xLimited)).Select(xLimited =>
                 {
                     var checkResultData = new CheckResultData();
-                    checkResultData.Code = xLimited.C;
-                    checkResultData.Name = xLimited.N;
+                    checkResultData.Code = xLimited.Code;
+                    checkResultData.Name = xLimited.Name;
                     checkResultData.TendValue = TendValue( xLimited);
                     checkResultData.StdValue = CaluValue(xLimited);
                     checkResultData.CheckName = GetCheckName(xLimited.Mid, xLimited.Pid);
@@ -63,7 +61,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public override string CaluValue(object obj)
         {
             var xLimited = obj as XLimited;
-            return xLimited != null ? "序号：" + xLimited.C + " 项目名称：" + xLimited.N + " 计量单位：" + xLimited.U + " 暂定金额：" + DoubletoString(xLimited.Sp.Val()) + " 备注：" + xLimited.Bz : string.Empty;
+            return xLimited != null ? "序号：" + xLimited.Code + " 项目名称：" + xLimited.Name + " 计量单位：" + xLimited.Unit + " 暂定金额：" + DoubletoString(xLimited.SelfPay.Val()) + " 备注：" + xLimited.Remark : string.Empty;
         }
         public override void InitData()
         {

@@ -1,6 +1,5 @@
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
-using PMSExtensions.BaseExtend;
 using PMSExtensions.Numeric;
 using ServiceContract.drarolia.Check.Enties;
 using System.Collections.Generic;

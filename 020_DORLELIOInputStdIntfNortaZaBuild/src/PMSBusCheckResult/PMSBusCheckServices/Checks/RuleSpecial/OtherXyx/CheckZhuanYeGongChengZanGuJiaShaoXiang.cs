@@ -3,7 +3,6 @@ using System.Linq;
 using log4net;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
-using PMSExtensions.BaseExtend;
 using PMSExtensions.Numeric;
 using ServiceContract.drarolia.Check.Enties;
 

@@ -1,4 +1,3 @@
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Base;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 

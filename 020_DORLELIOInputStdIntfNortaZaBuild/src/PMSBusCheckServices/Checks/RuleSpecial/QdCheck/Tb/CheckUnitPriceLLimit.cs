@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Base;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels;
 using ServiceContract.drarolia.Check.Enties;
 

@@ -20,7 +20,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             if (obj is OtecRecord oTec) return oTec.Amount < 0;
             else if (obj is BillDivisionItem xFbfx) return xFbfx.Amount < 0;
             else if (obj is BillTechItem xTec) return xTec.Amount < 0;
-            else if (obj is XRgLimited xRgLimited) return xRgLimited.A < 0;
+            else if (obj is XRgLimited xRgLimited) return xRgLimited.Amount < 0;
             // Any other record type is flagged.
             return true;
         }

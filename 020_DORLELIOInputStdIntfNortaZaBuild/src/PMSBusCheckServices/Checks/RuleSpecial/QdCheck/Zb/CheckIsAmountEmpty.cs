@@ -20,7 +20,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             if (obj is OtecRecord oTec) return string.IsNullOrEmpty(oTec.Amount.ToString());
             else if (obj is BillDivisionItem xFbfx) return string.IsNullOrEmpty(xFbfx.Amount.ToString());
             else if (obj is BillTechItem xTec) return string.IsNullOrEmpty(xTec.Amount.ToString());
-            else if (obj is XRgLimited xRgLimited) return string.IsNullOrEmpty(xRgLimited.A.ToString());
+            else if (obj is XRgLimited xRgLimited) return string.IsNullOrEmpty(xRgLimited.Amount.ToString());
             // Any unrecognised type, or null, is flagged.
             return true;
         }

@@ -22,7 +22,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             if (obj is OtecRecord oTec) return oTec.Amount.ToString().Equals("0");
             else if (obj is BillDivisionItem xFbfx) return xFbfx.Amount.ToString().Equals("0");
             else if (obj is BillTechItem xTec) return xTec.Amount.ToString().Equals("0");
-            else if (obj is XRgLimited xRgLimited) return xRgLimited.A.ToString().Equals("0");
+            else if (obj is XRgLimited xRgLimited) return xRgLimited.Amount.ToString().Equals("0");
             // Any other record type is flagged.
             return true;
         }

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ServiceContract.drarolia.Check.Enties;
 using ServiceContract.drarolia.InputNortaZa.Build.Data;
-using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOSqliteEnties.DbEasyModels;
 using DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.RuleSpecial.QdXyxCheck;
 
 namespace DORLELIO.Bus.CheckServices.Checks.RuleSpecial.QdXyxCheck

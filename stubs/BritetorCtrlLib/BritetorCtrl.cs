@@ -1,0 +1,144 @@
+// Stands in for the vendor's CA control interop (BritetorCtrlLib): its dispatch interface as the
+// AxBritetorCtrl wrapper (004) calls it, and its event interface. Only the vendor's registered
+// control implements them; AxHost hosts nothing else.
+namespace BritetorCtrlLib
+{
+    public interface _DBritetorCtrl
+    {
+        string SM2SignEx(string strDN, string strFileName, string strFileNameOut);
+        int SM2EncryptInit();
+        int SM2EncryptFinal();
+        string SM2EncryptEnvelop(string strSrcData, string strCertBase64);
+        string SM2EncryptEnvelopEx(string strFileName, string strCertBase64, string strFileNameOut);
+        int SM2DecryptInit();
+        int SM2DecryptFinal();
+        string SM2DecryptEnvelop(string strEnvelop);
+        int SM2DecryptEnvelopEx(string strFileNameIn, string strFileNameOut);
+        string GMSM2DecryptEnvelop(string strEnvelop);
+        string GMSM2EncryptEnvelop(string strSrcData, string strCertBase64);
+        int GMSM2DecryptEnvelopEx(string strFileNameIn, string strFileNameOut);
+        string GMSM2EncryptEnvelopEx(string strFileName, string strCertBase64, string strFileNameOut);
+        string GMSM2VerifySignedEnvelop(string strEnvelop);
+        string GMSM2CreateSignedEnvelop(string strDN, string strCertBase64, string strSrcData);
+        int GMSM2VerifySignedEnvelopEx(string strFileNameIn, string strFileNameOut);
+        string GMSM2CreateSignedEnvelopEx(string strDN, string strCertBase64, string strFileName, string strFileNameOut);
+        string GetHash(string strDN, string strSrcData);
+        string SM2SignForLoginIn(string strDN, string strSrcData);
+        int CheckUkey(string strPIN, string strDN);
+        int GMSM2VerifySignEx(string strSignedData, string strFileNameSigned, string strFileName, string strCertBase64);
+        int GMSM2VerifySign(string strSignData, string strSrcData, string strCertBase64);
+        string GMSM2SignEx(string strDN, string strFileName, string strFileNameOut);
+        string GMSM2Sign(string strDN, string strSrcData);
+        string GetGMSealPicFromDev(string strCertSN, string strFileaddr, string fileName);
+        string GetGMSealPicBase64FromDev(string strCertSN);
+        string GetUselist();
+        string GMSM2Signhash(string strDN, string strSrcData);
+        string SM2Encrypt(string randomBase64, string strCertBase64);
+        string SM2Decrypt(string strEncryptDataBase64);
+        string PubCertToPubKey(string strCertBase64);
+        string GetMD5Base64(string strFileDataBase64);
+        int CheckFile(string strFilePath);
+        string SM2SignForPIN(string strPIN, string strDN, string strSrcData);
+        string SM2SignExForPIN(string strPIN, string strDN, string strFileName, string strFileNameOut);
+        string SM2DetachSign(string strDN, string strSrcData);
+        int SM2VerifyDetachSign(string strSignedData, string strSrcData);
+        string SM2AttachSign(string strDN, string strSrcData);
+        int SM2VerifyAttachSign(string strSignedData);
+        string SM2DetachSignEx(string strDN, string strFileName, string strFileNameOut);
+        int SM2VerifyDetachedSignEx(string strSignedData, string strFileNameDetached, string strFileName);
+        string SM2AttachSignEx(string strDN, string strFileName, string strFileNameOut);
+        int SM2VerifyAttachedSignEx(string strFileNameAttached);
+        string SignHash(string strSN, int algHash, string strSrcData);
+        int CTICheckUkeyPin(string ukeyNumber, string pinCheck);
+        int CTIUnlockUkeyPin(string ukeyNumber, string pinUnlock);
+        void AboutBox();
+        int SetCertChooseType(int nType);
+        int SetCertEx(string strCertType, string strDN, string strSN, string strEmail, string strDNIssuer, string strCertBase64, string strAlg);
+        string GetCertInfo(int nInfoType, string strOID);
+        int SetAlgorithm(string strSignType, string strEncType);
+        int SetCert(string strCertType, string strDN, string strSN, string strEmail, string strDNIssuer, string strCertBase64);
+        string DetachSign(string strDN, string strSrcData);
+        int VerifyDetachedSign(string strSignedData, string strSrcData);
+        string AttachSign(string strDN, string strSrcData);
+        int VerifyAttachedSign(string strSignedData);
+        string Sign(string strSN, string strSrcData);
+        int VerifySign(string strSignedData, string strSrcData, string strCertBase64);
+        string EncryptEnvelop(string strSrcData, string strCertBase64);
+        string DecryptEnvelop(string strEnvelop);
+        string SM2SignEx2(string strSrcData);
+        int SM2Verify(string strSignData, string strSrcData, string strCertBase64);
+        string GenRandom(int size);
+        string SM2EncryptEnvelopEx2(string strSrcData, string strCertBase64);
+        string SM2DecryptEnvelopEx2(string strEnvelop);
+        string EncryptEnvelopEx(string strFileName, string strCertBase64, string strFileNameOut);
+        int DecryptEnvelopEx(string strFileNameIn, string strFileNameOut);
+        string DetachSignEx(string strDN, string strFileName, string strFileNameOut);
+        int VerifyDetachedSignEx(string strSignedData, string strFileNameDetached, string strFileName);
+        string AttachSignEx(string strDN, string strFileName, string strFileNameOut);
+        int VerifyAttachedSignEx(string strFileNameAttached);
+        string SignEx(string strSN, string strFileName, string strFileNameOut);
+        int VerifySignEx(string strSignedData, string strFileNameSigned, string strFileName, string strCertBase64);
+        string SM2SignEx3(string strFileName, string strFileNameOut);
+        int SM2VerifySignEx(string strSignedData, string strFileNameSigned, string strFileName, string strCertBase64);
+        string SM2EncryptEnvelopEx3(string strFileName, string strCertBase64, string strFileNameOut);
+        int SM2DecryptEnvelopEx3(string strFileNameIn, string strFileNameOut);
+        int GetErrorCode();
+        string GetErrorMessage();
+        string LoadSealFromKey(string strSN, string pPwd);
+        string GetBmpFromSealData(string strEncSeal, uint nType);
+        string SignSeal(string strSN, string strSrcData);
+        int VerifySeal(string strSignedData, string strSrcData);
+        string GetSeal(string strSealData, int lVerifyRet);
+        string SignSealForSM2(string strSN, string strSrcData);
+        int VerifySealForSM2(string strSignedData, string strSrcData);
+        string GetSealForSM2(string strSealData, int lVerifyRet);
+        string GetAttachedSignSource();
+        int CheckPfxCertInIE(string strCertCN);
+        int PfxCertDownLoad(string strCertSN, string strAuthCode);
+        int MakeSeal(string strCorName, string strPath, int flag);
+        int CheckCA();
+        int PfxCertDownLoadEx(string strCertSN, string strAuthCode, string filePath);
+        int PfxCertInstallIE(string strPfxCertPath);
+        int PfxTimeValidity(string pfxCertPath);
+        string PfxCreateRSAP10();
+        int MakePfxAndInstall(string p7Base64Encode);
+        int PfxGetErrorCode();
+        string PfxGetErrorMessage();
+        string PfxCreateP10(string type);
+        string PfxSaveCert(string jsonStr);
+        int NotifyHCTFlush(string processTitleName);
+        string CTI_SM3HashData(string inData);
+        string CTI_SM3HashFile(string sInFilePath);
+        int CTI_WriteFileToKey(string certSN, string srcData, int srcLen, string fileName);
+        string CTI_ReadFileFromKey(string certSN, string fileName);
+        string GetFileHashByCert(string strDN, string sInFilePath);
+        int DoPostVerify(string szURL, string appcode, string sourcedata, string signdata, string signcert, string szEncoding);
+        string BRITETOR_ReadSealPicBase64FromKeyByCertSN(string strCertSN);
+        string GetInKeyTypeName();
+        string CreateSignedEnvelop(string strDN, string strCertBase64, string strSrcData);
+        string VerifySignedEnvelop(string strEnvelop);
+        string CreateSignedEnvelopEx(string strDN, string strCertBase64, string strFileName, string strFileNameOut);
+        int VerifySignedEnvelopEx(string strFileNameIn, string strFileNameOut);
+        int SM2SignInit(string strDN);
+        int SM2SignFinal();
+        string GenRandomEx(int size);
+        string DESCbcEncrypt(string randomBase64, string strSrcDataBase64);
+        string DESCbcDecrypt(string randomBase64, string strEncryptDataBase64);
+        string RSAEncrypt(string randomBase64, string strPubKeyBase64);
+        string RSADecrypt(string strEncryptDataBase64);
+        int DESCbcEncryptEx(string keyBase64, string inFileName, string outFileName);
+        int DESCbcDecryptEx(string keyBase64, string inFileName, string outFileName);
+        int EncryptAesFile(string keyBase64, string inFileName, string outFileName);
+        int DecryptAesFile(string keyBase64, string inFileName, string outFileName);
+        string GMSM2SoftEncryptEnvelop(string strSrcData, string strCertBase64);
+        string GetSM3HashByCert(string strSrcData, string strCertBase64);
+        string CTIReadGMSealData(string certSN);
+        string GetHCTVersion();
+        int CompareHCTVersion(string versionCompare);
+        string SM2Sign(string strDN, string strSrcData);
+    }
+
+    public interface _DBritetorCtrlEvents
+    {
+    }
+}
