@@ -24,6 +24,7 @@ namespace PMSInputModelService
             BundleContext.RegisterService<IInputCommand>(new PMSPlatFrameWork.ui.defaultview.InputCommandFrameForm(), null); 
 
                 GalleRoActionsBuilder.BuidInputActions();
+            context.GetService<IPlatformModuleService>(context.GetServiceReference<IPlatformModuleService>())?.RegisterModule(ServiceContract.drarolia.Consts.PmsConsts.TokenModuleTbs, typeof(View.QdInputView));
         }
         public void Stop(IBundleContext context)
         {

@@ -27,5 +27,11 @@ namespace ServiceContract.drarolia
 
         [XmlAttribute("DisplayName")]
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// 单位，如投标报价的“元”
+        /// </summary>
+        [XmlAttribute("Units")]
+        public string Units { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
 
 namespace ServiceContract.drarolia
@@ -48,5 +49,24 @@ namespace ServiceContract.drarolia
 
         [XmlAttribute("DisplayName")]
         public string DisplayName { get; set; }
+
+        /// <summary>
+        /// Kind 为 Combox 时的选项
+        /// </summary>
+        [XmlElement("ComboxItem")]
+        public List<ComboxItemvalue> ComboxItems { get; set; } = new List<ComboxItemvalue>();
+    }
+
+    /// <summary>
+    /// 下拉项
+    /// </summary>
+    [Serializable]
+    public class ComboxItemvalue
+    {
+        [XmlAttribute("Name")]
+        public string Name { get; set; }
+
+        [XmlAttribute("Value")]
+        public string Value { get; set; }
     }
 }
