@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 using log4net.Config;
-using PMSCommonApi.ViewModel;
 using PMSFramework.Core;
 using PMSFramework.Service;
 using PMSPlatFrameWork.ui;

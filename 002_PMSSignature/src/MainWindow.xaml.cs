@@ -59,6 +59,17 @@ namespace PMSSignature
             return 0;
         }
 
+        /// <summary>
+        /// 选中左侧文件时在阅读器中打开它
+        /// </summary>
+        private void LeftTreeView_OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            if (e.NewValue != null)
+            {
+                ViewModel.SetSelectedLeftTreeViewItemCommand.Execute(e.NewValue);
+            }
+        }
+
         private void ButtonCancelBase_OnClick(object sender, RoutedEventArgs e)
         {
             // The title is how the hosting window reports the outcome. When this part is not
@@ -78,7 +89,7 @@ namespace PMSSignature
             if (window != null)
             {
                 // CaType picks the certificate provider. Only 1 uses GetSignImformation; 2 and any
-                // other value use the Garlavio call.
+                // other value use the provincial CA check (RenvaraiWebNetGetSignImformation).
                 switch (PmsConsts.CaType)
                 {
                     case 1:
@@ -93,7 +104,7 @@ namespace PMSSignature
                         }
                         break;
                     case 2:
-                        bool bb = ViewModel.GarlavioWebNetGetSignImformation();
+                        bool bb = ViewModel.RenvaraiWebNetGetSignImformation();
                         if (bb == true)
                         {
                             window.Title = PmsConsts.SignDefine;
@@ -103,7 +114,7 @@ namespace PMSSignature
                         break;
 
                     default:
-                        bool cc= ViewModel.GarlavioWebNetGetSignImformation();
+                        bool cc= ViewModel.RenvaraiWebNetGetSignImformation();
                         if (cc==true)
                         {
                             window.Title = PmsConsts.SignDefine;

@@ -14,12 +14,6 @@ using UserControl = System.Windows.Controls.UserControl;
 using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using System.Windows.Controls;
 using CustomBidLletterByHtml.Data;
-using Html2Pdf;
-using PMSCommonApi.Setings;
-using PMSFramework.Win32.FileOperation;
-using PMSFramework.Win32.Printer;
-using PMSPlatFrameWork.api;
-using PMSPlatFrameWork.ui.tb;
 using MessageBox = System.Windows.MessageBox;
 
 namespace CustomBidLletterByHtml

@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Xml;
 
-using PMSCommonApi;
 using ServiceContract.drarolia.Public;
 
 /// <summary>

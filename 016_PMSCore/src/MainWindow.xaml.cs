@@ -122,6 +122,11 @@ namespace PMSCore
             }
         }
 
+        private void LeftTreeView_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            ViewModel.SetSelectedLeftTreeViewItemCommand.Execute(e.NewValue);
+        }
+
         static DependencyObject VisualUpwardSearch<T>(DependencyObject source)
         {
             // Exact type match, so subclasses of T are not found.

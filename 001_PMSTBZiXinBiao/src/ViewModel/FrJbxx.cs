@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.Mvvm;
 using Newtonsoft.Json;
-using ServiceContract.drarolia.Models;
-using ServiceContract.drarolia.Models.BidFile;
 
 namespace PMSTBZiXinBiao.ViewModel
 {

@@ -14,7 +14,7 @@ using PMSFramework.Utils;
 using PMSPDFHelperByITextSharp;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.BidTbzc;
-using ServiceContract.drarolia.BidTbzc.GetSignXml;
+using static ServiceContract.drarolia.BidTbzc.GetSignXml;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.tb;
@@ -308,19 +308,18 @@ namespace PMSSignature.ViewModel
                 File.Copy(filever, Path.Combine(BuildPath, PmsConsts.FileVersion), true);
             }
 
-            // When the team file exists and the source configuration has no InputSocialText
-            // attachment, an attachment entry for it is added to the build configuration.
+            // When the team file exists and the build configuration has no InputSocialText
+            // attachment yet, an attachment entry for it is added to the build configuration.
             var ysqqk = Path.Combine(TemporaryPath, Path.GetFileName(AppHelper.ProjectTeamInfoPath));
             if (File.Exists(ysqqk))
             {
-                var att = TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.Find(a => a.Token.Equals(PmsConsts.InputSocialText));
+                var att = TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList.Find(a => a.Token.Equals(PmsConsts.InputSocialText));
                 if (att == null)
                 {
-                    TbModuleContext.GetDataContex().CopyConfiguration();
                     TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList.Add(new Attachment
                     {
                         DisplayName = "TtbAttachment",
-                        Token = "人员评审资料",
+                        Token = PmsConsts.InputSocialText,
                         Value = Path.GetFileName(AppHelper.ProjectTeamInfoPath)
                     });
                 }
@@ -355,12 +354,11 @@ namespace PMSSignature.ViewModel
             {
                 Directory.CreateDirectory(BuildPath);
             }
-            // Runs before the configuration is copied and the attachment list reset at the next
-            // two lines.
-            CopyFileFromTempToBuild();
             TbModuleContext.GetDataContex().CopyConfiguration();
             // Reset so the build attachment list holds only what this run puts into BuildPath.
             TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList = new List<Attachment>();
+            // Runs after the reset, so the team attachment it adds stays in the build list.
+            CopyFileFromTempToBuild();
             foreach (var fileDirectory in TbModuleContext.GetDataContex().BulidConfiguration.FileDirectorys
                 .DirectoryList)
             {

@@ -18,7 +18,6 @@ using PMSPDFHelperByITextSharp;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.BidLletter.XmlHelp;
-using ServiceContract.drarolia.Cache;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.tb;
@@ -117,6 +116,7 @@ namespace CustomBidLletterByHtml.ViewModel
             htmlcofig = CustomBidLletterHelper.LoadReportConfig(filepath);
             if (htmlcofig.BidLletterReports.Count == 1 && htmlcofig.BidLletterReports[0].FileName.Equals("投标函模板"))
             {
+                htmldata = htmlcofig.BidLletterReports[0];
                 _htmlFile= Path.Combine(_temporaryPath,htmlcofig.BidLletterReports[0].FilePath);
             }
             else
@@ -458,13 +458,11 @@ namespace CustomBidLletterByHtml.ViewModel
 
             var xmlpath=Path.Combine(_temporaryPath, PmsConsts.BidLletterConfig);
 
-            
-            var thishtmlname = System.IO.Path.GetFileNameWithoutExtension(_htmlFile);//试用该函数主要是为了根据名字填写准确无误数据
 
-            // Finds the config entry whose file name matches the template file name. Its attribute
-            // values are refreshed from AttributeItems, and attributes with no matching item are
-            // removed before the config is saved.
-            BidLletterReport bl = htmlcofig.BidLletterReports.Find((a) => a.FileName.Equals(thishtmlname));
+            // The config entry chosen by Init for this module's hint. Its attribute values are
+            // refreshed from AttributeItems, and attributes with no matching item are removed
+            // before the config is saved.
+            BidLletterReport bl = htmldata;
             List<AttributeItem> del = new List<AttributeItem>();
             foreach (AttributeItem htmlcofigItem in bl.AttributeItems)
             {
@@ -518,7 +516,7 @@ namespace CustomBidLletterByHtml.ViewModel
             SaveUserInput();
             string name = Path.GetFileNameWithoutExtension(_tempHtmlFile);
             var web = PdfView.Content as WebBrowser;
-            var copyPdf = Path.Combine(_temporaryPath, MainWindow.filename +PmsConsts.ExtPdf);
+            var copyPdf = FilePath;
             if (!Directory.Exists(AppHelper.AppTempCopeDirByHtml))
             {
                 Directory.CreateDirectory(AppHelper.AppTempCopeDirByHtml);
@@ -539,6 +537,11 @@ namespace CustomBidLletterByHtml.ViewModel
                 // conversion, so the PDF gets the print look.
                 HtmlToPrint(_tempHtmlFile);//保存转成dat的html文件到用户盘文件临时存在地方
                 string tempPdf = Convert2Pdf(_tempHtmlFile, name);
+                if (tempPdf == null)
+                {
+                    Tip.Close();
+                    return false;
+                }
                 File.Copy(tempPdf, copyPdf,true);
 
                 Tip.Close();
@@ -566,7 +569,7 @@ namespace CustomBidLletterByHtml.ViewModel
 
                         Token = MainWindow.filename,
                         //标题 tbwzy
-                        Value = MainWindow.filename + PmsConsts.ExtPdf,
+                        Value = Path.GetFileName(FilePath),
                         DisplayName = PmsConsts.TbAttachmentDisplayName
                     });
                 }
@@ -588,7 +591,7 @@ namespace CustomBidLletterByHtml.ViewModel
                 EditorHtmlbtnVisibility = Visibility.Collapsed;
             }
 
-            var pdfpann = Path.Combine(_temporaryPath, "投标函.Pdf");
+            var pdfpann = FilePath;
 
             if (File.Exists(pdfpann))
             {
@@ -596,7 +599,7 @@ namespace CustomBidLletterByHtml.ViewModel
                 File.Delete(pdfpann);
 
                 Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments
-                .AttachmentList.Find((a) => a.Token.Equals("投标函"));
+                .AttachmentList.Find((a) => a.Token.Equals(MainWindow.filename));
                TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.Remove(att);
             }
             

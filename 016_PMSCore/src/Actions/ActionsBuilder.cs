@@ -1,19 +1,14 @@
 using log4net;
-using PMSActons.ActonsCreater;
-using PMSActons.ViewModel;
-using PMSCommonApi.CA;
 using PMSCommonApi.PDF;
 using PMSCommonApi.System;
 using PMSFramework.Service;
 using PMSFramework.Utils;
 using PMSPlatFrameWork.ui;
 using PMSPlatFrameWork.ui.defaultview;
-using PMSPlatFrameWork.ui.Setting;
 using PMZip;
 using Newtonsoft.Json;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Consts;
-using ServiceContract.drarolia.Master;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.tb;
 using ServiceContract.drarolia.zb;
@@ -29,17 +24,10 @@ using System.Windows;
 using WPF.PMSUI.views;
 using DevExpress.Mvvm;
 using System.Timers;
-using PMSCommonApi.System.Template.vo;
 using PMSCore.Data;
 using PMSCore.View;
-using PMSCommonApi;
 using System.Windows.Controls;
-using PMSPlatFrameWork;
 using System.Xml.Serialization;
-using PMSPlatFrameWork.ui.PdfPlatform;
-using PMSCore.PDF;
-using PMSPlatFrameWork.ui.MessengerData;
-using PMSPlatFrameWork.ui.PdfPreviewer;
 
 namespace PMSCore.Actions
 {
@@ -82,17 +70,17 @@ namespace PMSCore.Actions
                 if (wizard.Execute())
                 {
                     var view = part as INewTbPrj;
-                    var zbFilePath = view?.ZbFilePath;
+                    var zbFilePath = view?.UnzipDirectory;
                     var destfile = view?.DestFileName;
 
                     //判断招标文件版本是否高于客户端
                     Ini toolini = new Ini(AppHelper.AppversionPath);
-                    var toolVersion = toolini.ReadValue("tfileformat", "version");
+                    var toolVersion = toolini.ReadValue("version", "tfileformat");
                     string[] toolVs = toolVersion.Split('.');
 
                     string versionFile = Path.Combine(zbFilePath, AppHelper.Version);
                     Ini zbini = new Ini(versionFile);
-                    var zbVersion = zbini.ReadValue("tfileformat", "version");
+                    var zbVersion = zbini.ReadValue("version", "tfileformat");
                     // A tender without a version entry skips the check entirely and is loaded as
                     // it is.
                     if (!string.IsNullOrEmpty(zbVersion))
@@ -274,7 +262,7 @@ namespace PMSCore.Actions
                 {
                     switch (ditor.TbDataContext.BidFileType)
                     {
-                        case BidFileType.NonoffttStandingBook:
+                        case BidFileType.File:
                             if (BZMessageBoxEx.Question("是否保存项目？", null))
                             {
                                 SaveProject();
@@ -305,7 +293,7 @@ namespace PMSCore.Actions
                 {
                     switch(ditor.TbDataContext.BidFileType)
                     {
-                        case BidFileType.NonoffttStandingBook:
+                        case BidFileType.File:
                             Save();
                             break;
                     }
@@ -776,9 +764,9 @@ namespace PMSCore.Actions
             var builder2 = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
 
             var fileFilter = "投标文件(*.已加密投标文件;)|*.已加密投标文件;";
-            // The project's version.ini can replace the default encrypted-bid extension through
+            // The project's Config.ini can replace the default encrypted-bid extension through
             // SaveExt/TBFile. A read error is logged, and the default is kept.
-            var version = ditor.TbDataContext.TemporaryPath + "\\version.ini";
+            var version = ditor.TbDataContext.TemporaryPath + "\\Config.ini";
             if (File.Exists(version))
             {
                 Ini fileVersionText = new Ini(version);
@@ -940,7 +928,7 @@ namespace PMSCore.Actions
             System.Windows.Forms.FolderBrowserDialog dialog = new System.Windows.Forms.FolderBrowserDialog();
             dialog.ShowDialog();
             string folderName = dialog.SelectedPath;
-            if (folderName != string.Empty && Directory.Exists(folderName))
+            if (folderName != string.Empty && System.IO.Directory.Exists(folderName))
             {
                 IWorkBenchWindow wind = PlatFormHelper.GetMainWindow(PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext));
                 if (wind != null)
@@ -1103,7 +1091,7 @@ namespace PMSCore.Actions
             var m_PluginWind = clickWind as ITbConsole;
             if (clickView != null)
             {
-                if ("main".Equals(clickView.ViewToken, StringComparison.OrdinalIgnoreCase) && m_PluginWind != null && m_PluginWind.TbDataContext.BidFileType == BidFileType.NonoffttStandingBook)
+                if ("main".Equals(clickView.ViewToken, StringComparison.OrdinalIgnoreCase) && m_PluginWind != null && m_PluginWind.TbDataContext.BidFileType == BidFileType.File)
                 {
                     info.IsEnabled = true;
                 }
@@ -1122,7 +1110,7 @@ namespace PMSCore.Actions
             var m_PluginWind = clickWind as ITbConsole;
             if (clickView != null)
             {
-                if ("main".Equals(clickView.ViewToken, StringComparison.OrdinalIgnoreCase) && m_PluginWind != null && m_PluginWind.TbDataContext.BidFileType == BidFileType.TbFile)
+                if ("main".Equals(clickView.ViewToken, StringComparison.OrdinalIgnoreCase) && m_PluginWind != null && m_PluginWind.TbDataContext.BidFileType == BidFileType.EncrypTbFile)
                 {
                     info.IsEnabled = true;
                 }
@@ -1143,7 +1131,7 @@ namespace PMSCore.Actions
                 {
                     switch (ditor.TbDataContext.BidFileType)
                     {
-                        case BidFileType.NonoffttStandingBook:
+                        case BidFileType.File:
                             if (BZMessageBoxEx.Question("是否保存项目？", null))
                             {
                                 SaveProject();

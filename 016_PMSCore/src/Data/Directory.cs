@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Media.Effects;
-using CommonApi;
 using DevExpress.Mvvm;
 
 namespace PMSCore.Data

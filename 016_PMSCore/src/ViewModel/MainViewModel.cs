@@ -19,6 +19,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using WPF.PMSUI.WaitControl;
+using Configuration = PMSCore.Data.Configuration;
 
 namespace PMSCore.ViewModel
 {

@@ -9,9 +9,7 @@ using System.IO;
 using Newtonsoft.Json;
 using PMSCore.Actions;
 using System.Windows;
-using PMSFramework.Core.WpfMvvmViewModels;
 using System.Linq;
-using PMSFramework.MvvmModels;
 
 namespace PMSCore.ViewModel
 {

@@ -1,5 +1,4 @@
 using DevExpress.Mvvm;
-using DevExpress.Mvvm.DataAnnotations;
 using ServiceContract.drarolia;
 using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;

@@ -3,8 +3,6 @@ using System.Reflection;
 using log4net;
 using PMSFramework.Core;
 using PMSFramework.Service;
-using PMSPlatFrameWork.core;
-using PMSPlatFrameWork.PMSEvent;
 using PMSPlatFrameWork.ui;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.Consts;

@@ -34,7 +34,7 @@ namespace ServiceContract.drarolia
         [XmlElement("Attachments")]
         public Attachments Attachments { get; set; } = new Attachments();
 
-        [XmlElement("FileDirectorys")]
+        [XmlElement("Directorys")]
         public FileDirectorys FileDirectorys { get; set; } = new FileDirectorys();
 
         /// <summary>

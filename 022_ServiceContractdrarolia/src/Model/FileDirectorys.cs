@@ -10,7 +10,7 @@ namespace ServiceContract.drarolia
     [Serializable]
     public class FileDirectorys
     {
-        [XmlElement("FileDirectory")]
+        [XmlElement("Directory")]
         public List<FileDirectory> DirectoryList { get; set; } = new List<FileDirectory>();
     }
 

@@ -8,10 +8,12 @@ using System.Net.Sockets;
 namespace ServiceContract.drarolia.Public
 {
     /// <summary>
-    /// 本机硬件信息：CPU、主板、硬盘（WMI），网卡与IP（网络接口）。取不到时返回空串
+    /// 本机硬件信息：CPU、主板、硬盘（WMI），网卡与IP（网络接口）。取不到时返回"unknown"（完整性检查据此判断）
     /// </summary>
     public static class WmiHelper
     {
+        private const string Unknown = "unknown";
+
         public static string GetCpuId(int index = 0)
         {
             return Query("Win32_Processor", "ProcessorId", index);
@@ -29,7 +31,7 @@ namespace ServiceContract.drarolia.Public
 
         public static string GetMacAddress(int index = 0)
         {
-            return GetMacAddressList().ElementAtOrDefault(index) ?? string.Empty;
+            return GetMacAddressList().ElementAtOrDefault(index) ?? Unknown;
         }
 
         /// <summary>
@@ -70,13 +72,13 @@ namespace ServiceContract.drarolia.Public
                     var values = searcher.Get().Cast<ManagementBaseObject>()
                         .Select(o => Convert.ToString(o[property])?.Trim() ?? string.Empty)
                         .ToList();
-                    return index < values.Count ? values[index] : string.Empty;
+                    return index < values.Count ? values[index] : Unknown;
                 }
             }
             catch (Exception)
             {
                 // 非Windows或WMI不可用
-                return string.Empty;
+                return Unknown;
             }
         }
     }

@@ -94,7 +94,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                 // Any earlier attachment entry for this token is dropped on every load. It is
                 // added back only when SaveTheGeneratedContent succeeds, so leaving the page
                 // without generating leaves the configuration without it.
-                Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.FirstOrDefault(a => a.Token.Equals("人员评审资料"));
+                Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.FirstOrDefault(a => a.Token.Equals(ServiceContract.drarolia.Consts.PmsConsts.InputSocialText));
                 if (att != null)
                 {
                     TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.Remove(att);
@@ -470,13 +470,13 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                 // registered.
                 if (File.Exists(strSaveFilePath))
                 {
-                    Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.FirstOrDefault(a => a.Token.Equals("人员评审资料"));
+                    Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.FirstOrDefault(a => a.Token.Equals(ServiceContract.drarolia.Consts.PmsConsts.InputSocialText));
                     // The attachment is added only if it is not already present, which keeps a
                     // single entry per token. The configuration is saved only when an entry was
                     // added.
                     if (att == null)
                     {
-                        TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.Add(new Attachment() { DisplayName = "TtbAttachment", Token= "人员评审资料",Value = Path.GetFileName(AppHelper.ProjectTeamInfoPath) });
+                        TbModuleContext.GetDataContex().Configuration.Attachments.AttachmentList.Add(new Attachment() { DisplayName = "TtbAttachment", Token= ServiceContract.drarolia.Consts.PmsConsts.InputSocialText,Value = Path.GetFileName(AppHelper.ProjectTeamInfoPath) });
                         TbModuleContext.GetDataContex().Save();
                     }
 

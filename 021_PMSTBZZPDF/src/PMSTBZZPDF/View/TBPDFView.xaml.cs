@@ -2,6 +2,7 @@ using PMSCommonApi.PDF;
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using ServiceContract.drarolia;
 using ServiceContract.drarolia.tb;
 using ServiceContract.drarolia.Public;
 using PMSPlatFrameWork.ui;

@@ -13,8 +13,6 @@ using ServiceContract.drarolia.Public;
 using System.IO;
 using System.Reflection;
 using PMSPlatFrameWork;
-using PMSPlatFrameWork.core;
-using PMSPlatFrameWork.PMSEvent;
 using PMSPlatFrameWork.ui;
 using WPF.PMSUI.views;
 using WPF.PMSUI.WaitControl;
@@ -113,9 +111,9 @@ namespace PMSTBZZPDF.ViewModel
         }
 
         /// <summary>
-        /// Matches on SubjectRef, not the hint used by Init. The value is blanked rather than the
-        /// entry removed, so a later import reuses the token. Errors are logged and swallowed so
-        /// that clearing can still continue.
+        /// Matches on the hint, as Init does. The value is blanked rather than the entry removed,
+        /// so a later import reuses the token. Errors are logged and swallowed so that clearing
+        /// can still continue.
         /// </summary>
         private void RemoveFileInforFromFileManager()
         {
@@ -124,7 +122,7 @@ namespace PMSTBZZPDF.ViewModel
                 if (TbModuleContext == null) return;
                 var attachment =TbModuleContext.GetConsole()
                         .TbDataContext.Configuration.Attachments.AttachmentList.FirstOrDefault(
-                            p => p.Token.Equals(TbModuleContext.SubjectRef));
+                            p => p.Token.Equals(TbModuleContext.Hint));
                 if (attachment == null) return;
                 attachment.Value = "";
             }
