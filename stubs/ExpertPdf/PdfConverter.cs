@@ -1,6 +1,7 @@
 // Stand-in for ExpertPdf.HtmlToPdf.PdfConverter (an HTML-to-PDF renderer, not served by any
 // registry). It lays out no HTML: it reads the page, drops scripts and styles, and writes its text
-// into an A4 PDF, one paragraph per block element, in a CJK font (STSong-Light, not embedded).
+// into an A4 PDF, one paragraph per block element, in a CJK font (STSong-Light, not embedded); an
+// <img> whose src is a local file (relative to the page) is placed as an image, fitted to the page.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -30,9 +31,9 @@ namespace ExpertPdf.HtmlToPdf
             var path = Uri.TryCreate(url, UriKind.Absolute, out var uri) && uri.IsFile ? uri.LocalPath : url;
             var doc = new HtmlDocument();
             doc.Load(path, Encoding.UTF8);
-            var lines = new List<string>();
+            var lines = new List<object>();
             var line = new StringBuilder();
-            CollectText(doc.DocumentNode, lines, line);
+            CollectText(doc.DocumentNode, lines, line, Path.GetDirectoryName(Path.GetFullPath(path)));
             EndLine(lines, line);
 
             var font = new Font(BaseFont.CreateFont("STSong-Light", "UniGB-UCS2-H", BaseFont.NOT_EMBEDDED), 11);
@@ -42,15 +43,23 @@ namespace ExpertPdf.HtmlToPdf
                 var writer = PdfWriter.GetInstance(document, stream);
                 document.Open();
                 writer.PageEmpty = false;
-                foreach (var text in lines)
+                foreach (var item in lines)
                 {
-                    document.Add(new Paragraph(text, font));
+                    if (item is Image image)
+                    {
+                        image.ScaleToFit(Math.Min(image.Width, document.PageSize.Width - 100), Math.Min(image.Height, document.PageSize.Height - 100));
+                        document.Add(image);
+                    }
+                    else
+                    {
+                        document.Add(new Paragraph((string)item, font));
+                    }
                 }
                 document.Close();
             }
         }
 
-        private static void CollectText(HtmlNode node, List<string> lines, StringBuilder line)
+        private static void CollectText(HtmlNode node, List<object> lines, StringBuilder line, string baseDir)
         {
             foreach (var child in node.ChildNodes)
             {
@@ -72,18 +81,30 @@ namespace ExpertPdf.HtmlToPdf
                     }
                     continue;
                 }
+                if (child.Name == "img")
+                {
+                    // Read into memory now: the page's caller may write the PDF over the image file.
+                    var src = HtmlEntity.DeEntitize(child.GetAttributeValue("src", ""));
+                    var file = Uri.TryCreate(src, UriKind.Absolute, out var srcUri) ? (srcUri.IsFile ? srcUri.LocalPath : null) : Path.Combine(baseDir, src);
+                    if (file != null && File.Exists(file))
+                    {
+                        EndLine(lines, line);
+                        lines.Add(Image.GetInstance(File.ReadAllBytes(file)));
+                    }
+                    continue;
+                }
                 var block = BlockTags.Contains(child.Name);
                 if (block) EndLine(lines, line);
                 if (child.Name == "td" || child.Name == "th")
                 {
                     if (line.Length > 0 && line[line.Length - 1] != ' ') line.Append(' ');
                 }
-                CollectText(child, lines, line);
+                CollectText(child, lines, line, baseDir);
                 if (block) EndLine(lines, line);
             }
         }
 
-        private static void EndLine(List<string> lines, StringBuilder line)
+        private static void EndLine(List<object> lines, StringBuilder line)
         {
             var text = line.ToString().Trim();
             if (text.Length > 0) lines.Add(text);

@@ -764,9 +764,9 @@ namespace PMSCore.Actions
             var builder2 = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
 
             var fileFilter = "投标文件(*.已加密投标文件;)|*.已加密投标文件;";
-            // The project's Config.ini can replace the default encrypted-bid extension through
+            // The project's version.ini can replace the default encrypted-bid extension through
             // SaveExt/TBFile. A read error is logged, and the default is kept.
-            var version = ditor.TbDataContext.TemporaryPath + "\\Config.ini";
+            var version = ditor.TbDataContext.TemporaryPath + "\\version.ini";
             if (File.Exists(version))
             {
                 Ini fileVersionText = new Ini(version);

@@ -3,7 +3,7 @@ namespace ServiceContract.drarolia.tb
     /// <summary>
     /// 投标主窗口（控制台）：左栏目录的模块上下文和当前工程
     /// </summary>
-    public interface ITbConsole
+    public interface ITbConsole : System.IDisposable
     {
         void UpdateActiveView();
 

@@ -134,6 +134,12 @@ namespace PMSPlatFrameWork.ui.defaultview
             {
                 _tabs.Items.Remove(tab);
                 tab.Content = null;
+                // The TabControl reselects only visible headers; with hidden headers the last tab
+                // left (the history window) is selected here.
+                if (_tabs.SelectedIndex < 0 && _tabs.Items.Count > 0)
+                {
+                    _tabs.SelectedIndex = _tabs.Items.Count - 1;
+                }
             }
         }
 

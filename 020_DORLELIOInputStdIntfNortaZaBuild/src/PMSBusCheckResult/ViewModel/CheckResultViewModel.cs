@@ -392,8 +392,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.ViewModel
             // Passed checks are dropped from the list. The rest are sorted by result value in
             // descending order, which is how failed checks end up first.
             var checkListTemp = CheckList.Where(tt => tt.CheckResult != CheckResultEnum.Pass).OrderByDescending(tt => tt.CheckResult).ToList();
-            CheckList?.Clear();
-            checkListTemp.ForEach(tt => CheckList.Add(tt));
+            _dispatcher.Invoke(new Action(() => { CheckList?.Clear(); checkListTemp.ForEach(tt => CheckList.Add(tt)); }));
             RaisePropertiesChanged("CheckList");
 
             // The count is taken again from the filtered list, so it matches what is displayed.

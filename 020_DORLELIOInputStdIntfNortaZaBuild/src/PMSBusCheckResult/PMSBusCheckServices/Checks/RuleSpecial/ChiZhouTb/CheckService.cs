@@ -499,7 +499,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public class CheckFbfxWorkFee : CheckBaseCode
         {
             /// <summary>
-            /// The stated labour plus machinery fee is compared with the Rg + Jx sum of the section
+            /// The stated labour plus machinery fee is compared with the Srg + Sjx sum of the section
             /// detail rows.
             /// </summary>
             public override void DoCalu()
@@ -524,8 +524,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     if (xFbfxes != null)
                         foreach (BillDivisionItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.RegistrationFee);
-                            v += ToDoubleOrZero(xf.ProcedureFee);
+                            v += ToDoubleOrZero(xf.SelfRegistrationFee);
+                            v += ToDoubleOrZero(xf.SelfProcedureFee);
                         }
                     if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
@@ -602,7 +602,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public class CheckTecWorkFee : CheckBaseCode
         {
             /// <summary>
-            /// The Rg + Jx sum of the technical measure rows is compared with the stated fee row.
+            /// The Srg + Sjx sum of the technical measure rows is compared with the stated fee row.
             /// </summary>
             public override void DoCalu()
             {
@@ -619,13 +619,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                         SqliteDbHelper.DataListFromTable<FeeRow>()
                             ?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid)
                             .ToList();
-                    FeeRow xFee = xfees?.Find(a => a.Mark.Equals("Unit_Section_WorkFee"));
+                    FeeRow xFee = xfees?.Find(a => a.Mark.Equals("Unit_Tec_WorkFee"));
                     double v = 0;
                     if (xFbfxes != null)
                         foreach (BillTechItem xf in xFbfxes)
                         {
-                            v += ToDoubleOrZero(xf.RegistrationFee);
-                            v += ToDoubleOrZero(xf.ProcedureFee);
+                            v += ToDoubleOrZero(xf.SelfRegistrationFee);
+                            v += ToDoubleOrZero(xf.SelfProcedureFee);
                         }
                     if (Math.Abs(v - ToDoubleOrZero(xFee?.SelfPay)) > DoubleRange)
                     {
@@ -669,7 +669,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                         SqliteDbHelper.DataListFromTable<FeeRow>()
                             ?.Where(a => !string.IsNullOrEmpty(a.Mark) && a.Pid == sigle.Id && a.Mid == sigle.Pid)
                             .ToList();
-                    FeeRow xFee = xfees?.Find(a => a.Mark.Equals("Unit_Section_Total"));
+                    FeeRow xFee = xfees?.Find(a => a.Mark.Equals("Unit_Technology"));
 
                     double v = 0;
                     if (xFbfxes != null)
