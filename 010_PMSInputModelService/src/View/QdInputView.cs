@@ -31,7 +31,7 @@ namespace PMSInputModelService.View
             }
             AppHelper.InputChoseFile = dialog.FileName;
             var actions = PlatFormHelper.GetInputCommandSvr(BundleActivator.BundleContext).GetAllAction();
-            if (actions.TryGetValue(tbConsole.TbDataContext.InputInterfaceConfig.ImportTbType ?? "", out var action))
+            if (actions.TryGetValue(tbConsole.TbDataContext.InputInterfaceConfig?.ImportTbType ?? "", out var action))
             {
                 action();
             }
