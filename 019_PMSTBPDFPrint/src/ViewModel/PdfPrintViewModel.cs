@@ -112,7 +112,7 @@ namespace PMSTBPDFPrint.ViewModel
 
         public void Init()
         {
-            if (TbModuleContext.GetDataContex().BidFileType == BidFileType.DirBidFile)
+            if (TbModuleContext.GetDataContex().BidFileType == BidFileType.EncrypTbFile)
             {
                 var activeWorkBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
                 var module =
