@@ -2,7 +2,12 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using ServiceContract.drarolia.Public;
+using SolraTra.FlowXml;
+using SolraTra.Operation;
+using SolraTra.Reviews;
 using SolraTra.Template;
+using SolraTra.ViewModel;
 using Xunit;
 
 namespace Tests.SolraTra
@@ -48,6 +53,29 @@ namespace Tests.SolraTra
 
                 Assert.Throws<FileNotFoundException>(() => new TemplateCofigurationMgr(dir.File("missing.xml")));
             }
+        }
+
+        [Fact]
+        public void The_shipped_editor_files_read_through_their_managers()
+        {
+            var editor = new EditorConfigMgr(AppHelper.AppDir + "EditorConfig.xml");
+            Assert.Equal(new[] { "TJ", "TJPS", "BJBG", "BGQZ", "PBJS" }, editor.GetFlowSubjects().Select(s => s.Name));
+            Assert.Equal("推荐中标候选人", editor.GetFlowSubjects()[0].Label);
+            Assert.Equal(2, editor.GetFlowTasks().Count);
+
+            var market = new TemplateCofigurationMgr(AppHelper.AppDir + "template\\Flow\\Configuration.xml");
+            var element = market.GetElementListByDirText(market.GetTemplateDirectoryList().Single().Text).Single();
+            var steps = new ActivityStepMgr();
+            steps.LoadFromFile(AppHelper.AppDir + "template\\Flow\\" + element.Uri);
+            var built = ActivityHelp.GenTjActivitys();
+            Assert.Equal(built.Select(a => a.ActivityName + a.ActivitySubject + a.ActivityType + a.ActivityExtended.Text),
+                steps.GetActivities().Select(a => a.ActivityName + a.ActivitySubject + a.ActivityType + a.ActivityExtended.Text));
+            Assert.Equal(new[] { "stat", "reject" }, steps.GetActivities()[4].ActivityTasks.Select(t => t.TaskToken));
+
+            var methods = new ReviewMethodRepositoryMgr(AppHelper.AppDir + "template\\Flow\\ReviewMethodRepository.xml");
+            var tec = MethodgroupManagerHelper.GetTjMethodAddsByWayref(methods.GetBiaoShuParts(), "Tec");
+            Assert.Equal("20001", tec.MethodKey);
+            Assert.Equal("point", tec.Adds.AddList.Single().Key);
         }
     }
 }
