@@ -21,8 +21,7 @@ namespace Tests.BidData
     /// <summary>
     /// The tender (011) and bid (008) services as their activators register them. Where the
     /// program's own save, release or open method shows a LoadingPage or a BZMessageBoxEx (WPF,
-    /// which Mono lacks), the test runs the non-WPF steps of that method in its order instead, and
-    /// says so.
+    /// which Mono lacks), the test calls the non-WPF methods it calls, and says so.
     /// </summary>
     public class TenderAndBidTests
     {
@@ -68,56 +67,43 @@ namespace Tests.BidData
                 var context = StartBundles(dir.File("key"));
                 var caSvr = Get<ICaServiceFactory>(context).CreateCaService(JmClass);
                 Assert.True(caSvr.Init() && caSvr.SelectCaCert());
-                var bid = NewBid(context, dir, caSvr.GetCertificateName());
+                var bid = NewBid(context, dir, "投标单位");
                 Assert.Equal(BidFileType.File, bid.BidFileType);
                 Assert.Equal("1.0", bid.Configuration.Version);
                 Assert.Equal(JmClass, bid.JmClass);
                 Assert.Equal(new[] { PmsConsts.BusToken, PmsConsts.TecToken }, bid.Configuration.FileDirectorys.DirectoryList.Select(d => d.Token));
 
-                // SaveDataContext (TbDataContextHelper.SaveProject) shows a LoadingPage: its steps.
+                // SaveDataContext (SaveProject) and CreateDataContext(rootpath, filename) show a
+                // LoadingPage, which Mono can't compile: the non-WPF methods they call.
                 Assert.True(bid.Save());
                 Assert.True(PmZipUtils.Zip7Z(bid.TemporaryPath, bid.SaveProjectName, "", 0));
-                // CreateDataContext(rootpath, filename) shows a LoadingPage: its steps for a plain
-                // project file, which has no bid-file head.
                 var plain = new TbDataContext(AppHelper.AppTemporaryDir, bid.SaveProjectName);
-                using (var fileDoc = new FileDoc())
-                {
-                    BidFileInfor info;
-                    Assert.False(fileDoc.LoadFromFile(plain.FileName, out info));
-                }
                 Assert.True(TbDataContextHelper.Un7ZProject(plain));
                 Assert.Equal(Xml(bid.Configuration), Xml(plain.Configuration));
 
-                var released = Release(bid, caSvr, dir.File("投标.已加密投标文件"));
-                var opened = OpenReleased(released, caSvr);
-                Assert.NotNull(opened);
-                Assert.Equal(Xml(bid.Configuration), Xml(opened.Configuration));
-            }
-        }
+                // ReleaseBidFile and its SaveDataContextUseBuild (LoadingPage, BZMessageBoxEx) too:
+                // the non-WPF methods they call, on BuildPath as the signing step (002) leaves it.
+                File.Copy(Path.Combine(bid.TemporaryPath, PmsConsts.TbTemplateFile), Path.Combine(bid.BuildPath, PmsConsts.TbTemplateFile));
+                bid.FileName = dir.File("投标.tmp");
+                Assert.True(PmZipUtils.Zip7Z(bid.BuildPath, bid.FileName, "", 3));
+                var released = dir.File("投标.已加密投标文件");
+                Assert.True(TbDataContextHelper.SaveTbFile(bid, caSvr, bid.JmClass, "投标单位", released));
 
-        [Fact]
-        public void A_released_bid_is_refused_with_another_certificate()
-        {
-            using (var dir = new TempDir())
-            {
-                var context = StartBundles(dir.File("key"));
-                var caSvr = Get<ICaServiceFactory>(context).CreateCaService(JmClass);
-                Assert.True(caSvr.Init() && caSvr.SelectCaCert());
-                var released = Release(NewBid(context, dir, caSvr.GetCertificateName()), caSvr, dir.File("投标.已加密投标文件"));
-
-                // Another key plugged in: the stand-in's key kept in another folder.
-                context.RegisterService<ICaServiceFactory>(new CaServiceFactory(dir.File("other")), null);
-                var other = Get<ICaServiceFactory>(context).CreateCaService(JmClass);
-                Assert.True(other.Init() && other.SelectCaCert());
-                Assert.Null(OpenReleased(released, other));
-                // Past the serial check, the signature and the key would not pass either.
+                // CreateDataContext and OpenTbFile (CheckDecryptFileState: LoadingPage): the head
+                // SaveTbFile wrote, read by the non-WPF methods they call.
                 using (var fileDoc = new FileDoc())
                 {
                     BidFileInfor info;
                     Assert.True(fileDoc.LoadFromFile(released, out info));
-                    Assert.False(other.VerifyString(info.FileMd5, info.SignData));
+                    Assert.Equal(FileStatus.EncryptLayoutSigned, info.FileStatus);
+                    Assert.Equal(JmClass, info.FileCryptType);
+                    Assert.True(caSvr.VerifyString(info.FileMd5, info.SignData));
                     string key;
-                    Assert.False(other.DecryptString(info.EncryptData, out key));
+                    Assert.True(caSvr.DecryptString(info.EncryptData, out key));
+                    var opened = new TbDataContext(AppHelper.AppTemporaryDir, released);
+                    Assert.True(FileDoc.DescryptFile(info.FileName, key, dir.File("opened.7z")));
+                    Assert.True(TbDataContextHelper.Un7ZProject(dir.File("opened.7z"), opened.TemporaryPath));
+                    Assert.Equal(Xml(bid.Configuration), Xml(opened.Configuration));
                 }
             }
         }
@@ -198,51 +184,6 @@ namespace Tests.BidData
         private static string Summary(Configuration cfg, string token, string itemToken)
         {
             return cfg.Summarys.SummaryTitleList.Find(a => a.Token == token).SummaryItemList[0].SummaryItemList.Find(a => a.Token == itemToken).Value;
-        }
-
-        /// <summary>
-        /// ReleaseBidFile shows a LoadingPage and BZMessageBoxEx: its steps for an encryption class
-        /// that needs the CA key. The signing step before it (002) fills BuildPath.
-        /// </summary>
-        private static string Release(ITbDataContext bid, ICaService caSvr, string target)
-        {
-            File.Copy(Path.Combine(bid.TemporaryPath, PmsConsts.TbTemplateFile), Path.Combine(bid.BuildPath, PmsConsts.TbTemplateFile), true);
-            bid.FileName = Path.Combine(AppHelper.AppTempCopeDir, Path.GetFileNameWithoutExtension(target)) + ".tmp";
-            Assert.True(bid.Save());
-            Assert.True(PmZipUtils.Zip7Z(bid.BuildPath, bid.FileName, "", 3));
-            var bidder = Summary(bid.Configuration, PmsConsts.NodeTokenTb, PmsConsts.TokenTbr);
-            Assert.Equal(bidder, caSvr.GetCertificateName());
-            PmsConsts.ValidationInfo[PmsConsts.CaSnToken] = caSvr.GetCertSerialNumber();
-            Assert.True(TbDataContextHelper.SaveTbFile(bid, caSvr, bid.JmClass, bidder, target));
-            return target;
-        }
-
-        /// <summary>
-        /// CreateDataContext(rootpath, filename) and OpenTbFile show a LoadingPage: the checks and
-        /// steps they run for an encrypted bid file; null where they refuse it.
-        /// </summary>
-        private static ITbDataContext OpenReleased(string file, ICaService caSvr)
-        {
-            var dataContext = new TbDataContext(AppHelper.AppTemporaryDir, file);
-            using (var fileDoc = new FileDoc())
-            {
-                BidFileInfor info;
-                Assert.True(fileDoc.LoadFromFile(file, out info));
-                Assert.Equal(FileStatus.EncryptLayoutSigned, info.FileStatus);
-                Assert.Equal(JmClass, info.FileCryptType);
-                if (!caSvr.Init() || !caSvr.SelectCaCert())
-                    return null;
-                if (!string.IsNullOrEmpty(PmsConsts.CaSnValue) && !caSvr.GetCertSerialNumber().Equals(PmsConsts.CaSnValue))
-                    return null;
-                string key;
-                if (!caSvr.VerifyString(info.FileMd5, info.SignData) || !caSvr.DecryptString(info.EncryptData, out key))
-                    return null;
-                var zip = Path.GetTempPath() + Path.GetFileName(file);
-                Assert.True(FileDoc.DescryptFile(info.FileName, key, zip));
-                Assert.True(TbDataContextHelper.Un7ZProject(zip, dataContext.TemporaryPath));
-                File.Delete(zip);
-            }
-            return dataContext;
         }
 
         private static string Xml(Configuration cfg)

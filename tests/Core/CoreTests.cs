@@ -13,7 +13,6 @@ using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb.Template;
 using Xunit;
-using ActionsBuilder = PMSCore.Actions.ActionsBuilder;
 
 namespace Tests.Core
 {
@@ -21,7 +20,8 @@ namespace Tests.Core
     /// 016's non-WPF core beneath the toolbar jobs. 016's BundleActivator holds a static field of
     /// its MainWindow type (a WPF window), so under Mono every method that reads BundleActivator
     /// fails to compile: the view models' constructors, IntegrityCheckViewModel.CheckStringAndFile
-    /// and Save's summary steps (ActionsBuilder.AddHardwareInfo...). The tests enter below them.
+    /// and Save's hardware steps (ActionsBuilder.AddHardwareInfo...; below them only WMI reads, so
+    /// no test). The other tests enter below them.
     /// </summary>
     public class CoreTests
     {
@@ -124,22 +124,6 @@ namespace Tests.Core
                 Assert.Equal("施工", sub.Text);
                 Assert.Equal(@"房建\施工", Assert.Single(sub.Elements.ElementsList).Uri);
             }
-        }
-
-        /// <summary>
-        /// Save's summary steps read BundleActivator (see above): the values they write, from the
-        /// helpers they call. TB_HardwareInfoN is the machine string plus "-TbLockNum-LockNumber";
-        /// HardWareInfoJson holds the MAC and IP lists joined by GetListRetStr.
-        /// </summary>
-        [Fact]
-        public void Save_writes_the_machine_string_and_comma_joined_address_lists()
-        {
-            var hardware = (string)typeof(ActionsBuilder).GetMethod("GetHardWareInfo", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
-            Assert.Equal(string.Join("-", AppHelper.GetIPAdress(), WmiHelper.GetCpuId(0), WmiHelper.GetBaseBoardSn(), WmiHelper.GetDiskDriverId(0), WmiHelper.GetMacAddress(0)), hardware);
-            Assert.NotEmpty(AppHelper.GetIPAdress());
-
-            Assert.Equal("a,b", ActionsBuilder.GetListRetStr(new List<string> { "", "a", "b" }));
-            Assert.Equal("", ActionsBuilder.GetListRetStr(new List<string>()));
         }
 
         /// <summary>

@@ -1,9 +1,14 @@
+using System.IO;
+using System.Linq;
+using System.Text;
+using PMSTBZiXinBiao.DataHelper;
 using PMSTBZiXinBiao.SocialSecurity.ViewModel;
+using ServiceContract.drarolia.Public;
 using Xunit;
 
 namespace Tests.ZiXinBiao
 {
-    /// <summary>001's project-team rules, as the team grid's view model checks each row.</summary>
+    /// <summary>001's project-team sheet: the rules its view model checks each row with, and its file.</summary>
     public class TeamRulesTests
     {
         [Fact]
@@ -27,6 +32,28 @@ namespace Tests.ZiXinBiao
             Assert.False(team.CheckSocialCreditCode("91350100M000100Y44")); // wrong check character
             Assert.False(team.CheckSocialCreditCode("91350100M0001O0Y43")); // letter O is not used
             Assert.False(team.CheckSocialCreditCode("91350100M000100Y4"));
+        }
+
+        /// <summary>
+        /// The view model's save (SaveTheGeneratedContent, Dispose) and load (Init) show
+        /// BZMessageBoxEx, which Mono can't compile: the file they write with XmlSerializerHelper
+        /// into the project's temporary folder, read back by ProjectTeamInfoHelper as Init does.
+        /// </summary>
+        [Fact]
+        public void The_saved_team_sheet_reads_back_row_by_row()
+        {
+            using (var dir = new TempDir())
+            {
+                var file = dir.File(Path.GetFileName(AppHelper.ProjectTeamInfoPath));
+                var sheet = new ProjectTeamInfocfg();
+                sheet.ProjectTeamItemcfg.Add(new ProjectTeamItemcfg { Idx = 1, Type = 1, Name = "张三", PersonalID = "11010519491231002X", State = true, CertificationMaterials = "张三.pdf" });
+                sheet.ProjectTeamItemcfg.Add(new ProjectTeamItemcfg { Idx = 2, Type = 99, Name = "李四", PersonalID = "110105491231002", AttendanceRate = "91110000600037341L" });
+                XmlSerializerHelper.XmlSerializeToFile(sheet, file, Encoding.UTF8);
+
+                var read = ProjectTeamInfoHelper.ProjectTeamInfo(file).ProjectTeamItemcfg;
+                Assert.Equal(new[] { "1:1:张三:11010519491231002X::True:张三.pdf", "2:99:李四:110105491231002:91110000600037341L:False:" },
+                    read.Select(r => string.Join(":", r.Idx, r.Type, r.Name, r.PersonalID, r.AttendanceRate, r.State, r.CertificationMaterials)));
+            }
         }
     }
 }
