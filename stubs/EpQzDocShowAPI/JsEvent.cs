@@ -22,5 +22,8 @@ namespace EpQzDocShowAPI
             _caType = caType;
             _signMode = signMode;
         }
+
+        /// <summary>The CA type the viewer seals with.</summary>
+        internal string CaType => _caType;
     }
 }
