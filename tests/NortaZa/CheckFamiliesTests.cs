@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using DORLELIO.InputStdIntfNortaZaBuild;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
 using ServiceContract.drarolia.Check;
@@ -15,62 +16,78 @@ namespace Tests.NortaZa
     /// <summary>
     /// The checks as 020's activator registers them from Config\Check\checks.xml, run the way
     /// CheckResultViewModel.AddCheckItems/StartWorking run them (the view model and CheckViewService.DoCheck
-    /// need WPF windows, so the test enters at the check service and reads the run list itself).
+    /// need WPF windows, so the test enters at the check service and reads the run list itself). They run in
+    /// an AppDomain whose base ends in a separator, as a program's does: RegistClasses reads
+    /// BaseDirectory + "Config\Check\checks.xml", and the base of xunit's domain has none.
     /// </summary>
-    [Collection("NortaZa")]
-    public class CheckFamiliesTests
+    public class CheckRunner : MarshalByRefObject
     {
+        private static CheckRunner _instance;
+
+        internal static CheckRunner Instance => _instance ?? (_instance = (CheckRunner)AppDomain.CreateDomain("checks", null,
+            new AppDomainSetup { ApplicationBase = AppHelper.AppDir }).CreateInstanceAndUnwrap(typeof(CheckRunner).Assembly.FullName, typeof(CheckRunner).FullName));
+
+        private readonly ICheckService _service = Registered();
+
+        public override object InitializeLifetimeService() => null;
+
         /// <summary>
-        /// Registers every check class that checks.xml names, by class name, the way BundleActivator.Start
-        /// does (Start itself also makes CheckViewService, which holds a WPF window, so it cannot run here).
+        /// The checks as BundleActivator.Start registers them: GetDicClasses, then RegistClasses over checks.xml.
+        /// Start also makes CheckViewService, which holds a WPF window, and GetDicClasses's scan of the assembly
+        /// stops at the WPF views under Mono; there the classes that load are the map RegistClasses reads.
         /// </summary>
-        internal static ICheckService Registered()
+        private static ICheckService Registered()
         {
+            var activator = new BundleActivator();
+            try { Call(activator, "GetDicClasses"); }
+            catch (TargetInvocationException e) when (e.InnerException is ReflectionTypeLoadException load)
+            {
+                foreach (var t in load.Types.Where(t => t != null && !activator.DicClasses.ContainsKey(t.Name)))
+                    activator.DicClasses.Add(t.Name, t.FullName);
+            }
             var service = new CheckServiceImpl();
-            var config = Config();
-            Type[] all;
-            try { all = typeof(CheckServiceImpl).Assembly.GetTypes(); }
-            catch (ReflectionTypeLoadException e) { all = e.Types.Where(t => t != null).ToArray(); } // the WPF views do not load here
-            var types = all.GroupBy(t => t.Name).ToDictionary(g => g.Key, g => g.First());
-            foreach (var item in config.RuleSpecial.CheckList.Concat(config.Rule.CheckList).Where(i => types.ContainsKey(i.CheckClassName)))
-                service.RegistCheck("0", item.CheckClassName + "." + (item.MarkCode == string.Empty ? "default" : item.MarkCode),
-                    (ICheck)Activator.CreateInstance(types[item.CheckClassName]));
+            Call(activator, "RegistClasses", service);
             return service;
         }
+
+        private static void Call(BundleActivator activator, string method, params object[] args) =>
+            typeof(BundleActivator).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(activator, args);
 
         internal static CheckConfig Config() =>
             XmlSerializerHelper.XmlDeserializeFromFile<CheckConfig>(AppHelper.AppDir + "Config\\Check\\checks.xml", Encoding.UTF8, true);
 
-        internal static ICheck Run(ICheckService service, string className, string tbDb, string zbDb)
+        /// <summary>One active check of the run list on a bid and its tender database; a Fail (IsMust 1) is what makes DoCheck refuse the bid.</summary>
+        public CheckResultEnum Run(string className, string tbDb, string zbDb)
         {
             var config = Config();
-            var item = config.RuleSpecial.CheckList.Concat(config.Rule.CheckList).First(i => i.CheckClassName == className);
+            var item = config.RuleSpecial.CheckList.Concat(config.Rule.CheckList).First(i => i.CheckClassName == className && i.Active == 1);
             var token = item.CheckClassName + "." + (item.MarkCode == string.Empty ? "default" : item.MarkCode);
-            var check = service.GetCheck("Default", token);
+            var check = _service.GetCheck("Default", token);
             check.Init(new PmDbHelper(tbDb), "Default", item.Name, token, item.Descption, item.MarkCode, item.Jsjs, item.Fee,
                 item.DoubleDecimal, item.DoubleRange, 0, item.IsMust, item.Group);
             check.InitOther(new PmDbHelper(zbDb), -1f, -1f);
             check.Run();
-            return check;
+            return check.CheckReuslt;
         }
+    }
 
-        /// <summary>Imports a tender and a bid XML and runs one check on the bid; a Fail with IsMust 1 is what makes DoCheck refuse the bid.</summary>
+    [Collection("NortaZa")]
+    public class CheckFamiliesTests
+    {
+        /// <summary>Imports a tender and a bid XML and runs one check on the bid.</summary>
         private static CheckResultEnum Check(string className, Func<string, string> tender, Func<string, string> bid)
         {
             using (var dir = new TempDir())
             {
                 PricingXml.Import(tender(dir.File("zb.xml")), dir.File("zb.db")).Dispose();
                 PricingXml.Import(bid(dir.File("tb.xml")), dir.File("tb.db")).Dispose();
-                var check = Run(Registered(), className, dir.File("tb.db"), dir.File("zb.db"));
-                Assert.Equal(CheckStatusEnum.End, check.CkItem.CheckStatus);
-                Assert.Equal(check.CheckReuslt, check.CkItem.CheckResult);
-                Assert.Equal(check.CheckReuslt == CheckResultEnum.Fail, check.CheckResultData["default"].Count > 0);
-                Assert.Equal(1, check.CkItem.IsMust);
-                return check.CheckReuslt;
+                return CheckRunner.Instance.Run(className, dir.File("tb.db"), dir.File("zb.db"));
             }
         }
 
         private static string Plain(string f) => PricingXml.Write(f);
+
+        private static string Options(string f) => PricingXml.Write(f, brand: "甲|乙|丙");
 
         [Fact]
         public void Bill_format_an_empty_item_code_fails()
@@ -87,17 +104,21 @@ namespace Tests.NortaZa
         }
 
         [Fact]
-        public void Fee_arithmetic_the_section_fee_must_sum_its_items_by_mark_code()
+        public void Fee_arithmetic_a_fee_line_that_is_not_the_sum_of_its_items_fails()
         {
             Assert.Equal(CheckResultEnum.Pass, Check("CheckQdFeeByMarkCode", Plain, Plain));
             Assert.Equal(CheckResultEnum.Fail, Check("CheckQdFeeByMarkCode", Plain, f => PricingXml.Write(f, sectionFee: 900)));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckTecWorkFee", Plain, Plain));
+            Assert.Equal(CheckResultEnum.Fail, Check("CheckTecWorkFee", Plain, f => PricingXml.Write(f, tecWorkFee: 400)));
         }
 
         [Fact]
-        public void Tender_versus_bid_a_changed_quantity_fails()
+        public void Tender_versus_bid_a_changed_quantity_or_a_brand_outside_the_tender_options_fails()
         {
             Assert.Equal(CheckResultEnum.Pass, Check("CheckAmountDiffZbQd", Plain, f => PricingXml.Write(f, price: 90)));
             Assert.Equal(CheckResultEnum.Fail, Check("CheckAmountDiffZbQd", Plain, f => PricingXml.Write(f, amount: 12)));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckGuiGeXingHaoSanXuanYi", Options, Plain));
+            Assert.Equal(CheckResultEnum.Fail, Check("CheckGuiGeXingHaoSanXuanYi", Options, f => PricingXml.Write(f, brand: "丁")));
         }
     }
 }

@@ -1,6 +1,9 @@
-using System.Data.SQLite;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using DORLELIO.InputStdIntfNortaZaBuild;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
@@ -20,8 +23,7 @@ namespace Tests.NortaZa
     /// <summary>
     /// The path of 010's bid import and 020's PmFileReader.XmlToDb, entered below their WPF dialogs: the XSD check
     /// the input action makes, the import core (PmDbByBusiness), the checks of checks.xml, and ReportHelper's
-    /// report rendering and merge (BuildOwnReport reports progress to a WPF wait dialog, so its per-report step,
-    /// GetSqliteData, and the merge are called as it calls them).
+    /// report rendering and merge (BuildOwnReport; PrintReport, which runs it, shows a WPF wait dialog).
     /// </summary>
     [Collection("NortaZa")]
     public class ImportAndReportTests
@@ -45,12 +47,11 @@ namespace Tests.NortaZa
                 Assert.Contains(tables.DataListFromTable<FeeRow>(), f => f.Mark == "Unit_Section_Total" && f.SelfPay == 800);
                 Assert.Contains(tables.DataListFromTable<OInfo>(), i => i.Mark == "Prj_ProjectName" && i.Name == "测试工程");
 
-                // Every active check of the run list runs to its end (the tender database is the same list here).
-                File.Copy(db, zbDb);
-                var service = CheckFamiliesTests.Registered();
-                var config = CheckFamiliesTests.Config();
+                // Every active check of the run list passes the good bid against its tender (whose material lists brand options).
+                PricingXml.Import(PricingXml.Write(dir.File("zb.xml"), brand: "甲|乙|丙"), zbDb).Dispose();
+                var config = CheckRunner.Config();
                 foreach (var ci in config.RuleSpecial.CheckList.Concat(config.Rule.CheckList).Where(i => i.Active == 1))
-                    Assert.Equal(CheckStatusEnum.End, CheckFamiliesTests.Run(service, ci.CheckClassName, db, zbDb).CkItem.CheckStatus);
+                    Assert.True(CheckResultEnum.Pass == CheckRunner.Instance.Run(ci.CheckClassName, db, zbDb), ci.CheckClassName);
 
                 var context = new FrameworkFactory().CreateFramework().GetBundleContext();
                 context.RegisterService<IInputStdIntfNortaZaBuild>(new DORLELIO.InputStdIntfNortaZaBuild.PmFileReader.PmFileReader { PrjInformation = project });
@@ -58,28 +59,24 @@ namespace Tests.NortaZa
                 var pdf = dir.File("已标价工程量清单.pdf");
                 var report = new ReportHelper(db, Path.Combine(AppHelper.AppDir, "Config", "Report"), pdf);
                 Assert.True(report.BuildDataTree());
-                var monomial = Assert.Single(report.DataTree.Monomials);
-                var unit = Assert.Single(monomial.Units);
-                var marks = new BookMarkList();
-                using (var conn = new SQLiteConnection("Data Source=" + db))
-                {
-                    conn.Open();
-                    foreach (var r in unit.UnitReports)
-                    {
-                        var mark = report.GetSqliteData(AppHelper.AppDir + r.FilePath, conn, r.Sqlnode, r.Text, monomial.MonomialID,
-                            unit.UnitID, monomial.Name, unit.Name, r.Space);
-                        Assert.NotNull(mark.FilePath);
-                        marks.MarkList.Add(new Mark { MarkName = r.Text, FilePath = mark.FilePath, Bookmark = mark.Bookmark });
-                    }
-                }
-                Assert.True(PDFHelper.MergePdfFilesWithBookMarkAndLists(pdf, marks));
+                // Its progress handler only passes text to PrintReport's WPF wait dialog; under Mono, reaching that
+                // dialog's class leaves the class unloadable for the whole run (other tests hold such fields), so it is taken off.
+                var worker = (BackgroundWorker)typeof(ReportHelper).GetField("_bgWorker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+                worker.ProgressChanged -= (ProgressChangedEventHandler)Delegate.CreateDelegate(typeof(ProgressChangedEventHandler), report, "ProgressChanged_Handler");
+                Assert.True(report.BuildOwnReport());
 
                 var reader = new PdfReader(pdf);
                 var page = reader.GetPageContent(1);
                 reader.Close();
                 foreach (var text in new[] { "010101001001", "800", "1号楼" })
                     Assert.True(Contains(page, Encoding.BigEndianUnicode.GetBytes(text)), text);
-                Assert.Equal("分部分项工程量清单与计价表", PDFHelper.GetBookMark(pdf)[0]["Title"]);
+                var marks = PDFHelper.GetBookMark(pdf);
+                foreach (var title in new[] { "1号楼", "建筑工程", "分部分项工程量清单与计价表" })
+                {
+                    var mark = Assert.Single(marks);
+                    Assert.Equal(title, mark["Title"]);
+                    marks = mark.TryGetValue("Kids", out var kids) ? (List<Dictionary<string, object>>)kids : null;
+                }
             }
         }
 

@@ -45,7 +45,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         }
         public override void DoCaluEx(List<CheckResultData> lst)
         {
-            var fee = QFeeList?.Where(tt => tt.Mark.Equals(FeeMarkCode))?.ToList();
+            var fee = QFeeList?.Where(tt => FeeMarkCode.Equals(tt.Mark))?.ToList();
             if (fee == null)
             {
                 throw new Exception("缺少对应的检查项" + FeeMarkCode);
