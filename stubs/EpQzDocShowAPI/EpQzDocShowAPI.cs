@@ -5,7 +5,7 @@
 // delete-seal button: seal writes a sealed copy of the open file (PdfSeal, with the CA key of the
 // viewer's CA type) to workspace\{name}.pdf under the program's folder and calls back
 // afterSignPDF with a URL whose last segment is that name; delete-seal calls back
-// afterDelSignature.
+// afterDelSignature. With no file open both buttons do nothing.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +36,11 @@ namespace EpQzDocShowAPI
             _jsEvent = jsEvent;
             _browser.Controls.AddRange(new Control[] { _fileName, _seal, _delSeal });
             _seal.Click += (s, e) => Seal();
-            _delSeal.Click += (s, e) => _qzEvent.afterDelSignature();
+            _delSeal.Click += (s, e) =>
+            {
+                if (_openedFile != null)
+                    _qzEvent.afterDelSignature();
+            };
             _browser.AddressChanged += (s, e) => NotifyReady();
             NotifyReady();
         }

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Text;
+using ServiceContract.drarolia.Consts;
 using ServiceContract.drarolia.Public;
 using SolraTra.FlowXml;
 using SolraTra.Operation;
@@ -63,19 +64,27 @@ namespace Tests.SolraTra
             Assert.Equal("推荐中标候选人", editor.GetFlowSubjects()[0].Label);
             Assert.Equal(2, editor.GetFlowTasks().Count);
 
+            // The template market opens on the root's second folder.
             var market = new TemplateCofigurationMgr(AppHelper.AppDir + "template\\Flow\\Configuration.xml");
-            var element = market.GetElementListByDirText(market.GetTemplateDirectoryList().Single().Text).Single();
+            var element = market.GetElementListByDirText(market.GetTemplateDirectoryList()[1].Text).Single();
             var steps = new ActivityStepMgr();
             steps.LoadFromFile(AppHelper.AppDir + "template\\Flow\\" + element.Uri);
             var built = ActivityHelp.GenTjActivitys();
             Assert.Equal(built.Select(a => a.ActivityName + a.ActivitySubject + a.ActivityType + a.ActivityExtended.Text),
                 steps.GetActivities().Select(a => a.ActivityName + a.ActivitySubject + a.ActivityType + a.ActivityExtended.Text));
             Assert.Equal(new[] { "stat", "reject" }, steps.GetActivities()[4].ActivityTasks.Select(t => t.TaskToken));
+            var review = steps.GetReview();
+            Assert.Equal("TJ", review.Subjectref);
 
+            // 评标办法 lists group 10000; the 推荐中标候选人 step edits group 60000's first method, its review's default.
             var methods = new ReviewMethodRepositoryMgr(AppHelper.AppDir + "template\\Flow\\ReviewMethodRepository.xml");
-            var tec = MethodgroupManagerHelper.GetTjMethodAddsByWayref(methods.GetBiaoShuParts(), "Tec");
-            Assert.Equal("20001", tec.MethodKey);
-            Assert.Equal("point", tec.Adds.AddList.Single().Key);
+            var groups = methods.GetReviewMethodRep().Groups.MethodgroupsList;
+            Assert.NotEmpty(groups.Find(g => g.Key == PmsConsts.RwffzMethodGroupKey).MethodItems.MethodItemList);
+            Assert.Equal(review.ReviewMethod.Defaultkey, groups.Find(g => g.Key == PmsConsts.TjzbhxrMethodGroupKey).MethodItems.MethodItemList[0].MethodKey);
+
+            // Saving the step (FlowStepViewModel.SavaData, a WPF view model) takes each bid part's adds from its group 20000 method.
+            Assert.Equal(new[] { "Bus", "Tec", "Cre", "Zg", "Qt" }, review.ReviewContents.RcList.Select(c =>
+                MethodgroupManagerHelper.GetTjMethodAddsByWayref(methods.GetBiaoShuParts(), c.Tokenref).Adds.AddList.Single().Tokenref));
         }
     }
 }
