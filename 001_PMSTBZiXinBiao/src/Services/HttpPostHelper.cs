@@ -250,15 +250,19 @@ namespace PMSTBZiXinBiao.Services
                 response = request.GetResponse();
                 stream = response.GetResponseStream();
                 // Responses whose Content-Type starts with "text/", such as an HTML error page,
-                // are not saved. All exceptions are caught here and the caller is not told.
+                // are not saved. All exceptions are caught and logged here, and the caller is not told.
                 if (!response.ContentType.ToLower().StartsWith("text/"))
                 {
                     Value = SaveBinaryFile(response, FileName);
+                    if (!Value)
+                    {
+                        BundleActivator.log.Error($"接口地址：{Url}\r\n保存文件失败：{FileName}");
+                    }
                 } 
             }
             catch (Exception err)
             {
-                string aa=err.ToString();
+                BundleActivator.log.Error($"接口地址：{Url}\r\n{err}");
             }
 
         }
