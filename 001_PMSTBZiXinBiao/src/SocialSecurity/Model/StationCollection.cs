@@ -61,7 +61,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.Model
             set
             {
                 _statusbar = value;
-                RaisePropertiesChanged("Statusbar");
+                RaisePropertiesChanged("StatusBar");
             }
         }
 
