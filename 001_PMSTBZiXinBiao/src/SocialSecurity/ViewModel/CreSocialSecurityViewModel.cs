@@ -35,6 +35,8 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
         /// </summary>
         private string TemporaryPath { get; set; }
 
+        private bool _initCompleted;
+
         private CreSocialSecurityDataOrigin _creselectItem;
 
         /// <summary>
@@ -87,6 +89,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
             {
                 // TemporaryPath has to be set first because the saved-file path below is built
                 // from it.
+                _initCompleted = false;
                 TemporaryPath = TbModuleContext.GetDataContex().TemporaryPath;
                 CreSocialSecurityList = new GalleryCollection<CreSocialSecurityDataOrigin>();
                 SprjTeamConfig = ProjectTeamInfoConfigHelper.PrjTeamConfig(AppHelper.PrjTeamConfigPath);
@@ -127,15 +130,16 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                         // The stations in GwCollection are built by AddGwDataSourse in the same
                         // order as SprjTeamConfig.TeamInfoConfig, so a position in the config list
                         // is also the position of the matching station. If no config entry has the
-                        // saved Type as its Token, IndexOf returns -1 and the indexer throws. The
-                        // catch at the end of Init then handles it, and the rows already added
-                        // stay in the list.
-                        CreSocialSecurityList[bases].ComboBoxSelectedItem = CreSocialSecurityList[bases].StationCollection[index];
+                        // saved Type as its Token, IndexOf returns -1 and the row is kept without a
+                        // selected station.
+                        if (index >= 0)
+                            CreSocialSecurityList[bases].ComboBoxSelectedItem = CreSocialSecurityList[bases].StationCollection[index];
                         
                         // A saved row whose State is false marks its shared station entry with
                         // StatusBar false and also sets Ztsta false. OnDeleteRowCommand checks
                         // Ztsta to refuse removing such rows.
-                        CreSocialSecurityList[bases].ComboBoxSelectedItem.StatusBar = state;
+                        if (CreSocialSecurityList[bases].ComboBoxSelectedItem != null)
+                            CreSocialSecurityList[bases].ComboBoxSelectedItem.StatusBar = state;
                         CreSocialSecurityList[bases].Ztsta = state;                        
                         CreSocialSecurityList[bases].PositionName = itemcfg.PositionName;
                         CreSocialSecurityList[bases].ProjTeamID = itemcfg.ProjTeamID;
@@ -165,6 +169,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                 {
                     ZbTempGetValue();
                 }
+                _initCompleted = true;
             }
             catch (Exception e)
             {
@@ -690,12 +695,12 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
         /// </summary>
         public void Dispose()
         {
-            // Closing writes the current list through the same filter as saving, so invalid rows
-            // are dropped from the file and an empty list writes an empty team config. No
-            // attachment is registered here.
+            // Closing writes the current list only when Init completed and every row passes the
+            // same filter as saving; otherwise the saved file is left as it is. An empty list
+            // writes an empty team config. No attachment is registered here.
+            if (!_initCompleted || CreSocialSecurityList.Any(im => im.ComboBoxSelectedItem == null || !IdentityCardValidation.CheckIdCard(im.PersonalID) || !IdentityCardValidation.CheckSocialCreditCode(im.AttendanceRate)))
+                return;
             ProjectTeamInfocfg projectTeam = SaveContCext();
-            // TemporaryPath is set only by Init. If Init did not reach that line, Path.Combine
-            // receives null and throws.
             XmlSerializerHelper.XmlSerializeToFile(projectTeam, Path.Combine(TemporaryPath, Path.GetFileName(AppHelper.ProjectTeamInfoPath)), Encoding.UTF8);
         }
 
