@@ -140,13 +140,13 @@ namespace PMSTBZiXinBiao.ViewModel
                     // A fresh GUID per file avoids collisions when two attachments share a file
                     // name.
                     string newGuid = Guid.NewGuid().ToString();
-                    string fix = Path.GetExtension(item.FileName);
+                    string fix = Path.GetExtension(item.FileName)?.ToLowerInvariant();
                     if (string.IsNullOrEmpty(fix))
                     {
                         continue;
                     }
-                    // The extension test is a substring match on the list, so only these exact
-                    // extensions pass; ".JPG" or ".jpeg" fall through to the log branch.
+                    // The extension is lower-cased, then matched as a substring of the list, so
+                    // ".JPG" passes and ".jpeg" falls through to the log branch.
                     if (".png;.jpg;.pdf;.PDF".Contains(fix))
                     {
                         var localFile = Path.Combine(AppHelper.AppTempCopeDir, newGuid + fix);
@@ -183,7 +183,7 @@ namespace PMSTBZiXinBiao.ViewModel
                 //合并pdf
                 if (!flag)
                 {
-                    BZMessageBoxEx.Error("合并法人信息附件失败！");
+                    OutSendErrorMessage("合并法人信息附件失败！");
                     Tip?.Close();
                     return false;
                 }
@@ -191,10 +191,12 @@ namespace PMSTBZiXinBiao.ViewModel
                 return true;
             });
 
+            // An exception in the work is logged and closes the dialog as a failed build does.
+            work.ContinueWith(t => { BundleActivator.log.Error(t.Exception.ToString()); Tip?.Close(); }, TaskContinuationOptions.OnlyOnFaulted);
             work.Start();
             Tip?.ShowDialog("正在下载法人信息附件,请稍候...");
             // Result blocks until the task finishes; by then the dialog has already closed.
-            if (!work.Result)
+            if (work.IsFaulted || !work.Result)
             {
                 BZMessageBoxEx.Error("下载法人信息附件失败！");
                 return false;
