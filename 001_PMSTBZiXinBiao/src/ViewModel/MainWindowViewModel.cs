@@ -178,7 +178,19 @@ namespace PMSTBZiXinBiao.ViewModel
             Tip?.SetProgress(0, "");
             // The task is started before the modal dialog opens. ShowDialog blocks this thread
             // until BuildPdfImpl closes Tip, and the steps after it then run on the UI thread.
-            var task = new System.Threading.Tasks.Task<bool>(BuildPdfImpl);
+            var task = new System.Threading.Tasks.Task<bool>(() =>
+            {
+                try
+                {
+                    return BuildPdfImpl();
+                }
+                catch (Exception ex)
+                {
+                    BundleActivator.log.Error(ex.ToString());
+                    Tip?.Close();
+                    return false;
+                }
+            });
             task.Start();
             Tip?.ShowDialog("正在同步诚信库,请稍候...");
             // These steps run even when the build returned false, so an existing or empty FileName
@@ -202,7 +214,7 @@ namespace PMSTBZiXinBiao.ViewModel
             foreach (var item in jsonTypeOne.FjFileNodes)
             {
                 var fileName = Guid.NewGuid().ToString();
-                var extName = Path.GetExtension(item.FileName);
+                var extName = Path.GetExtension(item.FileName)?.ToLowerInvariant();
                 if (string.IsNullOrEmpty(extName))
                 {
                     continue;
@@ -252,8 +264,8 @@ namespace PMSTBZiXinBiao.ViewModel
             }));
         }
         /// <summary>
-        /// Type "2" payloads nest file lists under info groups. Unlike type "1", an unaccepted
-        /// extension is only logged here and still downloaded.
+        /// Type "2" payloads nest file lists under info groups. As in type "1", an unaccepted
+        /// extension is logged and skipped.
         /// </summary>
         private bool DownLoadType2(string jsonString, List<string> needMergeNodeFile, TreeNode node, string nodeFile)
         {
@@ -263,7 +275,7 @@ namespace PMSTBZiXinBiao.ViewModel
                 foreach (var item in info.FjFileNodes)
                 {
                     var fileName = Guid.NewGuid().ToString();
-                    var extName = Path.GetExtension(item.FileName);
+                    var extName = Path.GetExtension(item.FileName)?.ToLowerInvariant();
                     if (string.IsNullOrEmpty(extName))
                     {
                         continue;
@@ -271,6 +283,7 @@ namespace PMSTBZiXinBiao.ViewModel
                     else if (!".png;.jpg;.pdf;.PDF".Contains(extName))
                     {
                         BundleActivator.log.Error("企业库文件存在非接收格式：" + node.Text + "--" + item.FileName);
+                        continue;
                     }
                     string filePath = Path.Combine(AppHelper.AppTempCopeDir, fileName + extName);
                     HttpPostHelper.DownloadFile(item.Saveurl, filePath);
@@ -289,9 +302,8 @@ namespace PMSTBZiXinBiao.ViewModel
             }
             if (!PDFHelper.MergePdfFilesWithBookMark(needMergeNodeFile, nodeFile))
             {
-                // This message box is shown directly from the build task, without going through
-                // the dispatcher.
-                BZMessageBoxEx.Error("合并[" + node.Text + "]节点附件失败！");
+                // This message box is marshalled from the build task onto the UI dispatcher.
+                OutSendErrorMessage("合并[" + node.Text + "]节点附件失败！");
                 return false;
             }
             _needMergeList.Add(nodeFile);
@@ -532,7 +544,9 @@ namespace PMSTBZiXinBiao.ViewModel
                 default:
                     if (!PDFHelper.MergePdfFilesWithBookMark(_needMergeList, FileName))
                     {
-                        BZMessageBoxEx.Error("合并资信标企业库附件失败！");
+                        OutSendErrorMessage("合并资信标企业库附件失败！");
+                        Tip?.Close();
+                        return false;
                     }
                     break;
             }
