@@ -50,9 +50,11 @@ namespace CustomBidLletterByHtml.HtmlHelper
         {
             int result = 0;
             // 获取内核版本号
-            RegistryKey key = Registry.CurrentUser;
-            // CreateSubKey opens the key, creating it if absent, so key is never null here.
-            key = key.CreateSubKey(@"SOFTWARE\Microsoft\Internet Explorer");
+            RegistryKey key = Registry.LocalMachine;
+            // OpenSubKey opens the key read-only and returns null if it is absent.
+            key = key.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer");
+            if (key == null)
+                return 0;
             var kernelVersion = key.GetValue("svcVersion");
             var version = key.GetValue("Version");
             // svcVersion is read first; Version is only the fallback when svcVersion is absent.
