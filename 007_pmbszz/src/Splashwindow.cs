@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using ServiceContract.drarolia.Public;
@@ -39,10 +40,18 @@ namespace pmbszz {
             // WorkEvent runs off the UI thread so the form keeps painting. Close is posted back
             // with BeginInvoke because the form belongs to the UI thread.
             Thread worker = new Thread(() => {
-                WorkEvent?.Invoke();
+                ExceptionDispatchInfo error = null;
+                try {
+                    WorkEvent?.Invoke();
+                } catch (Exception ex) {
+                    error = ExceptionDispatchInfo.Capture(ex);
+                }
                 // Without a handle BeginInvoke would throw, so no close is posted in that case.
                 if (this.IsHandleCreated) {
-                    this.BeginInvoke(new Action(Close));
+                    this.BeginInvoke(new Action(() => {
+                        Close();
+                        error?.Throw();
+                    }));
                 }
             });
             worker.Start();
