@@ -50,6 +50,8 @@ namespace PMSTBService
             Task<ITbDataContext> task = new Task<ITbDataContext>(() =>
             {
               
+            try
+            {
             // Clears read-only and other attributes so the file can be opened and later
             // overwritten.
             File.SetAttributes(filename, FileAttributes.Normal);
@@ -143,6 +145,13 @@ namespace PMSTBService
                     Tip?.Close();
                     return dataContext;
                 }
+            }
+            catch (Exception e)
+            {
+                ErrorWrap.Log(Log, e, "打开文件失败" + filename);
+                Tip?.Close();
+                return null;
+            }
             });
             task.Start();
             Tip?.ShowDialog("正在打开文件...");
