@@ -356,7 +356,8 @@ namespace PMSTBService
                     nodes4.NodeList.Add(n3);
 
                     // 投标报价说明、工具版（软件版格式）报价
-                    if (_cfg.Adds.AddList.Find(a => a.Token.Equals(PmsConsts.HasqdToken)).Value.Equals("1"))
+                    Add hasqdAdd = _cfg.Adds.AddList.Find(a => a.Token.Equals(PmsConsts.HasqdToken));
+                    if (hasqdAdd == null || hasqdAdd.Value.Equals("1"))
                     {
                         nodes4.NodeList.Add(new Node()
                         {
@@ -434,7 +435,7 @@ namespace PMSTBService
                     if (tempdirectory != null)
                     {
                         tempdirectory.Text = item.Text;
-                        if (item.NodesList[0] == null ? false : item.NodesList[0].NodeList.Count > 0)
+                        if (item.NodesList.Count > 0 && (item.NodesList[0] == null ? false : item.NodesList[0].NodeList.Count > 0))
                         {
                             foreach (Node n in item.NodesList[0].NodeList)
                             {
@@ -758,11 +759,11 @@ namespace PMSTBService
 
                 return _bulidConfiguration;
             }
-            // The setter writes the current _bulidConfiguration before storing the new value, so
-            // the new value reaches disk only on a later Save. It writes to BuildPath, or to
-            // TemporaryPath when BuildPath is empty.
+            // The setter stores the new value and then writes it to disk. It writes to BuildPath,
+            // or to TemporaryPath when BuildPath is empty.
             set
             {
+                _bulidConfiguration = value;
                 if (String.IsNullOrEmpty(BuildPath))
                 {
                     InitBuildConfiguration(TemporaryPath);
@@ -771,7 +772,6 @@ namespace PMSTBService
                 {
                     InitBuildConfiguration(BuildPath);
                 }
-                _bulidConfiguration = value;
             }
         }
 
