@@ -65,7 +65,7 @@ namespace PMSTBService
                 var fi = new FileInfo(tbDataContext.SaveProjectName);
                 // The size is in whole kilobytes using integer division. For example, 10239 bytes
                 // gives 9.
-                var msize = fi.Length/1024;
+                var msize = fi.Exists ? fi.Length/1024 : 0;
                 // Any archive under 10 KB is treated as a failed compression, even if Zip7Z
                 // reported success.
                 if (!isSccess || msize < 10)
@@ -131,7 +131,7 @@ namespace PMSTBService
                         tbDataContext.BuildPath,
                         tbDataContext.FileName, "", 3);
                 var fi = new FileInfo(tbDataContext.FileName);
-                var msize = fi.Length/1024;
+                var msize = fi.Exists ? fi.Length/1024 : 0;
                 if (!isSccess || msize < 10)
                 {
                     ErrorWrap.Log(Log, null, "压缩文件失败!");
@@ -163,6 +163,8 @@ namespace PMSTBService
                     Tip?.SetProgress(0, "");
                     var m_Task = new Task<bool>(() =>
                     {
+                        try
+                        {
                         string decode = "";
 
                         // A signature is required only for the signed statuses. An empty or
@@ -193,6 +195,13 @@ namespace PMSTBService
                         }
                         Tip.Close();
                         return true;
+                        }
+                        catch (Exception e)
+                        {
+                            BundleActivator.Log.Error(e);
+                            Tip.Close();
+                            return false;
+                        }
                     });
                     m_Task.Start();
                     Tip?.ShowDialog("正在打开文件...");
