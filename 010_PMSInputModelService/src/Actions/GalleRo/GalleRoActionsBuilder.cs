@@ -247,7 +247,7 @@ namespace PMSInputModelService.Actions.GalleRo
                 foreach (var attributeItem in projectInfoConfig.InfoSummaryTitles[0].AttributeItems)
                 {
                     var node = ZbDataContext.BusConfConfig.Projectinfo.ZbFileNodes.Find(a => attributeItem.Token.Contains(a.Token));
-                    if (node == null)
+                    if (node == null || attributeItem.Value == null)
                         continue;
                     node.Value = attributeItem.Value.ToString();
                 }
