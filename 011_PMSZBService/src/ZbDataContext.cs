@@ -284,6 +284,8 @@ namespace PMSZBService
         /// <returns></returns>
         private bool UpdateAttach()
         {
+            if (Configuration == null)
+                return true;
             var attachmentTemp = Configuration.Attachments.AttachmentList.FirstOrDefault(p => p.Token.Equals(PmsConsts.TokenAttachmentTemplateGrademethod, StringComparison.OrdinalIgnoreCase));
             if (attachmentTemp == null)
             {
