@@ -293,6 +293,11 @@ namespace PMSZBService
                         return false;
                     }
                 }
+                else
+                {
+                    Log.Error("verify file crc error..");
+                    return false;
+                }
             }
             return true;
         }
