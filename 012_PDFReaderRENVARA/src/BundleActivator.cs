@@ -1,4 +1,3 @@
-using System.Configuration;
 using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
@@ -39,9 +38,6 @@ namespace PDFReader.RENVARA
             if (!CheckProtIsActive(port))
             {
                 H5PdfView = $"http://localhost:{port}/generic/web/viewer.html";
-                // The chosen port is written into the in-memory app settings so other code reading
-                // "H5PdfView" sees the live port.
-                ConfigurationManager.AppSettings["H5PdfView"] = port.ToString();
                 Log.Info("控件的注册地址为" + H5PdfView);
                 // Only args[0] is passed to the helper, so the whole command line must stay in
                 // this single element.
