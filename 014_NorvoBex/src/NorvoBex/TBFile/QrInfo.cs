@@ -43,8 +43,8 @@ namespace NorvoBex.TBFile
                 msg.ErrMsg = "缺少des";
                 return msg;
             }
-            // Throws if des is shorter than four characters.
-            string hzcode = des.Substring(0, 4);
+            // A des shorter than four characters fails the prefix check below.
+            string hzcode = des.Length < 4 ? des : des.Substring(0, 4);
             if (!hzcode.Equals("13CA") && !hzcode.Equals("10CA") && !hzcode.Equals("10ZS") && !hzcode.Equals("13ZS"))
             {
                 msg.ErrField = "des";
