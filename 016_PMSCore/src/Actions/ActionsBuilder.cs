@@ -866,10 +866,10 @@ namespace PMSCore.Actions
                             var createFile = "";
                             try
                             {
-                                // The file to reopen is taken from the project's file name with
-                                // the ".已加密投标文件" extension, in the same folder. If no such file
+                                // The file to reopen is the path chosen in the save dialog, where
+                                // the bid was released. If no such file
                                 // exists, it is not opened, but history is still updated.
-                                createFile = Path.Combine(Path.GetDirectoryName(ditor?.TbDataContext.FileName), Path.GetFileNameWithoutExtension(ditor?.TbDataContext.FileName) + ".已加密投标文件");
+                                createFile = BundleActivator.CreateDir;
                                 if (File.Exists(createFile))
                                 {
                                     OpenFile(createFile);
