@@ -181,7 +181,7 @@ namespace PMSCore.ViewModel
                                 {
                                     // This is an exact, case-sensitive comparison. Surrounding
                                     // spaces count as a mismatch.
-                                    if (!subitem.Value.Equals(mainTbWindow.TbDataContext.QdProjectName))
+                                    if (!string.Equals(subitem.Value, mainTbWindow.TbDataContext.QdProjectName))
                                     {
                                         var erroritem = ErrorMessages.Find(a => a.ModelToken.Equals(PmsConsts.TokenModuleXmxx));
                                         if (erroritem == null)
@@ -412,7 +412,7 @@ namespace PMSCore.ViewModel
                                         // in place.
                                         bidLetterAttributeItem.Value = bidLetterAttributeItem.Value.Replace("元", "");
                                     }
-                                    if (sumItem.Value.Equals(bidLetterAttributeItem.Value))
+                                    if (string.Equals(sumItem.Value, bidLetterAttributeItem.Value))
                                     {
                                         continue;
                                     }
