@@ -119,11 +119,11 @@ namespace PMSCore.ViewModel
             {
                 // ShowDialog blocks until UpdateModel closes the page, so the worker has to be
                 // started before the dialog is shown.
+                if (bgWorker.IsBusy) return;
                 Tip = new WPF.PMSUI.WaitControl.LoadingPage(GetActiveWind(), false);
                 Tip?.SetProgress(0);
 
-                // While the worker is still busy no new load starts, but the new loading page is
-                // still shown.
+                // While the worker is still busy no new load starts and no loading page is shown.
                 if (!bgWorker.IsBusy)
                 {
                     bgWorker.RunWorkerAsync();
@@ -318,6 +318,7 @@ namespace PMSCore.ViewModel
             }
             else
             {
+                if (bgWorker.IsBusy) return;
                 Tip = new WPF.PMSUI.WaitControl.LoadingPage(GetActiveWind(), false);
                 Tip?.SetProgress(0);
 
