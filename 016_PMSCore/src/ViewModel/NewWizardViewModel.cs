@@ -165,9 +165,8 @@ namespace PMSCore.ViewModel
             var oldItem = _selectTreeViewNode;
             _selectTreeViewNode = (TreeViewNode)obj;
             if (oldItem == _selectTreeViewNode) return;
-            // The previous node must not be null, which holds once the constructor has selected a
-            // default node.
-            oldItem.IsSelected = false;
+            // The previous node is null when the constructor found no default node to select.
+            if (oldItem != null) oldItem.IsSelected = false;
             if (_selectTreeViewNode.ParentId != -1)
             {
                 // Selection is redirected to the node instance held in the tree, found through its
