@@ -155,7 +155,7 @@ namespace SolraTra.View
         /// <summary>
         /// When focus leaves, the step's review contents in the open project are replaced with a
         /// copy of the view model's list. Find returns null when no review matches Token, and the
-        /// cast yields null when the main window is not an IZbConsole; either case throws.
+        /// cast yields null when the main window is not an IZbConsole; in either case nothing changes.
         /// </summary>
         private void FlowStep_OnLostFocus(object sender, RoutedEventArgs e)
         {
@@ -164,7 +164,8 @@ namespace SolraTra.View
             if (mainWindow != null)
             {
                 var w = mainWindow as IZbConsole;
-                w.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token).ReviewContents.RcList = new List<ZbReviewContent>(vm.PsysList);
+                var review = w == null ? null : w.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
+                if (review != null) review.ReviewContents.RcList = new List<ZbReviewContent>(vm.PsysList);
             }
         }
 
