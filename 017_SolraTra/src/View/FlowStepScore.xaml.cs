@@ -38,7 +38,7 @@ namespace SolraTra.View
            
         }
         /// <summary>
-        /// A new MouseWheel event is raised on the ScrollViewer with the same delta, so the wheel
+        /// A new MouseWheel event is raised on the ScrollViewer's parent with the same delta, so the wheel
         /// still reaches parents that block scrolling in their PreviewMouseWheel handler.
         /// </summary>
         private void ScrollViewer_PreviewMouseWheel(object sender, System.Windows.Input.MouseWheelEventArgs e)
@@ -50,7 +50,8 @@ namespace SolraTra.View
             eventArg.Source = sender;
 
             // 激活父级的MouseWheel方法（满足父级在PreviewMouseWheel方法中禁止滚动功能）
-            if (scroll != null) scroll.RaiseEvent(eventArg);
+            e.Handled = true;
+            if (scroll != null) (System.Windows.Media.VisualTreeHelper.GetParent(scroll) as UIElement)?.RaiseEvent(eventArg);
         }
         
         private static void OnTextChanged(DependencyObject sender, DependencyPropertyChangedEventArgs args)
@@ -167,7 +168,7 @@ namespace SolraTra.View
             {
                 var w = mainWindow as IZbConsole;
                 var r =
-                    w.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
+                    w?.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
                 // Only the local variable is reassigned here; the review list in the project still
                 // holds the object returned by Find.
                 r = vm.Rw;
