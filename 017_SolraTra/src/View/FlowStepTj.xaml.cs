@@ -171,7 +171,8 @@ namespace SolraTra.View {
             // to PsysList are not seen until focus leaves again.
             IWorkBenchWindow wnd = PlatFormHelper.GetMainWindow(PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext));
             if (wnd != null) {
-                (wnd as IZbConsole).ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token).ReviewContents.RcList = new List<ZbReviewContent>(vm.PsysList);
+                var review = (wnd as IZbConsole)?.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
+                if (review != null) review.ReviewContents.RcList = new List<ZbReviewContent>(vm.PsysList);
             }
         }
 
@@ -221,11 +222,12 @@ namespace SolraTra.View {
         private void ScrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e) {
             var scrollViewer = sender as ScrollViewer;
             // The ScrollViewer in a cell takes the wheel event. A fresh MouseWheelEvent is raised
-            // from the same ScrollViewer so the turn still reaches elements further up the tree.
+            // from the ScrollViewer's parent so the turn still reaches elements further up the tree.
             var mew = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);//重新定义一个鼠标滚轮事件
             mew.RoutedEvent = UIElement.MouseWheelEvent;
             mew.Source = sender;
-            scrollViewer?.RaiseEvent(mew);//把事件传递给 ‘scrollViewer’.
+            e.Handled = true;
+            if (scrollViewer != null) (VisualTreeHelper.GetParent(scrollViewer) as UIElement)?.RaiseEvent(mew);//把事件传递给父控件.
         }
     }
 }
