@@ -56,12 +56,12 @@ namespace SolraTra.View
         {
             //从scollviewer把鼠标滚动事件传递到scollviewer的父们
             var scv = sender as ScrollViewer;
-            // Re-raises the wheel event as a bubbling MouseWheel event from the scroll viewer, so
+            // Re-raises the wheel event as a bubbling MouseWheel event from the scroll viewer's parent, so
             // the surrounding containers can scroll too.
             var eventArg = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);
             eventArg.RoutedEvent = MouseWheelEvent;
             eventArg.Source = sender;
-            scv?.RaiseEvent(eventArg);
+            if (scv != null) (System.Windows.Media.VisualTreeHelper.GetParent(scv) as UIElement)?.RaiseEvent(eventArg);
         }
     }
 }
