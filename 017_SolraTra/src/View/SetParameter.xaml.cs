@@ -54,11 +54,11 @@ namespace SolraTra.View
         {
             //从scollviewer把鼠标滚动事件传递到scollviewer的父们
             var scv = sender as ScrollViewer;
-            // Raises a new wheel event from the viewer so its parents can scroll as well.
+            // Raises a new wheel event from the viewer's parent so the outer containers can scroll.
             var eventArg = new MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);
             eventArg.RoutedEvent = MouseWheelEvent;
             eventArg.Source = sender;
-            scv?.RaiseEvent(eventArg);
+            if (scv != null) (System.Windows.Media.VisualTreeHelper.GetParent(scv) as UIElement)?.RaiseEvent(eventArg);
         }
     }
 }
