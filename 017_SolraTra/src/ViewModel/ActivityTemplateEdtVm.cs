@@ -113,7 +113,7 @@ namespace SolraTra.ViewModel
             saveDlg.FilterIndex = 2;                        //我们所设置的文件类型显示在文件类型下拉框的顺序
             saveDlg.RestoreDirectory = true;                //记忆之前的路径
             bool? res = saveDlg.ShowDialog();
-            if (res == true)
+            if (res == true && System.IO.File.Exists(FlowXml))
             {
                 // Copies the file on disk rather than the in-memory steps; overwrites an existing
                 // target.
