@@ -121,9 +121,8 @@ namespace SolraTra.ViewModel
             CurStep = win.GetSelStep();
             CurSelReview = win.GetSelReview();
             CurSelStepText = selTemp.Text;
-            // ElementAt(0) throws when the template has no steps; a null CurStep gives only the
-            // bracketed template text.
-            Psmc = CurStep?.ElementAt(0).ActivityName + "(" + selTemp.Text + ")";      
+            // A null or empty CurStep gives only the bracketed template text.
+            Psmc = CurStep?.FirstOrDefault()?.ActivityName + "(" + selTemp.Text + ")";      
         }
 
         private List<Activity> CurStep { get; set; }
