@@ -102,12 +102,16 @@ namespace SolraTra.ViewModel
 
 				RaisePropertyChanged("ActivityExtendedText");
 				RaisePropertyChanged("ActivityTasks");
-				// These names do not match the selection properties, so the combo boxes bound to
-				// SelectActivityType and the others are not told of the new values here.
-				RaisePropertyChanged("sActivityType");
-				RaisePropertyChanged("sActivityExtendType");
+				// The combo boxes bound to SelectActivityType and the others are told of the new
+				// values here.
+				RaisePropertyChanged("SelectActivityType");
+				RaisePropertyChanged("SelectActivityExtendType");
 				RaisePropertyChanged("ActivityName");
-				RaisePropertyChanged("sActivitySubject");
+				RaisePropertyChanged("SelectSubject");
+				RaisePropertyChanged("SelectStatDesc");
+				RaisePropertyChanged("SelectPsType");
+				RaisePropertyChanged("SelectVoteFrom");
+				RaisePropertyChanged("SelectVoteType");
 
 				RaisePropertiesChanged("ViewBus");
 				RaisePropertiesChanged("ViewTec");
@@ -618,9 +622,6 @@ namespace SolraTra.ViewModel
 		public ICommand BtnOpenActivityCommand { get { return DelegateCommandFactory.Create<object>(BtnOpenActivity); } }
 		public void BtnOpenActivity(object sender)
 		{
-			// Replaced before the dialog opens, so cancelling leaves the model on a blank activity
-			// while the bound fields keep the old values.
-			_activity = new Activity();
 			OpenFileDialog openFileDialog = new OpenFileDialog();
 			openFileDialog.Filter = "xml files(*.xml)|*.xml";
 			openFileDialog.RestoreDirectory = true;
