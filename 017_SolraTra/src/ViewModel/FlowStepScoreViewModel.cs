@@ -53,8 +53,8 @@ namespace SolraTra.ViewModel
             {
                 var console = mw as IZbConsole;
                 // The group is looked up by the step's ReviewMethod.Methodkey, and the item by the
-                // current combo selection. SelectIndex_psfs must therefore be a valid index when
-                // the double-click happens.
+                // current combo selection; with no selection the double-click does nothing.
+                if (SelectIndex_psfs < 0) return;
                 var mg = reviewMethodRepository.Groups.MethodgroupsList.Find(a => a.Key == Rw.ReviewMethod.Methodkey);
                 var item = mg.MethodItems.MethodItemList.Find(a => a.MethodKey == PsfsComboxItems[SelectIndex_psfs].MethodKey);
                 if (item != null)
@@ -97,6 +97,7 @@ namespace SolraTra.ViewModel
             if (mw != null)
             {
                 var console = mw as IZbConsole;
+                if (SelectIndex_hzfs < 0) return;
                 var mg = reviewMethodRepository.Groups.MethodgroupsList.Find(a => a.Key == Rw.ReviewPoint.Methodkey);
                 var item = mg.MethodItems.MethodItemList.Find(a => a.MethodKey == HzfsComboxItems[SelectIndex_hzfs].MethodKey);
                 if (item != null)
@@ -783,15 +784,18 @@ namespace SolraTra.ViewModel
         {
             ZbReviewContent rc = obj as ZbReviewContent;
             if (rc == null) return;
-            // The index is taken from the bound list. Only PsysList is reordered here;
-            // Rw.ReviewContents.RcList is not touched by this method.
-            int index = PsysList.IndexOf(rc);
+            // The index is taken from Rw. The two neighbours are swapped in Rw first, then the
+            // bound list is rebuilt. The last row cannot move down.
+            int index = Rw.ReviewContents.RcList.IndexOf(rc);
             if (index < 0) return;
-            else if (index == PsysList.Count - 1) return;
+            else if (index == Rw.ReviewContents.RcList.Count - 1) return;
             else // 下移一个
             {
                 //更新绑定的数据源即reviewview中的psyslist
-                PsysList.Move(index, index + 1);
+                ZbReviewContent zrc = Rw.ReviewContents.RcList[index + 1];
+                Rw.ReviewContents.RcList[index + 1] = Rw.ReviewContents.RcList[index];
+                Rw.ReviewContents.RcList[index] = zrc;
+                UpdateSourceData();
 
                 base.RaisePropertiesChanged("PsysList");
             }
