@@ -36,8 +36,8 @@ namespace SolraTra.ViewModel
                 // Find returns null when the group is missing, and the .MethodItems access then
                 // throws.
                 ComboxItems = new ObservableCollection<MethodItem>(Rep.Groups.MethodgroupsList.Find(a=>a.Key.Equals(PmsConsts.RwffzMethodGroupKey)).MethodItems.MethodItemList);
-                // Assigning SelectedIndex runs its setter, which rewrites Des, Text and Methodkey
-                // from the matching item; -1 (no match) leaves them untouched.
+                // Assigning SelectedIndex here only selects the matching item; while firstin is
+                // set the setter leaves Des, Text and Methodkey untouched.
                 SelectedIndex = ComboxItems.FindIndex(a => a.MethodKey == ZbReviewFlow.ReviewRegion.Methodkey);              
                 firstin = false;
             }
@@ -89,7 +89,7 @@ namespace SolraTra.ViewModel
             {
                 _selectedIndex = value;
                 this.RaisePropertyChanged("SelectedIndex");
-                if (_selectedIndex>=0)
+                if (_selectedIndex>=0 && !firstin)
                 {
                     // Description is rebuilt from the item's default add values, not from values
                     // set earlier in the parameter dialog, so reselecting a method discards them.
