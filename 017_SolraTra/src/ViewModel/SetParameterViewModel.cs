@@ -106,8 +106,7 @@ namespace SolraTra.ViewModel
         {
             ZbReviewContent temptzbReviewContent = thiszbReviewContent;
             ObservableCollection<Parameter> parameters = this.ParameterListGroup.ParameterList;
-            // Every parameter is compared with every category, so one parameter can write into
-            // several categories and the last match wins.
+            // Each parameter is written only into the category it was built from, at the same position.
             foreach (var addcategory in thiszbReviewContent.AddCategorys.AddCategoryList)
             {
                 foreach (var parameter in this.ParameterListGroup.ParameterList)
@@ -131,7 +130,7 @@ namespace SolraTra.ViewModel
                         BundleActivator.log.Error(e);
                     }
                     
-                    if (isgenericoperator || exitsameKey)
+                    if ((isgenericoperator || exitsameKey) && parameters.IndexOf(parameter) == thiszbReviewContent.AddCategorys.AddCategoryList.IndexOf(addcategory))
                     {
                         // The way reference changes only if the chosen method is still in the
                         // list; otherwise the old one stays.
