@@ -41,7 +41,7 @@ namespace PMSTBPDFPrint.View {
             var me = new System.Windows.Input.MouseWheelEventArgs(e.MouseDevice, e.Timestamp, e.Delta);
             me.RoutedEvent = UIElement.MouseWheelEvent;
             me.Source = sender;
-            sv?.RaiseEvent(me);
+            if (sv != null) (System.Windows.Media.VisualTreeHelper.GetParent(sv) as UIElement)?.RaiseEvent(me);
         }
     }
 }
