@@ -109,20 +109,20 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule
                 dSum = GetFormatDoubleValue(dSum, this.DoubleDecimal);
                 this.CalueValue = DoubletoString(dSum);
                 // Rule fees pass if they match either rate table. The stated amount is first
-                // compared with the departmental-rate result, and if it falls more than 0.5 below
-                // it the line is reported at once. Otherwise it must lie within 0.5 of the
+                // compared with the departmental-rate result, and if it lies within 0.5 of it
+                // the line passes. Otherwise it must lie within 0.5 of the
                 // labour/machine-rate result. The 0.5 band is fixed here and does not use
                 // DoubleRange.
-                if (!(ToDoubleOrZero(xFeeItem.SelfPay) - dSum < -0.500001))
+                if (Math.Abs(ToDoubleOrZero(xFeeItem.SelfPay) - dSum) > 0.500001)
                 {
                     dSum = ToDoubleOrZero(sumAssistFee) * ToDoubleOrZero(fZcZj) / 100;
                     dSum = GetFormatDoubleValue(dSum, this.DoubleDecimal);
                     this.CalueValue = DoubletoString(dSum);
                     return (Math.Abs(ToDoubleOrZero(xFeeItem.SelfPay) - ToDoubleOrZero(dSum)) > 0.500001);
                 }
-                // Reached only when the stated amount is more than 0.5 below the first result, so
+                // Reached only when the stated amount lies within 0.5 of the first result, so
                 // CalueValue keeps the departmental-rate value.
-                return true;
+                return false;
             }
             else if (IsEquals(DefineMarkCode.UnitTotal))
             {
