@@ -138,6 +138,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
             return dValue.ToString(CultureInfo.CurrentCulture);
         }
         public double ToDoubleOrZero(double? obj) => obj ?? 0;//Convert DoubleOrNull To Value
+        public double ToDoubleOrZero(string text) => double.TryParse(text, out double d) ? d : 0;
         /// <summary>
         /// Each distinct segment becomes both key and value, and a repeat is kept once. Empty
         /// segments are kept too: "a,,a" split on ',' gives the keys "a" and "". A null input

@@ -64,7 +64,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     dsum += ToDoubleOrZero(xFee.SelfPay);
                 }
 
-                if ((Math.Abs(ToDoubleOrZero(dsum) - ToDoubleOrZero(Convert.ToDouble(qFee.Name))) > DoubleRange))
+                if ((Math.Abs(ToDoubleOrZero(dsum) - ToDoubleOrZero(qFee.Name)) > DoubleRange))
                 {
                     CheckResultData cr = new CheckResultData { CheckName = GetCheckName(qFee.Pid) };
                     cr.CheckDesc = CheckDesc ?? "";
@@ -72,7 +72,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     cr.Name = string.Empty;
                     // Both values use the invariant culture, so a total of 1234.5 prints as
                     // "1234.5" on any system locale.
-                    cr.TendValue = ToDoubleOrZero(Convert.ToDouble(qFee.Name)).ToString("G", System.Globalization.CultureInfo.InvariantCulture);
+                    cr.TendValue = ToDoubleOrZero(qFee.Name).ToString("G", System.Globalization.CultureInfo.InvariantCulture);
                     cr.StdValue = ToDoubleOrZero(dsum).ToString("G", System.Globalization.CultureInfo.InvariantCulture);
                     lst.Add(cr);
                 }
