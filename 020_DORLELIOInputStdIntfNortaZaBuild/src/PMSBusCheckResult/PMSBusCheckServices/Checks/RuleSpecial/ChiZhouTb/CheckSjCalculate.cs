@@ -42,7 +42,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 var fbXFee = DicTbXFee[key];
                 double ddf = 0;
-                ddf = ToDoubleOrZero(Convert.ToDouble(fbXFee.ExtraRemark)) * ToDoubleOrZero(fbXFee.FixedFee) / 100;
+                ddf = ToDoubleOrZero(fbXFee.ExtraRemark) * ToDoubleOrZero(fbXFee.FixedFee) / 100;
                
                 
                 // The stated tax SelfPay may differ from the computed value by up to DoubleRange
