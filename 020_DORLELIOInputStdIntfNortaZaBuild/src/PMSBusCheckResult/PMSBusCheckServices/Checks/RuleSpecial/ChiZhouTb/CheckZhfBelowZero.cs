@@ -39,9 +39,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
 
             foreach (var r in list)
             {
-                // Keys are "Pid-Mid"; when rows share a key, only the first one is kept and later
-                // ones are never checked.
-                var key = string.Format("{0}-{1}", r.Pid, r.Mid);
+                // Keys are "Pid-Mid-Id", so every row of a unit has its own key and is checked.
+                var key = string.Format("{0}-{1}-{2}", r.Pid, r.Mid, r.Id);
                 if (!result.ContainsKey(key))
                 {
                     result.Add(key, r);
@@ -71,8 +70,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 }
                 else if (ToDoubleOrZero(dc.SelfRiskFee) < 0)
                 {
-                    // The test uses SelfRiskFee, but the value reported is ManagementFee.
-                    lst.Add(new CheckResultData() { CheckName = "综合费小于零", CheckDesc = "清单项目" + CheckDesc, Code = string.Empty, Name = dc.Name, TendValue = ToDoubleOrZero(dc.ManagementFee).ToString(CultureInfo.InvariantCulture), StdValue = string.Empty });
+                    // The test uses SelfRiskFee, and the value reported is SelfRiskFee.
+                    lst.Add(new CheckResultData() { CheckName = "综合费小于零", CheckDesc = "清单项目" + CheckDesc, Code = string.Empty, Name = dc.Name, TendValue = ToDoubleOrZero(dc.SelfRiskFee).ToString(CultureInfo.InvariantCulture), StdValue = string.Empty });
                 }
             }
         }
