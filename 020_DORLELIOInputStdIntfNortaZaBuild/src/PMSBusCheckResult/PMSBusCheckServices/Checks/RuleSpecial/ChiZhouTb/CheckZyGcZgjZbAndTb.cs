@@ -88,8 +88,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var zbtem in DicZbXUnitLimited.Keys)
             {
                 var zbItem = DicZbXUnitLimited[zbtem];
-                // Details are keyed only by "Pid-Mid", so each pair keeps just its first detail
-                // row; any further rows under that pair are not compared.
+                // Details are keyed by "Pid-Mid-Code", so each detail row under a pair is matched
+                // with the row of the same code on the other side.
                 if (DicTbXUnitLimited.TryGetValue(zbtem, out XUnitLimited tbItem))
                 {
                     var item = DicTbXUnitLimited[zbtem];
@@ -199,9 +199,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
 
             foreach (var r in list)
             {
-                // Mid and Code are not part of the key, so duplicates are dropped silently by the
-                // ContainsKey test.
-                var key = string.Format("{0}-{1}", r.Pid, r.Mid);
+                // Code is part of the key, so only rows repeating the same code under one pair are
+                // dropped silently by the ContainsKey test.
+                var key = string.Format("{0}-{1}-{2}", r.Pid, r.Mid, r.Code);
                 if (!result.ContainsKey(key))
                 {
                     result.Add(key, r);
