@@ -199,8 +199,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         }
 
         /// <summary>
-        /// Same "Pid-Mid" key and first-wins rule as the fee-row overload, so bid and tender
-        /// details pair up by that key.
+        /// Keys are "Pid-Mid-Code", so bid and tender details pair up by unit and code; the first
+        /// row with a key wins.
         /// </summary>
         private static Dictionary<string, XLimited> ToDictionary(List<XLimited> list)
         {
@@ -211,7 +211,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             var dic = new Dictionary<string, XLimited>();
             foreach (var item in list)
             {
-                var key = $"{item.Pid}-{item.Mid}";
+                var key = $"{item.Pid}-{item.Mid}-{item.Code}";
                 if (!dic.ContainsKey(key))
                 {
                     dic.Add(key, item);
