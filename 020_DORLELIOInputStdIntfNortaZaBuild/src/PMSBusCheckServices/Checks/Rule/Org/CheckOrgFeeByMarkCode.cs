@@ -60,7 +60,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.Org
         }
         public override void DoCaluEx(List<CheckResultData> lst)
         {
-            List<XOrg> lt = this.XOrgList?.Where(t => t.Mark.Equals(this.FeeMarkCode))?.ToList();
+            List<XOrg> lt = this.XOrgList?.Where(t => !string.IsNullOrEmpty(t.Mark) && t.Mark.Equals(this.FeeMarkCode))?.ToList();
             // ToList never returns null, so this throws only when XOrgList is null; no matching
             // items yields no results.
             if (lt == null)

@@ -30,7 +30,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             // Only these four Mark values are checked. If the tender database helper is missing,
             // res is null and an empty dictionary follows.
             var res = SqliteZbQdDbHelper?.DataListFromTable<XOrg>()
-               ?.Where(tt => tt.Mark.Equals("Unit_Org_Winter") || tt.Mark.Equals("Unit_Org_Environment_1") || tt.Mark.Equals("Unit_Org_Environment") || tt.Mark.Equals("Unit_Org_Ahead"))
+               ?.Where(tt => !string.IsNullOrEmpty(tt.Mark) && (tt.Mark.Equals("Unit_Org_Winter") || tt.Mark.Equals("Unit_Org_Environment_1") || tt.Mark.Equals("Unit_Org_Environment") || tt.Mark.Equals("Unit_Org_Ahead")))
                .ToList();
 
             return ToDictionary(res);
