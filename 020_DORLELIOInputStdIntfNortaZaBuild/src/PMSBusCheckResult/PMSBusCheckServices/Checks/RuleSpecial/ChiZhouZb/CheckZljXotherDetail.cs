@@ -14,7 +14,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
     public class CheckZljXotherDetail:CheckBaseCode
     {
         /// <summary>
-        /// Other-item rows marked Cbh, Yzgc or OtherZdje, keyed by "Pid-Mid".
+        /// Other-item rows marked Cbh, Yzgc or OtherZdje, keyed by "Pid-Mid-Mark".
         /// </summary>
         public Dictionary<string, XOther> DicZbXLimited
         {
@@ -33,8 +33,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             return ToDictionary(list);
         }
         /// <summary>
-        /// The first row per "Pid-Mid" key wins, so two marks sharing the same Pid and Mid keep
-        /// only the first. A null list gives an empty map.
+        /// The first row per "Pid-Mid-Mark" key wins, so rows with different marks sharing the
+        /// same Pid and Mid are all kept. A null list gives an empty map.
         /// </summary>
         private static Dictionary<string, XOther> ToDictionary(List<XOther> list)
         {
@@ -45,7 +45,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             var keyValuePairs = new Dictionary<string, XOther>();
             foreach (var item in list)
             {
-                var key = string.Format("{0}-{1}", item.Pid, item.Mid);
+                var key = string.Format("{0}-{1}-{2}", item.Pid, item.Mid, item.Mark);
                 if (!keyValuePairs.ContainsKey(key))
                 {
                     keyValuePairs.Add(key, item);
