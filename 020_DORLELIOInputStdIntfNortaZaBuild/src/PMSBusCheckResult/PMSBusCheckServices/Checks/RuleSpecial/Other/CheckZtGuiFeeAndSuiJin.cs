@@ -27,6 +27,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public virtual void DoCaluEx(List<CheckResultData> lst)
         {
             DoOtecQd(lst);
+            DoXFbfxQd(lst);
         }
 
         /// <summary>
@@ -86,10 +87,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public void DoXFbfxQd(List<CheckResultData> lst)
         {
             var gggwzfRecord = SqliteDbHelper?.DataListFromTable<OfeeRecord>()?.ToList();
-            // Find returns null when no record has the mark, and reading SelfPay from it then
-            // throws.
-            var gFwzf = gggwzfRecord?.Find(a => a.Mark.Equals(DefineMarkCode.PrjSumWhole)).SelfPay;
-            var qtsx = gggwzfRecord?.Find(a => a.Mark.Equals(DefineMarkCode.PrjSumOther)).SelfPay;
+            // Find returns null when no record has the mark, and the value is then null and
+            // counted as zero.
+            var gFwzf = gggwzfRecord?.Find(a => a.Mark.Equals(DefineMarkCode.PrjSumWhole))?.SelfPay;
+            var qtsx = gggwzfRecord?.Find(a => a.Mark.Equals(DefineMarkCode.PrjSumOther))?.SelfPay;
             var prjJscs = gggwzfRecord?.Find(a => a.Mark.Equals(DefineMarkCode.PrjTax));
             var stdFeeRecord = SqliteDbHelper?.DataListFromTable<OstdFeeRecord>()?.ToList();
             var suiJin = stdFeeRecord?.FirstOrDefault(tt => tt.Mark == "ztsj_stdf");
