@@ -81,9 +81,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.DwFe
                 // '+' and its keys are the marks to add up.
                 string strProgram = !string.IsNullOrEmpty(Jsjs) ? Jsjs : DefineMarkCode.SingleOtherCaluExpression;
                 Dictionary<string, string> dicOther = StringToDictionary(strProgram, '+');
-                // Other fees are summed across every QOther row with a listed mark, without
-                // filtering on Pid.
-                CalValue = ToDoubleOrZero(QOtherList?.Where(tt => !string.IsNullOrEmpty(tt.Mark) && dicOther.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                // Other fees are summed across the QOther rows of this unit with a listed mark.
+                CalValue = ToDoubleOrZero(QOtherList?.Where(tt => !string.IsNullOrEmpty(tt.Mark) && dicOther.ContainsKey(tt.Mark) && tt.Pid == monid).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.SingleTax))
             {
