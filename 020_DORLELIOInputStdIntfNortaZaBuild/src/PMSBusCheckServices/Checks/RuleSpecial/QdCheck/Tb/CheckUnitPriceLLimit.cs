@@ -94,8 +94,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
                     //当单价相等的情况下
                     if (Math.Abs(unitCp - unitLp) < DRange && unitCp > 0 && unitLp > 0)
                     {
-                        CalueValue = $@"控制单价={unitCp};暂定单价={unitLp}; {unitUp}>{unitLp}";
-                        return unitUp - unitLp > DRange;
+                        CalueValue = $@"控制单价={unitCp};暂定单价={unitLp}; {unitUp}<{unitLp}";
+                        return unitLp - unitUp > DRange;
                     }
 
                     if (unitCp > 0 && totalCp > 0)
@@ -118,8 +118,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
                     //当单价相等的情况下    
                     if (Math.Abs(unitTecCp - unitTecLp) < DRange && unitTecCp > 0 && unitTecLp > 0)
                     {
-                        CalueValue = $@"控制单价={unitTecCp};暂定单价={unitTecLp}; {unitTecUp}>{unitTecLp}";
-                        return unitTecUp - unitTecLp > DRange;
+                        CalueValue = $@"控制单价={unitTecCp};暂定单价={unitTecLp}; {unitTecUp}<{unitTecLp}";
+                        return unitTecLp - unitTecUp > DRange;
                     }
 
                     if (unitTecCp > 0 && totalTecCp > 0)
