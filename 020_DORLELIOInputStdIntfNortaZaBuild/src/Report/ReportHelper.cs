@@ -176,7 +176,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                         // The command builder and insert command are not needed by Fill, which
                         // only reads.
                         SQLiteCommandBuilder Builder = new SQLiteCommandBuilder(Adapter);
-                        Adapter.InsertCommand = Builder.GetInsertCommand();
+                        try
+                        {
+                            Adapter.InsertCommand = Builder.GetInsertCommand();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                            // Joined or computed columns have no insert command; Fill still reads.
+                        }
                         Adapter.Fill(ds, sql.DbTab);
 
                         _fastReport.RegisterData(ds, sql.DbTab);
