@@ -22,6 +22,10 @@ namespace ServiceContract.drarolia.Public
         {
             foreach (PropertyInfo sfieldInfo in typeof(T).GetProperties())
             {
+                if (!sfieldInfo.CanWrite)
+                {
+                    continue;
+                }
                 sfieldInfo.SetValue(resultobj,GetValue(source, source.GetType(), sfieldInfo),null);
             }
         }
@@ -37,6 +41,10 @@ namespace ServiceContract.drarolia.Public
         {
             if (IsNum(fieldInfo.PropertyType))
             {
+                if (fieldInfo.PropertyType == typeof(byte))
+                {
+                    return unchecked((byte)-1);
+                }
                 return -1;
             }
             if (IsBool(fieldInfo.PropertyType))
