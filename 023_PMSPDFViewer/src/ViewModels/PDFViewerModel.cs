@@ -18,10 +18,9 @@ namespace PMSPDFViewer.ViewModels
         private String _currentPage;
         public string FindTextStr { get; set; }
         /// <summary>
-        /// Static, so every instance shares one timer; building a second view model replaces it,
-        /// and the first timer keeps firing on its own handler.
+        /// Each instance has its own timer, started and stopped with its own reader.
         /// </summary>
-        private static System.Timers.Timer _timer;
+        private System.Timers.Timer _timer;
         public PDFViewerModel(PdfViewerImpl viewer)
         {
             _pdfViewer = viewer;
