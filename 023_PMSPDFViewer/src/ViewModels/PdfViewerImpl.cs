@@ -80,6 +80,7 @@ namespace PMSPDFViewer.ViewModels
             // If the created module is not an IPdfReader, the reader stays null while the control
             // is still returned for display.
             _pdfReader = modulePart as IPdfReader;
+            _pageNumdic.Clear();
             _pdfReader?.DisplayToolbar(0);
             _pdfReader?.ShowSign();
             return (UserControl)modulePart;
@@ -383,7 +384,7 @@ namespace PMSPDFViewer.ViewModels
 
         public void CloudsElectronicSign()
         {
-            _pdfReader.SetRemoteServer(AreaHost, int.Parse(AreaPort));
+            _pdfReader.SetRemoteServer(_couldHost, int.Parse(_couldPort));
             // Cloud sealing also needs the account set by SetRemoteServer; both may still be null
             // if that was never called.
             _pdfReader.SetESignAccount(_account, _password);
