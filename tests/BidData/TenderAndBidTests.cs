@@ -108,6 +108,35 @@ namespace Tests.BidData
             }
         }
 
+        [Fact]
+        public void A_bid_is_built_from_a_tender_with_no_Config_ini_and_no_predefined_nodes()
+        {
+            using (var dir = new TempDir())
+            {
+                var context = StartBundles(dir.File("key"));
+                var zbBuilder = Get<IZbDataContextBuilder>(context);
+                var tender = zbBuilder.CreateDataContext(dir.File("open"), SaveTender(zbBuilder, dir, "投标单位"));
+                File.Delete(tender.TemporaryPath + PmsConsts.ConfigIniFile);
+                tender.Configuration.TbDirectorys.DirectoryList.ForEach(d => d.NodesList.Clear());
+                var bid = Get<ITbDataContextBuilder>(context).CreateDataContext(tender, dir.File("投标" + PmsConsts.ExtTbprj));
+                Assert.Equal(new[] { PmsConsts.BusToken, PmsConsts.TecToken }, bid.Configuration.FileDirectorys.DirectoryList.Select(d => d.Token));
+            }
+        }
+
+        [Fact]
+        public void Assigning_the_build_configuration_writes_the_assigned_one_to_the_build_folder()
+        {
+            using (var dir = new TempDir())
+            {
+                var bid = NewBid(StartBundles(dir.File("key")), dir, "投标单位");
+                var written = Path.Combine(bid.BuildPath, PmsConsts.TbTemplateFile);
+                bid.BulidConfiguration = bid.Configuration;
+                Assert.Equal(Xml(bid.Configuration), Xml(XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(written, Encoding.UTF8)));
+                bid.BulidConfiguration = new Configuration { Version = "2.0" };
+                Assert.Equal("2.0", XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(written, Encoding.UTF8).Version);
+            }
+        }
+
         /// <summary>
         /// The activators of 011 and 008 started on a framework's bundle context, the way the
         /// framework starts them, with the CA key stand-in's key kept in keyDir.
