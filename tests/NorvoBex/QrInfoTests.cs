@@ -36,5 +36,13 @@ namespace Tests.NorvoBex
             Assert.Equal("des", msg.ErrField);
             Assert.NotNull(msg.ErrMsg);
         }
+
+        [Fact]
+        public void Validate_refuses_a_token_shorter_than_its_prefix()
+        {
+            var msg = new QrInfo { platformcode = "P01", des = "13", certobject = new CertObject() }.Validate();
+            Assert.Equal("des", msg.ErrField);
+            Assert.NotNull(msg.ErrMsg);
+        }
     }
 }
