@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ServiceContract.drarolia.Public;
 using ServiceContract.drarolia.zb.Review;
@@ -62,6 +64,17 @@ namespace Tests.SolraTra
                 mgr.SaveToFile();
                 Assert.False(File.Exists(file));
             }
+        }
+
+        [Fact]
+        public void Showing_a_step_tells_every_selection_box_of_its_values()
+        {
+            var vm = new ActivityViewModel();
+            var told = new List<string>();
+            vm.PropertyChanged += (s, e) => told.Add(e.PropertyName);
+            vm.Activity = ActivityHelp.GenTjActivitys()[2];
+            Assert.Empty(new[] { "SelectActivityType", "SelectActivityExtendType", "SelectSubject", "SelectStatDesc",
+                "SelectPsType", "SelectVoteFrom", "SelectVoteType" }.Except(told));
         }
     }
 }
