@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -102,6 +103,22 @@ namespace Tests.Core
             {
                 File.Delete(file);
             }
+        }
+
+        /// <summary>
+        /// The wizard's constructor reads BundleActivator: an instance made without it, with the
+        /// lists it makes for a template whose first folder has no sub-folder, so that no node is
+        /// selected at start.
+        /// </summary>
+        [Fact]
+        public void The_new_project_wizard_takes_a_first_click_when_no_folder_was_selected_at_start()
+        {
+            var wizard = (NewWizardViewModel)FormatterServices.GetUninitializedObject(typeof(NewWizardViewModel));
+            var top = new TreeViewNode { Id = 1, ParentId = -1, Text = "房建" };
+            wizard.TreeViewNodes = new ObservableCollection<TreeViewNode> { top };
+            wizard.ListViewNodes = new ObservableCollection<ListViewNode>();
+            wizard.OnSetSelectedTreeViewItemCommand(top);
+            Assert.Empty(wizard.ListViewNodes);
         }
 
         /// <summary>
