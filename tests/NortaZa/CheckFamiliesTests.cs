@@ -89,6 +89,15 @@ namespace Tests.NortaZa
 
         private static string Options(string f) => PricingXml.Write(f, brand: "甲|乙|丙");
 
+        /// <summary>A second bill record of the unit.</summary>
+        private static string Item(string values) =>
+            $@"<分部分项工程量清单表记录 序号=""2"" 项目编码=""010101002001"" 项目名称=""挖沟槽土方"" 计量单位=""m3"" 工程数量=""1"" {values} />";
+
+        /// <summary>Two provisional sums and two provisional prices; the second of each is given.</summary>
+        private static Func<string, string> Provisional(decimal second) => f => PricingXml.Write(f, others:
+            $@"<暂列金额明细表><暂列金额明细表记录 序号=""1"" 名称=""暂列金额"" 金额=""100"" 类别=""1"" /><暂列金额明细表记录 序号=""2"" 名称=""其他暂列金额"" 金额=""{second}"" 类别=""4"" /></暂列金额明细表>
+            <暂估价表><暂估价表记录 序号=""1"" 名称=""幕墙工程"" 金额=""100"" 类别=""3"" /><暂估价表记录 序号=""2"" 名称=""消防工程"" 金额=""{second}"" 类别=""3"" /></暂估价表>");
+
         [Fact]
         public void Bill_format_an_empty_item_code_fails()
         {
@@ -101,6 +110,30 @@ namespace Tests.NortaZa
         {
             Assert.Equal(CheckResultEnum.Pass, Check("CheckQdUpDownJg", Plain, f => PricingXml.Write(f, price: 100)));
             Assert.Equal(CheckResultEnum.Fail, Check("CheckQdUpDownJg", Plain, f => PricingXml.Write(f, price: 120)));
+        }
+
+        [Fact]
+        public void Unit_price_limits_a_quote_below_an_equal_provisional_and_control_price_fails()
+        {
+            Func<decimal, Func<string, string>> quote = p => f => PricingXml.Write(f, items: Item($@"综合单价=""{p}"" 暂估合价=""80"" 控制价金额=""80"""));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckUnitPriceLLimit", Plain, quote(90)));
+            Assert.Equal(CheckResultEnum.Fail, Check("CheckUnitPriceLLimit", Plain, quote(70)));
+        }
+
+        [Fact]
+        public void Negative_fees_a_negative_risk_fee_on_any_bill_item_of_a_unit_fails()
+        {
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckZhfBelowZero", Plain, f => PricingXml.Write(f, items: Item(@"风险费用=""1"""))));
+            Assert.Equal(CheckResultEnum.Fail, Check("CheckZhfBelowZero", Plain, f => PricingXml.Write(f, items: Item(@"风险费用=""-1"""))));
+        }
+
+        [Fact]
+        public void Org_measures_one_of_a_type_without_a_mark_aborts_no_check()
+        {
+            Func<string, string> org = f => PricingXml.Write(f, others:
+                @"<组织措施项目清单表><组织措施项目清单表记录 序号=""1"" 编码=""041109001001"" 名称=""其他组织措施费"" 数据类型=""9"" /></组织措施项目清单表>");
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckBkjzfBelowZero", org, Plain));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckOrgFeeByMarkCode", Plain, org));
         }
 
         [Fact]
@@ -119,6 +152,16 @@ namespace Tests.NortaZa
             Assert.Equal(CheckResultEnum.Fail, Check("CheckAmountDiffZbQd", Plain, f => PricingXml.Write(f, amount: 12)));
             Assert.Equal(CheckResultEnum.Pass, Check("CheckGuiGeXingHaoSanXuanYi", Options, Plain));
             Assert.Equal(CheckResultEnum.Fail, Check("CheckGuiGeXingHaoSanXuanYi", Options, f => PricingXml.Write(f, brand: "丁")));
+        }
+
+        [Fact]
+        public void Tender_versus_bid_a_changed_second_provisional_sum_or_price_fails()
+        {
+            foreach (var check in new[] { "CheckZyZljZbAndTb", "CheckZyGcZgjZbAndTb" })
+            {
+                Assert.True(CheckResultEnum.Pass == Check(check, Provisional(200), Provisional(200)), check);
+                Assert.True(CheckResultEnum.Fail == Check(check, Provisional(200), Provisional(250)), check);
+            }
         }
     }
 }

@@ -7,12 +7,13 @@ namespace Tests.NortaZa
     /// <summary>
     /// A small pricing XML of the 浙江 standard: one unit, one specialty, one bill item, one technical measure,
     /// one material and the fee lines that add them up; brand is the material's 规格型号 (the tender's lists options).
+    /// items adds bill records after the first, others adds the specialty's further tables (measures, provisional sums).
     /// </summary>
     public static class PricingXml
     {
         public static string Write(string file, string code = "010101001001", decimal amount = 10, decimal price = 80,
             decimal? total = null, decimal? sectionFee = null, decimal tecWorkFee = 500, string brand = "乙",
-            string root = "浙江省建设工程计价成果文件数据标准")
+            string root = "浙江省建设工程计价成果文件数据标准", string items = "", string others = "")
         {
             var sum = total ?? amount * price;
             var fee = sectionFee ?? sum;
@@ -42,7 +43,7 @@ namespace Tests.NortaZa
         <分部分项工程量清单表>
           <分部分项工程量清单表标题 序号=""A.1"" 名称=""土石方工程"" 合价=""{sum}"">
             <分部分项工程量清单表记录 序号=""1"" 项目编码=""{code}"" 项目名称=""挖一般土方"" 项目特征=""三类土"" 计量单位=""m3"" 工程数量=""{amount}""
-              综合单价=""{price}"" 综合合价=""{sum}"" 人工费=""{price}"" 最低限价=""50"" 最高限价=""100"" 数据类型=""2"" />
+              综合单价=""{price}"" 综合合价=""{sum}"" 人工费=""{price}"" 最低限价=""50"" 最高限价=""100"" 数据类型=""2"" />{items}
           </分部分项工程量清单表标题>
         </分部分项工程量清单表>
         <技术措施项目清单表>
@@ -50,7 +51,7 @@ namespace Tests.NortaZa
             <技术措施项目清单表记录 序号=""1"" 项目编码=""011701001001"" 项目名称=""综合脚手架"" 项目特征=""檐高20m以内"" 计量单位=""m2""
               工程数量=""100"" 综合单价=""5"" 综合合价=""500"" 人工费=""5"" 最低限价=""1"" 最高限价=""10"" />
           </技术措施项目清单表标题>
-        </技术措施项目清单表>
+        </技术措施项目清单表>{others}
         <专业人材机消耗量表><专业人材机消耗量表记录 人材机ID=""1"" 消耗量=""2"" 合价=""800"" /></专业人材机消耗量表>
       </专业工程列表>
     </单位工程列表>
