@@ -15,7 +15,7 @@ namespace PMSTBZiXinBiao.DataHelper
             {
                 return null;
             }
-            XmlSerializer serializerSave = new XmlSerializer(typeof(ProjectTeamInfocfg));
+            XmlSerializer serializer = new XmlSerializer(typeof(ProjectTeamInfocfg));
             using (FileStream fsRead = File.OpenRead(fileName))
             {
                 XmlTextReader xmlReader = new XmlTextReader(fsRead);
@@ -27,7 +27,7 @@ namespace PMSTBZiXinBiao.DataHelper
                 xmlReader.XmlResolver = null;
                 // Malformed XML or an attribute that will not convert to its property type, such
                 // as a non-numeric Idx or Type, throws here instead of returning null.
-                return (ProjectTeamInfocfg)serializerSave.Deserialize(xmlReader);
+                return (ProjectTeamInfocfg)serializer.Deserialize(xmlReader);
             }
         }
     }

@@ -58,14 +58,14 @@ namespace PMSTBZiXinBiao.HtmlHelper
                 {
                     string text = streamReader.ReadToEnd();
 
-                    string text2 = text.Replace("css_screen.css", "css_print.css");
+                    string printText = text.Replace("css_screen.css", "css_print.css");
 
                     using (StreamWriter streamWriter = new StreamWriter(stream, encoding))
                     {
                         // After ReadToEnd the position is at the end. SetLength(0) also moves it
                         // back to 0, so the new text replaces the old instead of being appended.
                         stream.SetLength(0L);
-                        streamWriter.Write(text2);
+                        streamWriter.Write(printText);
                     }
                 }
             }

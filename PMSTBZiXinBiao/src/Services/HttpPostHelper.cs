@@ -57,14 +57,14 @@ namespace PMSTBZiXinBiao.Services
                     var result = streamReader.ReadToEnd();
 
 
-                    var newss = JsonConvert.DeserializeObject<AccessTokenResponseMessage>(result);
+                    var responseMessage = JsonConvert.DeserializeObject<AccessTokenResponseMessage>(result);
 
                     // Only code "1" yields the token, and any other code returns null. Only
                     // WebException is caught, so a body that is not valid JSON or has no code
                     // propagates to the caller.
-                    if (newss.Code.Equals("1"))
+                    if (responseMessage.Code.Equals("1"))
                     {
-                        return newss.DataNode.AccessToken;
+                        return responseMessage.DataNode.AccessToken;
                     }
 
                     return null;
@@ -241,7 +241,7 @@ namespace PMSTBZiXinBiao.Services
         {
 
 
-            bool Value = false;
+            bool saved = false;
             WebResponse response = null;
             Stream stream = null;
             try
@@ -253,8 +253,8 @@ namespace PMSTBZiXinBiao.Services
                 // are not saved. All exceptions are caught and logged here, and the caller is not told.
                 if (!response.ContentType.ToLower().StartsWith("text/"))
                 {
-                    Value = SaveBinaryFile(response, FileName);
-                    if (!Value)
+                    saved = SaveBinaryFile(response, FileName);
+                    if (!saved)
                     {
                         BundleActivator.log.Error($"接口地址：{Url}\r\n保存文件失败：{FileName}");
                     }
@@ -272,7 +272,7 @@ namespace PMSTBZiXinBiao.Services
         /// </summary>
         private static bool SaveBinaryFile(WebResponse response, string FileName)
         {
-            bool Value = true;
+            bool saved = true;
             byte[] buffer = new byte[1024];
             try
             {
@@ -280,22 +280,22 @@ namespace PMSTBZiXinBiao.Services
                     File.Delete(FileName);
                 Stream outStream = System.IO.File.Create(FileName);
                 Stream inStream = response.GetResponseStream();
-                int l;
+                int bytesRead;
                 do
                 {
-                    l = inStream.Read(buffer, 0, buffer.Length);
-                    if (l > 0)
-                        outStream.Write(buffer, 0, l);
+                    bytesRead = inStream.Read(buffer, 0, buffer.Length);
+                    if (bytesRead > 0)
+                        outStream.Write(buffer, 0, bytesRead);
                 }
-                while (l > 0);
+                while (bytesRead > 0);
                 outStream.Close();
                 inStream.Close();
             }
             catch
             {
-                Value = false;
+                saved = false;
             }
-            return Value;
+            return saved;
         }
 
         public static string PostDownLoadInfo(string url, string filePath)

@@ -83,12 +83,12 @@ namespace PMSTBZiXinBiao.ViewModel
             this.EnterpriseDataNode.Items.Find(a => a.Token.Equals("OrgId")).Value, this.TreeNodeData.FileType, Organno);
             // If the service returns an empty body, DeserializeObject yields null and the next
             // line throws.
-            var list = JsonConvert.DeserializeObject<FrJbxx>(data);
+            var frJbxx = JsonConvert.DeserializeObject<FrJbxx>(data);
             // A response without a data list keeps the previous collection rather than clearing
             // it.
-            if (list.FrFjs != null)
+            if (frJbxx.FrFjs != null)
             {
-                TreeNodeConfigList = new ObservableCollection<FrFj>(list.FrFjs);
+                TreeNodeConfigList = new ObservableCollection<FrFj>(frJbxx.FrFjs);
             }
         }
 
@@ -140,23 +140,23 @@ namespace PMSTBZiXinBiao.ViewModel
                     // A fresh GUID per file avoids collisions when two attachments share a file
                     // name.
                     string newGuid = Guid.NewGuid().ToString();
-                    string fix = Path.GetExtension(item.FileName)?.ToLowerInvariant();
-                    if (string.IsNullOrEmpty(fix))
+                    string extName = Path.GetExtension(item.FileName)?.ToLowerInvariant();
+                    if (string.IsNullOrEmpty(extName))
                     {
                         continue;
                     }
                     // The extension is lower-cased, then matched as a substring of the list, so
                     // ".JPG" passes and ".jpeg" falls through to the log branch.
-                    if (".png;.jpg;.pdf;.PDF".Contains(fix))
+                    if (".png;.jpg;.pdf;.PDF".Contains(extName))
                     {
-                        var localFile = Path.Combine(AppHelper.AppTempCopeDir, newGuid + fix);
+                        var localFile = Path.Combine(AppHelper.AppTempCopeDir, newGuid + extName);
                         HttpPostHelper.DownloadFile(item.Saveurl, localFile);
                         //图片文件调用html模块
-                        if (".png;.jpg".Contains(fix))
+                        if (".png;.jpg".Contains(extName))
                         {
                             // Images are turned into a PDF at the same local path, so the merge
                             // below sees only PDFs; the dataset name supplies the page title.
-                            HtmlHelper.HtmlHelper.HtmlTempleteToPdf(TreeNodeData.Text, item.DatasetName, newGuid + fix, localFile);
+                            HtmlHelper.HtmlHelper.HtmlTempleteToPdf(TreeNodeData.Text, item.DatasetName, newGuid + extName, localFile);
                         }
                         //下载失败，取消生成工作
                         if (!File.Exists(localFile))

@@ -269,8 +269,8 @@ namespace PMSTBZiXinBiao.ViewModel
         /// </summary>
         private bool DownLoadType2(string jsonString, List<string> needMergeNodeFile, TreeNode node, string nodeFile)
         {
-            JsonTypeTwo jsonTypeOne = JsonConvert.DeserializeObject<JsonTypeTwo>(jsonString);
-            foreach (var info in jsonTypeOne.FjInfoNodes)
+            JsonTypeTwo jsonTypeTwo = JsonConvert.DeserializeObject<JsonTypeTwo>(jsonString);
+            foreach (var info in jsonTypeTwo.FjInfoNodes)
             {
                 foreach (var item in info.FjFileNodes)
                 {

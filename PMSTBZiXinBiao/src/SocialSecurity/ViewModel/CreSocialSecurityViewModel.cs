@@ -117,7 +117,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                         bool state = true;
                         CreSocialSecurityList.Add(new CreSocialSecurityDataOrigin());
                         CreSocialSecurityList[bases].StationCollection = new GalleryCollection<StationCollection>();
-                        TeamInfoConfig ConfigName = SprjTeamConfig.TeamInfoConfig.Find(x => x.Token.Equals(itemcfg.Type.ToString()));
+                        TeamInfoConfig teamInfoConfig = SprjTeamConfig.TeamInfoConfig.Find(x => x.Token.Equals(itemcfg.Type.ToString()));
                         // Every row shares this one GwCollection instance, so the object assigned
                         // to the line above is replaced at once. Because the stations are shared,
                         // setting StatusBar on a selected station changes that station for every
@@ -126,7 +126,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                         if (!itemcfg.State)
                             state = false;
                         CreSocialSecurityList[bases].Idx = idx++;
-                        int index = SprjTeamConfig.TeamInfoConfig.IndexOf(ConfigName);
+                        int index = SprjTeamConfig.TeamInfoConfig.IndexOf(teamInfoConfig);
                         // The stations in GwCollection are built by AddGwDataSourse in the same
                         // order as SprjTeamConfig.TeamInfoConfig, so a position in the config list
                         // is also the position of the matching station. If no config entry has the
@@ -412,7 +412,7 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                 }
                 // Problems are gathered for all rows first, so the user sees every row with a
                 // missing name or ID in one message instead of one at a time.
-                string str1 = "";
+                string missingNameErrors = "";
                 foreach (CreSocialSecurityDataOrigin item in CreSocialSecurityList)
                 {
                     // A missing station stops the check at once because SaveContCext reads
@@ -424,35 +424,35 @@ namespace PMSTBZiXinBiao.SocialSecurity.ViewModel
                     }
                     if (string.IsNullOrEmpty(item.PersonalID) || string.IsNullOrEmpty(item.Name))
                     {
-                        str1 = str1 + "【" + item.GetHintName() + "】的姓名或身份证为空！不允许生成！\r\n";//不允许保存
+                        missingNameErrors = missingNameErrors + "【" + item.GetHintName() + "】的姓名或身份证为空！不允许生成！\r\n";//不允许保存
                     }
                 }
 
-                if (!string.IsNullOrEmpty(str1))
+                if (!string.IsNullOrEmpty(missingNameErrors))
                 {
-                    BZMessageBoxEx.Error(str1);
+                    BZMessageBoxEx.Error(missingNameErrors);
                     return false;
                 }
 
-                string str2 = "";
+                string formatErrors = "";
                 foreach (CreSocialSecurityDataOrigin item in CreSocialSecurityList)
                 {
                     if (!IdentityCardValidation.CheckIdCard(item.PersonalID))
                     {
-                        str2 = str2 + "【" + item.GetHintName() +  "】身份证格式不正确！不允许生成！\r\n";//不允许保存
+                        formatErrors = formatErrors + "【" + item.GetHintName() +  "】身份证格式不正确！不允许生成！\r\n";//不允许保存
                     }
 
                     // AttendanceRate is the field checked against the organisation credit code
                     // format. Its value is also the one stored under the AttendanceRate column.
                     if (!IdentityCardValidation.CheckSocialCreditCode(item.AttendanceRate))
                     {
-                        str2 = str2 + "【" + item.GetHintName() + "】人员所属单位统一信用代码格式不正确！不允许生成！\r\n";//不允许保存
+                        formatErrors = formatErrors + "【" + item.GetHintName() + "】人员所属单位统一信用代码格式不正确！不允许生成！\r\n";//不允许保存
                     }
                 }
 
-                if (!string.IsNullOrEmpty(str2))
+                if (!string.IsNullOrEmpty(formatErrors))
                 {
-                    BZMessageBoxEx.Error(str2);
+                    BZMessageBoxEx.Error(formatErrors);
                     return false;
                 }
                 // By this point every row has passed the same checks SaveContCext repeats, so none
