@@ -82,8 +82,7 @@ namespace PMSTBZiXinBiao.HtmlHelper
                 Encoding encoding = Encoding.UTF8;
                 using (StreamReader streamReader = new StreamReader(stream, encoding))
                 {
-                    string text = streamReader.ReadToEnd();
-                    return text;
+                    return streamReader.ReadToEnd();
                 }
             }
         }

@@ -179,9 +179,8 @@ namespace PMSTBZiXinBiao.ViewModel
                 var pdfPath = Path.Combine(ziXinDir, TreeNodeData.Text + ".pdf");
                 // Files are merged in list order, which follows TreeNodeConfigList order of the
                 // checked items.
-                var flag = PDFHelper.MergePdfFilesWithBookMark(_needMergeFile, pdfPath);
                 //合并pdf
-                if (!flag)
+                if (!PDFHelper.MergePdfFilesWithBookMark(_needMergeFile, pdfPath))
                 {
                     OutSendErrorMessage("合并法人信息附件失败！");
                     Tip?.Close();
