@@ -193,8 +193,8 @@ namespace PMSSignature.ViewModel
                         {
                             if (treeViewnode.Token.Equals(PmsConsts.TecToken) && tecQz)
                             {
-                                int SignVals = pdfReader.GetSignCountForPage(treeViewnode.FileName, "0", "0");
-                                if (SignVals > 0)
+                                int signCount = pdfReader.GetSignCountForPage(treeViewnode.FileName, "0", "0");
+                                if (signCount > 0)
                                 {
                                     BZMessageBoxEx.Error("技术标为暗标且不允许签章，请删除签章！！！");
                                     return false;
@@ -604,9 +604,9 @@ namespace PMSSignature.ViewModel
                         {
                             // Update in place when an entry exists, so the build list never holds
                             // two tech attachments.
-                            var t = TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList.Find(
+                            var tecAttachment = TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList.Find(
                                 a => a.Token.Equals(PmsConsts.TecToken));
-                            if (t == null)
+                            if (tecAttachment == null)
                             {
                                 TbModuleContext.GetDataContex().BulidConfiguration.Attachments.AttachmentList.Add(
                                     new Attachment
@@ -618,7 +618,7 @@ namespace PMSSignature.ViewModel
                             }
                             else
                             {
-                                t.Value = Path.GetFileName(pdfResult);
+                                tecAttachment.Value = Path.GetFileName(pdfResult);
                             }
                         }
                     }
@@ -788,7 +788,7 @@ namespace PMSSignature.ViewModel
             }
             else
             {
-                bool bTmp = true;
+                bool iniNeedQz = true;
                 // The configuration must contain a NeedqzToken entry. Only the value "1" asks for
                 // signatures.
                 bool isNeetQz =
@@ -806,7 +806,7 @@ namespace PMSSignature.ViewModel
                     // file except the tech file.
                     if (itemKey.Equals("0"))
                     {
-                        bTmp = false;
+                        iniNeedQz = false;
                     }
                     //判断技术标是否暗标
                     var tecIsan = TbModuleContext.GetDataContex().Configuration.Adds.AddList.Find(a => a.Token.Equals(PmsConsts.TecsealedToken));
@@ -834,7 +834,7 @@ namespace PMSSignature.ViewModel
                     // Directories with no build attachment get no tree entry.
                     if (att == null)
                         continue;
-                    var isneedQz = bTmp&& isNeetQz;
+                    var isneedQz = iniNeedQz&& isNeetQz;
                     //技术标选中项为暗标时，不进行检查是否有签章
                     if (att.Token.Equals(PmsConsts.TecToken))
                     {
@@ -897,9 +897,9 @@ namespace PMSSignature.ViewModel
         /// </summary>
         public void OnSetSelectedTreeViewItemCommand(object obj)
         {
-            var oldTemp = _selectTreeViewNode;
+            var previousNode = _selectTreeViewNode;
             _selectTreeViewNode = (LeftTreeView) obj;
-            if (oldTemp== _selectTreeViewNode)
+            if (previousNode== _selectTreeViewNode)
             {
                 return;
             }
