@@ -45,8 +45,7 @@ namespace PMSSignature
             // Looks the service up afresh on every call. A null context here throws, so this only
             // works after Start.
             IServiceReference reference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService svr = BundleContext.GetService<IPlatformModuleService>(reference);
-            return svr;
+            return BundleContext.GetService<IPlatformModuleService>(reference);
         }
 
         public void Stop(IBundleContext context)

@@ -93,10 +93,9 @@ namespace PMSSignature
                 switch (PmsConsts.CaType)
                 {
                     case 1:
-                        bool aa= ViewModel.GetSignImformation();
                         // A failed lookup leaves the dialog open with its title unchanged, so the
                         // user can retry or cancel.
-                        if (aa == true)
+                        if (ViewModel.GetSignImformation() == true)
                         {
                             window.Title = PmsConsts.SignDefine;
                             ViewModel.OnButtonOk();
@@ -104,8 +103,7 @@ namespace PMSSignature
                         }
                         break;
                     case 2:
-                        bool bb = ViewModel.RenvaraiWebNetGetSignImformation();
-                        if (bb == true)
+                        if (ViewModel.RenvaraiWebNetGetSignImformation() == true)
                         {
                             window.Title = PmsConsts.SignDefine;
                             ViewModel.OnButtonOk();
@@ -114,8 +112,7 @@ namespace PMSSignature
                         break;
 
                     default:
-                        bool cc= ViewModel.RenvaraiWebNetGetSignImformation();
-                        if (cc==true)
+                        if (ViewModel.RenvaraiWebNetGetSignImformation()==true)
                         {
                             window.Title = PmsConsts.SignDefine;
                             ViewModel.OnButtonOk();
