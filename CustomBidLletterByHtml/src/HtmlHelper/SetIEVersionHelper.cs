@@ -20,9 +20,9 @@ namespace CustomBidLletterByHtml.HtmlHelper
        private static void SetIEEmulation(string app)
         {
             RegistryKey hkcuKey = Registry.CurrentUser;
-            RegistryKey ie8Key = hkcuKey.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION",
+            RegistryKey emulationKey = hkcuKey.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\MAIN\FeatureControl\FEATURE_BROWSER_EMULATION",
                 RegistryKeyPermissionCheck.ReadWriteSubTree);
-            if (ie8Key != null)
+            if (emulationKey != null)
             {
                 try
                 {
@@ -31,7 +31,7 @@ namespace CustomBidLletterByHtml.HtmlHelper
                     // unchanged.
                     if (useVersion != 0)
                     {
-                        ie8Key.SetValue(app, useVersion);
+                        emulationKey.SetValue(app, useVersion);
                     }
                 }
                 catch (Exception ex)

@@ -179,12 +179,12 @@ namespace CustomBidLletterByHtml.ViewModel
         private void InitXmxxData()
         {
             AttributeItems = new List<Data.Property>();
-            var pt = TbModuleContext.GetDataContex().Configuration?.Summarys?.SummaryTitleList?.Find(
+            var zbTitle = TbModuleContext.GetDataContex().Configuration?.Summarys?.SummaryTitleList?.Find(
                 (a) => a.Token.Equals(PmsConsts.NodeTokenZb));
 
-            var s01 = pt?.SummaryItemList[0].SummaryItemList;
-            if (s01 != null)
-                foreach (var summaryItem in s01)
+            var zbItems = zbTitle?.SummaryItemList[0].SummaryItemList;
+            if (zbItems != null)
+                foreach (var summaryItem in zbItems)
                 {
                     AttributeItems.Add(
                         new Data.Property
@@ -205,11 +205,11 @@ namespace CustomBidLletterByHtml.ViewModel
                 dw = tbbjdw.Units;
             }
 
-            var pt1 = TbModuleContext.GetDataContex().Configuration?.Summarys?.SummaryTitleList?.Find(
+            var tbTitle = TbModuleContext.GetDataContex().Configuration?.Summarys?.SummaryTitleList?.Find(
                 (a) => a.Token.Equals(PmsConsts.NodeTokenTb));
-            var s02 = pt1?.SummaryItemList[0].SummaryItemList;
-            if (s02 != null)
-                foreach (var summaryItem in s02)
+            var tbItems = tbTitle?.SummaryItemList[0].SummaryItemList;
+            if (tbItems != null)
+                foreach (var summaryItem in tbItems)
                 {
                     // When a price unit is configured, the bid price is shown with the unit
                     // appended, as in 100 with 元 giving 100元. With no value, only the unit is
@@ -371,7 +371,7 @@ namespace CustomBidLletterByHtml.ViewModel
             {
                 attributeItem.IsNeed = content.Contains("[" + attributeItem.Attribute + "]");
             }
-            var count = AttributeItems.Any(item => item.IsNeed && !string.IsNullOrEmpty(item.Hint));
+            var hasEmptyValue = AttributeItems.Any(item => item.IsNeed && !string.IsNullOrEmpty(item.Hint));
 
             if (PdfView.Content is WebBrowser web)
             {
@@ -406,10 +406,10 @@ namespace CustomBidLletterByHtml.ViewModel
                     }
                 }
 
-                return count || UserInputCheckResult.Any();
+                return hasEmptyValue || UserInputCheckResult.Any();
             }
 
-            return count;
+            return hasEmptyValue;
         }
 
         /// <summary>
@@ -788,8 +788,8 @@ namespace CustomBidLletterByHtml.ViewModel
         // 关于将金额数字转化为中文大写的方法的相关算法
         private  bool StringIsNumber(string str)
         {
-            double k3;
-            return double.TryParse(str, out k3);
+            double value;
+            return double.TryParse(str, out value);
         }
         /// <summary>
         /// 小写金额转化为中文大写
@@ -815,7 +815,7 @@ namespace CustomBidLletterByHtml.ViewModel
             string strLower = null;
             string strUpart = null;
             string strUpper = null;
-            int iTemp = 0;
+            int position = 0;
             // 保留两位小数 123.489→123.49　　123.4→123.4
             LowerMoney = Math.Round(double.Parse(LowerMoney), 2).ToString();
             if (LowerMoney.IndexOf(".") > 0)
@@ -830,15 +830,15 @@ namespace CustomBidLletterByHtml.ViewModel
                 LowerMoney = LowerMoney + ".00";
             }
             strLower = LowerMoney;
-            iTemp = 1;
+            position = 1;
             strUpper = "";
-            // Walks the digits from right to left. iTemp 1 is fen, 2 is jiao, 3 is the decimal
+            // Walks the digits from right to left. position 1 is fen, 2 is jiao, 3 is the decimal
             // point (written as 元), and 4 is the units digit, which takes no place word. From 5
             // upward come 拾, 佰, 仟, 万, then 拾, 佰, 仟, 亿, then 拾, 佰, 仟, 万. Beyond 16 positions a
             // digit gets no place word. For "1005.50" the loop builds 壹仟零佰零拾伍元伍角零分.
-            while (!(iTemp > strLower.Length))
+            while (!(position > strLower.Length))
             {
-                switch (strLower.Substring(strLower.Length - iTemp, 1))
+                switch (strLower.Substring(strLower.Length - position, 1))
                 {
                     case ".":
                         strUpart = "元";
@@ -874,7 +874,7 @@ namespace CustomBidLletterByHtml.ViewModel
                         strUpart = "玖";
                         break;
                 }
-                switch (iTemp)
+                switch (position)
                 {
                     case 1:
                         strUpart = strUpart + "分";
@@ -929,7 +929,7 @@ namespace CustomBidLletterByHtml.ViewModel
                         break;
                 }
                 strUpper = strUpart + strUpper;
-                iTemp = iTemp + 1;
+                position = position + 1;
             }
             // The order of these replacements matters. Place words after zero are dropped first,
             // then runs of zeros collapse, so 壹仟零佰零拾伍元 becomes 壹仟零伍元. Only after that are the zero
