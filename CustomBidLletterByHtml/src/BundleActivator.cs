@@ -39,8 +39,7 @@ namespace CustomBidLletterByHtml
         public static IPlatformModuleService GetModuleSvr()
         {
             var sref = BundleContext.GetServiceReference<IPlatformModuleService>();
-            var svr = BundleContext.GetService<IPlatformModuleService>(sref);
-            return svr;
+            return BundleContext.GetService<IPlatformModuleService>(sref);
         }
 
 

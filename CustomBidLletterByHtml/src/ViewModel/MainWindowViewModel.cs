@@ -471,9 +471,7 @@ namespace CustomBidLletterByHtml.ViewModel
                 {
                     // Non-breaking space entities are stripped before the value is stored in the
                     // config.
-                    var value = ai.Value.Replace("&nbsp;", "");
-
-                     htmlcofigItem.Value = value;//需要将取得特殊字符替换掉
+                     htmlcofigItem.Value = ai.Value.Replace("&nbsp;", "");//需要将取得特殊字符替换掉
                 }
                 else
                     del.Add(htmlcofigItem);
@@ -591,12 +589,10 @@ namespace CustomBidLletterByHtml.ViewModel
                 EditorHtmlbtnVisibility = Visibility.Collapsed;
             }
 
-            var pdfpann = FilePath;
-
-            if (File.Exists(pdfpann))
+            if (File.Exists(FilePath))
             {
                 //如果文件存在，先删除，删除后，wps插件会直接展开pdfview
-                File.Delete(pdfpann);
+                File.Delete(FilePath);
 
                 Attachment att = TbModuleContext.GetDataContex().Configuration.Attachments
                 .AttachmentList.Find((a) => a.Token.Equals(MainWindow.filename));
@@ -802,7 +798,6 @@ namespace CustomBidLletterByHtml.ViewModel
             {
                 return "";
             }
-            string functionReturnValue = null;
             bool IsNegative = false; // 是否是负数
             // A leading minus is removed here and added back at the end as the 负 prefix, so the
             // digit walk only ever sees non-negative text.
@@ -972,15 +967,14 @@ namespace CustomBidLletterByHtml.ViewModel
             {
                 strUpper = "零元整";
             }
-            functionReturnValue = strUpper;
 
             if (IsNegative == true)
             {
-                return "负" + functionReturnValue;
+                return "负" + strUpper;
             }
             else
             {
-                return functionReturnValue;
+                return strUpper;
             }
         }
 
