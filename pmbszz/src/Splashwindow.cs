@@ -25,7 +25,7 @@ namespace pmbszz {
 
         public AppWorkEvent AppEvent { get; set; }
 
-        private double Process { get; set; } = 600d;
+        private double Progress { get; set; } = 600d;
 
         public Splashwindow() {
             InitializeComponent();
@@ -65,7 +65,7 @@ namespace pmbszz {
             Thread.Sleep(3);
             if (this.IsHandleCreated) {
                 this.BeginInvoke(new Action(() => {
-                    Process += 5d;
+                    Progress += 5d;
                     lbltext.Text = txt;
                 }));
             }
