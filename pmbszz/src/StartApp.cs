@@ -237,8 +237,7 @@ namespace pmbszz {
         /// new window.
         /// </summary>
         public static IWorkBenchWindow DeafaultWorkBenchWindow(IWorkBench workBench, string aParameter, bool amdi) {
-            IWorkBenchWindow window = new DefalutWorkBenchWindow();
-            return window;
+            return new DefalutWorkBenchWindow();
         }
 
         private static void DoStart() {
