@@ -28,8 +28,8 @@ namespace PMSTBService
         /// Start has not run.
         /// </summary>
         public static IPlatformModuleService GetModuleSvr() {
-            IServiceReference sitemo = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService siteSvr = BundleContext.GetService<IPlatformModuleService>(sitemo);
+            IServiceReference reference = BundleContext.GetServiceReference<IPlatformModuleService>();
+            IPlatformModuleService siteSvr = BundleContext.GetService<IPlatformModuleService>(reference);
             return siteSvr;
         }
          

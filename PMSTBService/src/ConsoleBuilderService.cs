@@ -14,10 +14,10 @@ namespace PMSTBService
         /// </summary>
         /// <param name="pnode"></param>
         /// <param name="nodes"></param>
-        /// <param name="zbModuleContext"></param>
-        private void BuildModuleNodes(ServiceContract.drarolia.Node pnode ,ServiceContract.drarolia.Nodes nodes, ServiceContract.drarolia.tb.ITbModuleContext zbModuleContext)
+        /// <param name="tbModuleContext"></param>
+        private void BuildModuleNodes(ServiceContract.drarolia.Node pnode ,ServiceContract.drarolia.Nodes nodes, ServiceContract.drarolia.tb.ITbModuleContext tbModuleContext)
         {
-            if ((null != nodes) && (zbModuleContext != null))
+            if ((null != nodes) && (tbModuleContext != null))
             {
                 // Walks one level and recurses into each child's first Nodes collection only; any
                 // further collections in NodesList are not visited.
@@ -30,10 +30,10 @@ namespace PMSTBService
                     {
                         item.ModuleRef = System.Guid.NewGuid().ToString();
                     }
-                    zbModuleContext.AddModuleNode(pnode,item);
+                    tbModuleContext.AddModuleNode(pnode,item);
                     if (item.NodesList.Count>0)
                     {
-                        BuildModuleNodes(item,item.NodesList.FirstOrDefault(), zbModuleContext);
+                        BuildModuleNodes(item,item.NodesList.FirstOrDefault(), tbModuleContext);
                     }
                 }
             }
@@ -56,8 +56,8 @@ namespace PMSTBService
                     // Top-level directories always get a new Guid on each build, unlike child
                     // nodes.
                     item.ModuleRef = System.Guid.NewGuid().ToString();
-                    ITbModuleContext zbModuleContext = console.AddModuleContext(item);
-                    BuildModuleNodes(null, item.NodesList.FirstOrDefault(), zbModuleContext);
+                    ITbModuleContext tbModuleContext = console.AddModuleContext(item);
+                    BuildModuleNodes(null, item.NodesList.FirstOrDefault(), tbModuleContext);
                 }
                
             }

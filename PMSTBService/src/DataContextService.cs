@@ -74,9 +74,9 @@ namespace PMSTBService
                         return dataContext;
                     }
                   
-                   var sitemo = BundleActivator.BundleContext.GetServiceReference<ICaServiceFactory>();
-                    var siteSvr = BundleActivator.BundleContext.GetService<ICaServiceFactory>(sitemo);
-                    if (null == siteSvr)
+                   var caFactoryReference = BundleActivator.BundleContext.GetServiceReference<ICaServiceFactory>();
+                    var caFactory = BundleActivator.BundleContext.GetService<ICaServiceFactory>(caFactoryReference);
+                    if (null == caFactory)
                     {
                         BundleActivator.Log.Error("获取CA工厂失败!");
                         Tip?.Close();
@@ -87,7 +87,7 @@ namespace PMSTBService
                     //判断是否是中立互信的加密方式
                     bool isZLHXConst= ((tmpFileCryptType.Equals("PMCA") || tmpFileCryptType.Equals("PMCA_LH")) ||
                           tmpFileCryptType.Equals("CAHelper"));
-                    caSvr = siteSvr.CreateCaService(tmpFileCryptType);
+                    caSvr = caFactory.CreateCaService(tmpFileCryptType);
                     if (null == caSvr)
                     {
                         BundleActivator.Log.Error("CA服务不存在!");
@@ -223,10 +223,10 @@ namespace PMSTBService
         private string GetTbSaveFileExt(string file)
         {
         
-            PMSFramework.Utils.Ini version = new PMSFramework.Utils.Ini(file);
+            PMSFramework.Utils.Ini ini = new PMSFramework.Utils.Ini(file);
             try
             {
-                return version.ReadValue("SaveAsExt", "TBFile");
+                return ini.ReadValue("SaveAsExt", "TBFile");
             }
             catch (Exception e)
             {
@@ -270,10 +270,10 @@ namespace PMSTBService
                 // missing link yields null, which fails the name match below.
                 string tmpTbr = tbDataContext?.BulidConfiguration?.Summarys?.SummaryTitleList?.Find(a=>a.Token.Equals(PmsConsts.NodeTokenTb))?.SummaryItemList[0]?.SummaryItemList?.Find(a=>a.Token.Equals(PmsConsts.TokenTbr))?.Value;
                 //获取CA工厂
-                var sitemo = BundleActivator.BundleContext.GetServiceReference<ICaServiceFactory>();
-                var siteSvr = BundleActivator.BundleContext.GetService<ICaServiceFactory>(sitemo);
+                var caFactoryReference = BundleActivator.BundleContext.GetServiceReference<ICaServiceFactory>();
+                var caFactory = BundleActivator.BundleContext.GetService<ICaServiceFactory>(caFactoryReference);
                 //获取CA服务
-                var caSvr = siteSvr.CreateCaService(tmpFileCryptType);
+                var caSvr = caFactory.CreateCaService(tmpFileCryptType);
                 if (null == caSvr)
                 {
                     BundleActivator.Log.Error("获取CA服务失败!");
@@ -329,12 +329,12 @@ namespace PMSTBService
 
                     // Config.ini in the unpacked project may give the extension for the second,
                     // PMCA-saved copy.
-                    string readme = tbDataContext.TemporaryPath + "\\Config.ini";
-                    string tmpsaveFileExt = GetTbSaveFileExt(readme);
+                    string configIniPath = tbDataContext.TemporaryPath + "\\Config.ini";
+                    string tmpsaveFileExt = GetTbSaveFileExt(configIniPath);
                     if (!tmpsaveFileExt.Equals(""))
                     {
 
-                        var caSvr2 = siteSvr.CreateCaService("PMCA");
+                        var caSvr2 = caFactory.CreateCaService("PMCA");
                         // The second copy uses the same working and target names with only the
                         // extension changed, e.g. bid.tmp becomes bid plus the configured
                         // extension.
@@ -359,7 +359,7 @@ namespace PMSTBService
                         // marking it as unencrypted.
                         tmpsaveFileExt = ".未加密投标文件";
                         //生成未加密文件
-                        var caSvr2 = siteSvr.CreateCaService("PMCA");
+                        var caSvr2 = caFactory.CreateCaService("PMCA");
                         tbDataContext.FileName = System.IO.Path.ChangeExtension(tbDataContext.FileName, tmpsaveFileExt);
                         var oldfilename2 = System.IO.Path.ChangeExtension(oldfilename, tmpsaveFileExt);
                         saved = SaveDataContextUseBuild(tbDataContext) && TbDataContextHelper.SaveTbFile(tbDataContext, caSvr2, "PMCA", tmpTbr, oldfilename2);

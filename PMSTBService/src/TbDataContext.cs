@@ -34,16 +34,16 @@ namespace PMSTBService
         /// </summary>
         private void InitCfg()
         {
-            string dir = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
-            XmlSerializerHelper.XmlSerializeToFile(_cfg, dir, System.Text.Encoding.UTF8);
+            string cfgPath = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
+            XmlSerializerHelper.XmlSerializeToFile(_cfg, cfgPath, System.Text.Encoding.UTF8);
         }
         private void InitReadCfg()
         {
-            string dir = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
+            string cfgPath = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
             if (_cfg == null)
                 _cfg = new Configuration();
             // The new Configuration is replaced by the deserialized one.
-            _cfg = XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(dir, System.Text.Encoding.UTF8, true);
+            _cfg = XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(cfgPath, System.Text.Encoding.UTF8, true);
         }
         public TbDataContext(string rootpath, string filename)
         {
@@ -180,48 +180,48 @@ namespace PMSTBService
                 AppHelper.CopyFolder(sourcePath,
                     Path.Combine(TemporaryPath, PmsConsts.DirectoryTbh));
             }
-            string sourcePath2 = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.InputInterfaceConfPath);
-            if (File.Exists(sourcePath2))
+            string interfaceConfPath = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.InputInterfaceConfPath);
+            if (File.Exists(interfaceConfPath))
             {
                 // The input interface configuration goes to both folders. These copies do not pass
                 // overwrite, so the targets must not exist yet.
-                File.Copy(sourcePath2, Path.Combine(BuildPath, PmsConsts.InputInterfaceConfPath));
-                File.Copy(sourcePath2, Path.Combine(TemporaryPath, PmsConsts.InputInterfaceConfPath));
+                File.Copy(interfaceConfPath, Path.Combine(BuildPath, PmsConsts.InputInterfaceConfPath));
+                File.Copy(interfaceConfPath, Path.Combine(TemporaryPath, PmsConsts.InputInterfaceConfPath));
             }
-            string sourcePath3 = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.ReviewConfigurationXml);
-            if (File.Exists(sourcePath3))
+            string reviewConfigPath = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.ReviewConfigurationXml);
+            if (File.Exists(reviewConfigPath))
             {
-                File.Copy(sourcePath3, Path.Combine(TemporaryPath, PmsConsts.ReviewConfigurationXml), true);
+                File.Copy(reviewConfigPath, Path.Combine(TemporaryPath, PmsConsts.ReviewConfigurationXml), true);
             }
-            string sourcePath4 = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.SingXml);
-            if (File.Exists(sourcePath4))
+            string signXmlPath = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.SingXml);
+            if (File.Exists(signXmlPath))
             {
-                File.Copy(sourcePath4, Path.Combine(TemporaryPath, PmsConsts.SingXml), true);
+                File.Copy(signXmlPath, Path.Combine(TemporaryPath, PmsConsts.SingXml), true);
             }
-            string sourcePath5 = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.FileVersion);
-            if (File.Exists(sourcePath5))
+            string fileVersionPath = Path.Combine(zbDataContext.TemporaryPath, PmsConsts.FileVersion);
+            if (File.Exists(fileVersionPath))
             {
-                File.Copy(sourcePath5, Path.Combine(TemporaryPath, PmsConsts.FileVersion), true);
+                File.Copy(fileVersionPath, Path.Combine(TemporaryPath, PmsConsts.FileVersion), true);
             }
             Attachment att = zbDataContext.Configuration.Attachments.AttachmentList.Find(a => a.Token.Equals(PmsConsts.ZBboqQDpm));
             if (att != null)
             {
-                string sourcePath6 = Path.Combine(zbDataContext.TemporaryPath, att.Value);
-                if (File.Exists(sourcePath6))
+                string qdpmPath = Path.Combine(zbDataContext.TemporaryPath, att.Value);
+                if (File.Exists(qdpmPath))
                 {
                     // The list attachment is saved under AppHelper.DbName, not under its original
                     // name.
-                    File.Copy(sourcePath6, Path.Combine(TemporaryPath, AppHelper.DbName), true);
+                    File.Copy(qdpmPath, Path.Combine(TemporaryPath, AppHelper.DbName), true);
                 }
             }
-            Attachment att2 = zbDataContext.Configuration.Attachments.AttachmentList.Find(a => a.Token.Equals(PmsConsts.TokenSszb));
-            if (att2 != null)
+            Attachment sszbAttachment = zbDataContext.Configuration.Attachments.AttachmentList.Find(a => a.Token.Equals(PmsConsts.TokenSszb));
+            if (sszbAttachment != null)
             {
-                string sourcePath7 = Path.Combine(zbDataContext.TemporaryPath, att2.Value);
-                if (File.Exists(sourcePath7))
+                string sszbPath = Path.Combine(zbDataContext.TemporaryPath, sszbAttachment.Value);
+                if (File.Exists(sszbPath))
                 {
                     // The TokenSszb file keeps its relative name inside TemporaryPath.
-                    File.Copy(sourcePath7, Path.Combine(TemporaryPath, att2.Value), true);
+                    File.Copy(sszbPath, Path.Combine(TemporaryPath, sszbAttachment.Value), true);
                 }
             }
         }
@@ -431,10 +431,10 @@ namespace PMSTBService
             {
                 foreach (FileDirectory item in zbDataContext.Configuration.TbDirectorys.DirectoryList)
                 {
-                    FileDirectory tempdirectory = fileDirectorys.DirectoryList.Find(a => a.Token.Equals(item.Token));
-                    if (tempdirectory != null)
+                    FileDirectory generatedDirectory = fileDirectorys.DirectoryList.Find(a => a.Token.Equals(item.Token));
+                    if (generatedDirectory != null)
                     {
-                        tempdirectory.Text = item.Text;
+                        generatedDirectory.Text = item.Text;
                         if (item.NodesList.Count > 0 && (item.NodesList[0] == null ? false : item.NodesList[0].NodeList.Count > 0))
                         {
                             foreach (Node n in item.NodesList[0].NodeList)
@@ -476,13 +476,13 @@ namespace PMSTBService
                             }
                             // The tender's own Nodes list object is attached here, so its entries
                             // are shared with the tender configuration rather than copied.
-                            tempdirectory.NodesList = item.NodesList;
+                            generatedDirectory.NodesList = item.NodesList;
                         }
                         else
                         {
-                            tempdirectory.NodesList = new List<Nodes>();
-                            tempdirectory.NodesList.Add(new Nodes());
-                            tempdirectory.NodesList[0].NodeList.Add(new Node()
+                            generatedDirectory.NodesList = new List<Nodes>();
+                            generatedDirectory.NodesList.Add(new Nodes());
+                            generatedDirectory.NodesList[0].NodeList.Add(new Node()
                             {
                                 Token = PmsConsts.TokenModulePdf,
                                 Text = item.Text,
@@ -501,16 +501,16 @@ namespace PMSTBService
             List<FileDirectory> newItems = new List<FileDirectory>();
             foreach (var fileDirectoryItem in zbDataContext.Configuration.TbDirectorys.DirectoryList)
             {
-                var tempDirectoryItem =
+                var generatedDirectory =
                     fileDirectorys.DirectoryList.Find(a => a.Token.Equals(fileDirectoryItem.Token));
-                if (tempDirectoryItem != null)
+                if (generatedDirectory != null)
                 {
                     newItems.Add(new FileDirectory()
                     {
                         Token = fileDirectoryItem.Token,
                         Text = fileDirectoryItem.Text,
                         DisplayName = PmsConsts.TbDirectoryDisplayName,
-                        NodesList = tempDirectoryItem.NodesList
+                        NodesList = generatedDirectory.NodesList
                     });
                 }
                 else
@@ -601,16 +601,16 @@ namespace PMSTBService
             // value is kept; anything else, or no entry, becomes Ming.
             foreach (var item in zbDataContext.ReviewConig.Reviews.ReviewList)
             {
-                foreach (var item1 in item.ReviewContents.RcList)
+                foreach (var reviewContent in item.ReviewContents.RcList)
                 {
-                    if (item1.Tokenref.Equals(PmsConsts.Jsbdef))
+                    if (reviewContent.Tokenref.Equals(PmsConsts.Jsbdef))
                     {
-                        var temp =
-                            item1.AddCategorys.AddCategoryList[0].Adds.AddList.Find(
+                        var tecSealedAdd =
+                            reviewContent.AddCategorys.AddCategoryList[0].Adds.AddList.Find(
                                 a => a.Key.Equals(PmsConsts.TecsealedToken));
-                        if (temp != null)
+                        if (tecSealedAdd != null)
                         {
-                            string temptype = temp.Value;
+                            string temptype = tecSealedAdd.Value;
                             if (temptype.Equals(PmsConsts.TecTypeAn))
                             {
                                 _cfg.Adds.AddList.Add(new Add()
@@ -732,8 +732,8 @@ namespace PMSTBService
             // attachments are then cleared, so later changes to the build copy do not touch _cfg.
             if (SaveCfgXml())
             {
-                string dir = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
-                _bulidConfiguration = XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(dir, System.Text.Encoding.UTF8, true);
+                string cfgPath = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
+                _bulidConfiguration = XmlSerializerHelper.XmlDeserializeFromFile<Configuration>(cfgPath, System.Text.Encoding.UTF8, true);
                 _bulidConfiguration.Attachments.AttachmentList = new List<Attachment>();
             }
             else
@@ -745,8 +745,8 @@ namespace PMSTBService
         }
         public void InitBuildConfiguration(string path)
         {
-            string dir = Path.Combine(path, PmsConsts.TbTemplateFile);
-            XmlSerializerHelper.XmlSerializeToFile(_bulidConfiguration, dir, System.Text.Encoding.UTF8);
+            string cfgPath = Path.Combine(path, PmsConsts.TbTemplateFile);
+            XmlSerializerHelper.XmlSerializeToFile(_bulidConfiguration, cfgPath, System.Text.Encoding.UTF8);
         }
 
         /// <summary>
@@ -863,10 +863,10 @@ namespace PMSTBService
         }
         private bool SaveCfgXml()
         {
-            string dir = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
+            string cfgPath = Path.Combine(TemporaryPath, PmsConsts.TbTemplateFile);
             if (_cfg != null)
             {
-                XmlSerializerHelper.XmlSerializeToFile(_cfg, dir, System.Text.Encoding.UTF8);
+                XmlSerializerHelper.XmlSerializeToFile(_cfg, cfgPath, System.Text.Encoding.UTF8);
                 Log.Info("SaveCfgXml finish..");
             }
             return true;

@@ -56,7 +56,7 @@ namespace PMSTBService
             Tip?.SetProgress(0, "");
             // The task is created unstarted so that it can be started just before the modal dialog
             // opens.
-            var m_Task = new Task<bool>(() =>
+            var task = new Task<bool>(() =>
             {
                 var isSccess =
                     PmZipUtils.Zip7Z(
@@ -79,11 +79,11 @@ namespace PMSTBService
             });
             // The task must start before ShowDialog, because ShowDialog blocks this thread until
             // the task closes Tip.
-            m_Task.Start();
+            task.Start();
             Tip?.ShowDialog("正在压缩文件,请稍候...");
             // By the time the dialog returns, the task has closed it, so Result is normally
             // already available.
-            return m_Task.Result;
+            return task.Result;
         }
 
         private static System.Windows.Window GetActiveWind()
@@ -124,7 +124,7 @@ namespace PMSTBService
 
             Tip = new LoadingPage(GetActiveWind(), false);
             Tip?.SetProgress(0, "");
-            var m_Task = new Task<bool>(() =>
+            var task = new Task<bool>(() =>
             {
                 var isSccess =
                     PmZipUtils.Zip7Z(
@@ -143,9 +143,9 @@ namespace PMSTBService
                 Tip?.Close();
                 return true;
             });
-            m_Task.Start();
+            task.Start();
             Tip?.ShowDialog("正在压缩文件,请稍候...");
-            return m_Task.Result;
+            return task.Result;
         }
         private static bool CheckDecryptFileState(BidFileInfor bidInfo, ICaService caSvr, string zipfile)
         {
@@ -161,7 +161,7 @@ namespace PMSTBService
                 {
                     Tip = new LoadingPage(GetActiveWind(), false);
                     Tip?.SetProgress(0, "");
-                    var m_Task = new Task<bool>(() =>
+                    var task = new Task<bool>(() =>
                     {
                         try
                         {
@@ -203,9 +203,9 @@ namespace PMSTBService
                             return false;
                         }
                     });
-                    m_Task.Start();
+                    task.Start();
                     Tip?.ShowDialog("正在打开文件...");
-                    return m_Task.Result;
+                    return task.Result;
                 }
                 else
                 {
