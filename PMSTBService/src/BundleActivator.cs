@@ -29,8 +29,7 @@ namespace PMSTBService
         /// </summary>
         public static IPlatformModuleService GetModuleSvr() {
             IServiceReference reference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService siteSvr = BundleContext.GetService<IPlatformModuleService>(reference);
-            return siteSvr;
+            return BundleContext.GetService<IPlatformModuleService>(reference);
         }
          
         public void Start(IBundleContext context)

@@ -610,8 +610,7 @@ namespace PMSTBService
                                 a => a.Key.Equals(PmsConsts.TecsealedToken));
                         if (tecSealedAdd != null)
                         {
-                            string temptype = tecSealedAdd.Value;
-                            if (temptype.Equals(PmsConsts.TecTypeAn))
+                            if (tecSealedAdd.Value.Equals(PmsConsts.TecTypeAn))
                             {
                                 _cfg.Adds.AddList.Add(new Add()
                                 {

@@ -226,14 +226,12 @@ namespace PMSTBService
         /// </summary>
         public static bool Un7ZProject(ITbDataContext tbDataContext)
         {
-            var isSccess = PmZipUtils.Un7Z(tbDataContext.FileName, tbDataContext.TemporaryPath, "");
-            return isSccess;
+            return PmZipUtils.Un7Z(tbDataContext.FileName, tbDataContext.TemporaryPath, "");
         }
 
         public static bool Un7ZProject(string zipFile,string zipPath)
         {
-            var isSccess = PmZipUtils.Un7Z(zipFile, zipPath, "");
-            return isSccess;
+            return PmZipUtils.Un7Z(zipFile, zipPath, "");
         }
 
         /// <summary>
