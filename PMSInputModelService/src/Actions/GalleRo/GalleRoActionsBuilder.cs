@@ -67,8 +67,8 @@ namespace PMSInputModelService.Actions.GalleRo
         /// </summary>
         private static void Init()
         {
-            IServiceReference renGongServiceReference = BundleActivator.BundleContext.GetServiceReference<IInputStdIntfNortaZaBuild>();
-            InputSsService = BundleActivator.BundleContext.GetService<IInputStdIntfNortaZaBuild>(renGongServiceReference);
+            IServiceReference inputSsServiceReference = BundleActivator.BundleContext.GetServiceReference<IInputStdIntfNortaZaBuild>();
+            InputSsService = BundleActivator.BundleContext.GetService<IInputStdIntfNortaZaBuild>(inputSsServiceReference);
         }
         #endregion
 
@@ -188,19 +188,19 @@ namespace PMSInputModelService.Actions.GalleRo
                 //保存总目录文件
                 if (activeWorkBench != null)
                 {
-                    IZbConsole tbConsole = activeWorkBench as IZbConsole;
-                    if (tbConsole != null)
+                    IZbConsole zbConsole = activeWorkBench as IZbConsole;
+                    if (zbConsole != null)
                     {
                             // CountIndex is raised once for each node added: two nodes, so two
                             // increments. The counter and the node list must stay in step.
-                            tbConsole.ZbDataContext.BusConfConfig.BusFiles.CountIndex++;
-                            tbConsole.ZbDataContext.BusConfConfig.BusFiles.FileNodes.Add(new FileNode()
+                            zbConsole.ZbDataContext.BusConfConfig.BusFiles.CountIndex++;
+                            zbConsole.ZbDataContext.BusConfConfig.BusFiles.FileNodes.Add(new FileNode()
                             {
                                 Name = Path.GetFileName(AppHelper.InputChoseFile),
                                 Type = PmsConsts.ExtXml
                             });
-                            tbConsole.ZbDataContext.BusConfConfig.BusFiles.CountIndex++;
-                            tbConsole.ZbDataContext.BusConfConfig.BusFiles.FileNodes.Add(new FileNode()
+                            zbConsole.ZbDataContext.BusConfConfig.BusFiles.CountIndex++;
+                            zbConsole.ZbDataContext.BusConfConfig.BusFiles.FileNodes.Add(new FileNode()
                             {
                                 Name = AppHelper.DbName,
                                 Type = ".db"
@@ -267,11 +267,11 @@ namespace PMSInputModelService.Actions.GalleRo
                         case BidFileType.工程量清单:
                         {
                         //保存原始db文件
-                            var attachment1 = ZbDataContext.Configuration.Attachments.AttachmentList.Find(
+                            var dbAttachment = ZbDataContext.Configuration.Attachments.AttachmentList.Find(
                                 a => a.Token.Equals(PmsConsts.AttachmentTokenQdpmYbj));
-                            if (attachment1 != null)
+                            if (dbAttachment != null)
                             {
-                                attachment1.Value = AppHelper.DbName;
+                                dbAttachment.Value = AppHelper.DbName;
                             }
                             else
                             {
@@ -304,11 +304,11 @@ namespace PMSInputModelService.Actions.GalleRo
                         default:
                         {
                         //保存原始db文件
-                            var attachment1 = ZbDataContext.Configuration.Attachments.AttachmentList.Find(
+                            var dbAttachment = ZbDataContext.Configuration.Attachments.AttachmentList.Find(
                                 a => a.Token.Equals(PmsConsts.ZBboqQDpm));
-                            if (attachment1 != null)
+                            if (dbAttachment != null)
                             {
-                                attachment1.Value = AppHelper.DbName;
+                                dbAttachment.Value = AppHelper.DbName;
                             }
                             else
                             {
@@ -342,24 +342,24 @@ namespace PMSInputModelService.Actions.GalleRo
                 
                 // The source XML is recorded by file name only. The copy below places it under
                 // that same name in the temporary folder, so the attachment resolves there.
-                var fileName1 = Path.GetFileName(AppHelper.InputChoseFile);
+                var fileName = Path.GetFileName(AppHelper.InputChoseFile);
                 var attachmentSs = ZbDataContext.Configuration.Attachments.AttachmentList.Find(
                     a => a.Token.Equals(PmsConsts.TokenSszb));
                 if (attachmentSs != null)
                 {
-                    attachmentSs.Value = fileName1;
+                    attachmentSs.Value = fileName;
                 }
                 else
                 {
                     ZbDataContext.Configuration.Attachments.AttachmentList.Add(new Attachment()
                     {
                         Token = PmsConsts.TokenSszb,
-                        Value = fileName1,
+                        Value = fileName,
                         DisplayName = PmsConsts.AttachmentZbDisplayName
                     });
                 }
                 // Overwrite is on, so importing again replaces the earlier copy.
-                File.Copy(AppHelper.InputChoseFile, Path.Combine(ZbDataContext.TemporaryPath, fileName1),
+                File.Copy(AppHelper.InputChoseFile, Path.Combine(ZbDataContext.TemporaryPath, fileName),
                     true);
                 var projectInfoConfig = ProjectInfoWriteBackHelper.LoadProjectInfoConfig(AppHelper.InfoBackVarPath);
 
@@ -407,13 +407,13 @@ namespace PMSInputModelService.Actions.GalleRo
                                     ?.Find(a => a.Token.Equals(PmsConsts.NodeTokenZb))?.SummaryItemList[0]
                                     ?.SummaryItemList;
                             if (summarys != null)
-                                foreach (var ss in summarys)
+                                foreach (var summaryItem in summarys)
                                 {
-                                    if (ss.Token.Equals("Prj_BidderPrice"))
+                                    if (summaryItem.Token.Equals("Prj_BidderPrice"))
                                     {
                                         var d = value.ToString();
                                        
-                                        ss.Value = d;
+                                        summaryItem.Value = d;
                                     }
 
                                 }
@@ -582,12 +582,12 @@ namespace PMSInputModelService.Actions.GalleRo
 
                     }
 
-                    var attachment1 =
+                    var dbAttachment =
                         TbDataContext.Configuration.Attachments.AttachmentList.Find(
                             a => a.Token.Equals(PmsConsts.AttachmentTokenQdpmYbj));
-                    if (attachment1 != null)
+                    if (dbAttachment != null)
                     {
-                        attachment1.Value = AppHelper.TbDbName;
+                        dbAttachment.Value = AppHelper.TbDbName;
                     }
                     else
                     {
@@ -692,14 +692,14 @@ namespace PMSInputModelService.Actions.GalleRo
 
                     }
                     //投标价
-                    var item1 = TbDataContext.Configuration.Summarys.SummaryTitleList?.Find(
+                    var totalPriceItem = TbDataContext.Configuration.Summarys.SummaryTitleList?.Find(
                        a => a.Token.Equals(PmsConsts.NodeTokenTb)).SummaryItemList[0]
                        .SummaryItemList?.Find(a=>a.Token.Equals(PmsConsts.TokenTbzj));
-                    if (item1!=null)
+                    if (totalPriceItem!=null)
                     {
-                        item1.Value =InputSsService?.PrjInformation?.建设项目投标报价信息表?.投标总价.ToString(CultureInfo.InvariantCulture);
+                        totalPriceItem.Value =InputSsService?.PrjInformation?.建设项目投标报价信息表?.投标总价.ToString(CultureInfo.InvariantCulture);
                         // "1" marks the item read-only.
-                        item1.IsReadOnly = "1";
+                        totalPriceItem.IsReadOnly = "1";
                     }
 
                 }
