@@ -411,9 +411,7 @@ namespace PMSInputModelService.Actions.GalleRo
                                 {
                                     if (summaryItem.Token.Equals("Prj_BidderPrice"))
                                     {
-                                        var d = value.ToString();
-                                       
-                                        summaryItem.Value = d;
+                                        summaryItem.Value = value.ToString();
                                     }
 
                                 }
