@@ -262,8 +262,8 @@ namespace PMSZBService
                 if (buConfiguration != null)
                 {
                     //处理标包中的资质部分，因为资质部分比较特殊，在标书编制器里面是删除，而在导出标包的时候是没有删除的，因此需要在这里进行处理
-                    var dd = buConfiguration.FileDirectorys?.DirectoryList?.Find(a => a.Token.Equals(PmsConsts.FileZbToken))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleXmxx))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleBzsm));
-                    buConfiguration.FileDirectorys?.DirectoryList?.Find(a => a.Token.Equals(PmsConsts.FileZbToken))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleXmxx))?.NodesList[0]?.NodeList?.Remove(dd);
+                    var bzsmNode = buConfiguration.FileDirectorys?.DirectoryList?.Find(a => a.Token.Equals(PmsConsts.FileZbToken))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleXmxx))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleBzsm));
+                    buConfiguration.FileDirectorys?.DirectoryList?.Find(a => a.Token.Equals(PmsConsts.FileZbToken))?.NodesList[0]?.NodeList?.Find(a => a.Token.Equals(PmsConsts.TokenModuleXmxx))?.NodesList[0]?.NodeList?.Remove(bzsmNode);
                 }
                 XmlSerializerHelper.XmlSerializeToFile(buConfiguration, buildfile, Encoding.UTF8);
                 Log.Info("SaveKZJXml finish..");
@@ -286,14 +286,14 @@ namespace PMSZBService
         {
             if (Configuration == null)
                 return true;
-            var attachmentTemp = Configuration.Attachments.AttachmentList.FirstOrDefault(p => p.Token.Equals(PmsConsts.TokenAttachmentTemplateGrademethod, StringComparison.OrdinalIgnoreCase));
-            if (attachmentTemp == null)
+            var gradeMethodAttachment = Configuration.Attachments.AttachmentList.FirstOrDefault(p => p.Token.Equals(PmsConsts.TokenAttachmentTemplateGrademethod, StringComparison.OrdinalIgnoreCase));
+            if (gradeMethodAttachment == null)
             {
                 Configuration.Attachments.AttachmentList.Add(new Attachment { Token = PmsConsts.TokenAttachmentTemplateGrademethod, Value = PmsConsts.ReviewConfigurationXml });
             }
             else
             {
-                attachmentTemp.Value = PmsConsts.ReviewConfigurationXml;
+                gradeMethodAttachment.Value = PmsConsts.ReviewConfigurationXml;
             }
             return true;
         }

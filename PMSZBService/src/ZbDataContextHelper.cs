@@ -263,8 +263,8 @@ namespace PMSZBService
         {
             if (packFileType == FileType.Pmkzj)
             {
-                var result5 = PMZip.PmZipUtils.UnZipPm(zbDataContext.FileName, zbDataContext.TemporaryPath + "\\", "");
-                if (result5 == false)
+                var result = PMZip.PmZipUtils.UnZipPm(zbDataContext.FileName, zbDataContext.TemporaryPath + "\\", "");
+                if (result == false)
                 {
                     Log.Error("kzjUnZippm file error..");
                     return false;
