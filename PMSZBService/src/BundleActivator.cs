@@ -21,14 +21,12 @@ namespace PMSZBService
         public static IPlatformModuleService GetModuleSvr()
         {
             IServiceReference serviceReference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService platformModuleService = BundleContext.GetService<IPlatformModuleService>(serviceReference);
-            return platformModuleService;
+            return BundleContext.GetService<IPlatformModuleService>(serviceReference);
         }
          public static ITemplateService GetTemplateService()
             {
                 IServiceReference serviceReference = BundleContext.GetServiceReference<ITemplateService>();
-                ITemplateService templateService = BundleContext.GetService<ITemplateService>(serviceReference);
-            return templateService;
+            return BundleContext.GetService<ITemplateService>(serviceReference);
             
         }
         public void Start(IBundleContext context)

@@ -102,8 +102,7 @@ namespace PMSZBService
         }
         private static System.Windows.Window GetActiveWind()
         {
-            var result = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as System.Windows.Window;
-            return result;
+            return PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as System.Windows.Window;
         }
 
         private static bool BuildCustomInformation()
