@@ -27,9 +27,9 @@ namespace PDFReader.RENVARA
         private static void LoadIWebNet2()
         {
             var processes = Process.GetProcesses();
-            var mayWork = processes.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
-            if (mayWork != null)
-                mayWork.Kill();
+            var runningHelper = processes.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
+            if (runningHelper != null)
+                runningHelper.Kill();
 
             var random = new System.Random();
             // The port is picked at random in 30000-39999; if it is already listening the helper
@@ -77,15 +77,15 @@ namespace PDFReader.RENVARA
             };
             startNetWeb.Start();
             Log.Info("启动控件进程");
-            Process p = null;
+            Process helperProcess = null;
             // Polls once a second until a process with the helper's name appears; there is no
             // timeout, so a helper that never starts blocks Start.
-            while (p == null)
+            while (helperProcess == null)
             {
                 //等待控件启动
                 System.Threading.Thread.Sleep(1000);
-                Process[] list = Process.GetProcesses();
-                p = list.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
+                Process[] processes = Process.GetProcesses();
+                helperProcess = processes.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
             }
 
             Log.Info("启动控件进程完成");
@@ -97,7 +97,7 @@ namespace PDFReader.RENVARA
         /// </summary>
         private static bool CheckProtIsActive(int port)
         {
-            bool isAvailable = false;
+            bool isActive = false;
             var ipGlobalProperties = System.Net.NetworkInformation.IPGlobalProperties.GetIPGlobalProperties();//获取本地计算机上的网络连接和通信统计数据的信息
             var ipsTcpEndPoints = ipGlobalProperties.GetActiveTcpListeners(); //返回本地计算机上的 Internet 协议版本 4 (IPv4) 终结点信息
 
@@ -105,11 +105,11 @@ namespace PDFReader.RENVARA
             {
                 if (ipsTcpEndPoints[i].Port.Equals(port))
                 {
-                    isAvailable = true;
+                    isActive = true;
                     break;
                 }
             }
-            return isAvailable; // 返回 
+            return isActive; // 返回 
 
         }
 
@@ -158,8 +158,8 @@ namespace PDFReader.RENVARA
         private static void CloseIWebNet2()
         {
             var processes = Process.GetProcesses();
-            var mayWork = processes.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
-            mayWork?.Kill();
+            var runningHelper = processes.FirstOrDefault(a => a.ProcessName.Equals("iWebNet2"));
+            runningHelper?.Kill();
             // Cef is shut down only here, after the helper is killed, so it runs once when the
             // bundle stops.
             CefSharp.Cef.Shutdown();

@@ -547,10 +547,10 @@ namespace PDFReader.RENVARA
 
             public void afterSignPDF(string filepath)
             {
-                var  filePathSp1 = filepath.Split('?');
-                var filename0 = filePathSp1[0];
-               var ss= filename0.Split('.'); 
-                var spValue = ss[0].Split('/');
+                var  queryParts = filepath.Split('?');
+                var pathWithoutQuery = queryParts[0];
+               var dotParts= pathWithoutQuery.Split('.'); 
+                var spValue = dotParts[0].Split('/');
 
                 var value = spValue[spValue.Length - 1];
 

@@ -64,9 +64,9 @@ namespace PDFReader.RENVARA
                 string pSignInfo = aFilValue ?? "";
                 XmlDocument oDoc = new XmlDocument();
                 oDoc.LoadXml(pSignInfo);
-                XmlNodeList mlList = oDoc.SelectNodes("/signatures/signInfo/sealName");
-                if (mlList != null)
-                    foreach (XmlNode node in mlList)
+                XmlNodeList sealNames = oDoc.SelectNodes("/signatures/signInfo/sealName");
+                if (sealNames != null)
+                    foreach (XmlNode node in sealNames)
                     {
                         pAllSignInfo += @"CN=" + node.InnerText + @";";
                     }

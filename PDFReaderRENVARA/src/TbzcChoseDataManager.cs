@@ -25,12 +25,12 @@ namespace PDFReader.RENVARA
             // The file is read as UTF-8 text and parsed through a stream, so a missing or
             // malformed file throws from the constructor.
             var xmlfile = File.ReadAllText(_filename, Encoding.UTF8);
-            var XmlSerializer = new XmlSerializer(typeof(TjDataFileData));
-            using (var mos = new MemoryStream(Encoding.UTF8.GetBytes(xmlfile)))
+            var serializer = new XmlSerializer(typeof(TjDataFileData));
+            using (var stream = new MemoryStream(Encoding.UTF8.GetBytes(xmlfile)))
             {
-                using (var sr = new StreamReader(mos, Encoding.UTF8))
+                using (var sr = new StreamReader(stream, Encoding.UTF8))
                 {
-                    _signChoseData = (TjDataFileData) XmlSerializer.Deserialize(sr);
+                    _signChoseData = (TjDataFileData) serializer.Deserialize(sr);
                 }
             }  
         }
