@@ -151,8 +151,7 @@ namespace PDFReader.RENVARA
         public static IPlatformModuleService GetModuleSvr()
         {
             var reference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            var svr = BundleContext.GetService<IPlatformModuleService>(reference);
-            return svr;
+            return BundleContext.GetService<IPlatformModuleService>(reference);
         }
 
         private static void CloseIWebNet2()

@@ -93,8 +93,7 @@ namespace PDFReader.RENVARA
                 info = GetNewPdfSignIngo(info);
                 // The trailing ';' leaves a final empty element, so the list always has one more
                 // entry than there are seals.
-                string[] rInfos = info.Split(';');
-                return rInfos.ToList();
+                return info.Split(';').ToList();
             }
             catch (Exception ex)
             {
