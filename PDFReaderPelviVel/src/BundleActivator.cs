@@ -42,10 +42,10 @@ namespace PDFReader.PelviVel
 
         public static void RegisterModule(string token, Type type)
         {
-            var sevr = GetModuleSvr();
+            var moduleSvr = GetModuleSvr();
             // When no module service is available the registration is skipped silently, and the
             // module can then not be created by token.
-            sevr?.RegisterModule(token, type);
+            moduleSvr?.RegisterModule(token, type);
         }
 
 

@@ -61,7 +61,7 @@ namespace PDFReader.PelviVel
         /// </summary>
         private string GetNewPdfSignIngo(string aFilValue)
         {
-            string aString = "";
+            string signInfo = "";
             // An empty input gives an empty result without parsing; a null input reaches LoadXml
             // as an empty string and throws.
             if (aFilValue != "")
@@ -73,15 +73,15 @@ namespace PDFReader.PelviVel
                 doc.XmlResolver = null;
                 doc.LoadXml(xml);
 
-                var list = doc.SelectNodes("/signatures/signInfo/sealName");
-                if (list != null)
-                    foreach (XmlNode xmlNode in list)
+                var sealNames = doc.SelectNodes("/signatures/signInfo/sealName");
+                if (sealNames != null)
+                    foreach (XmlNode xmlNode in sealNames)
                     {
-                        aString = aString + "CN=" + xmlNode.InnerText + ";";
+                        signInfo = signInfo + "CN=" + xmlNode.InnerText + ";";
 
                     }
             }
-            return aString;
+            return signInfo;
         }
 
         public List<string> GetSignInfoList(string filename)
