@@ -32,8 +32,7 @@ namespace PDFReader.PelviVel
         public static IPlatformModuleService GetModuleSvr()
         {
             var reference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            var svr = BundleContext.GetService<IPlatformModuleService>(reference);
-            return svr;
+            return BundleContext.GetService<IPlatformModuleService>(reference);
         }
         public static void RegisterModule()
         {

@@ -95,8 +95,7 @@ namespace PDFReader.PelviVel
                 str = GetNewPdfSignIngo(str);
                 // Because of the trailing ";", the list always ends with an empty entry; two seals
                 // give three entries and no seals give one empty entry.
-                var results = str.Split(';');
-                return results.ToList();
+                return str.Split(';').ToList();
             }
             catch (Exception ex)
             {
