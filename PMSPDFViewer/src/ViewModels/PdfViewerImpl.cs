@@ -21,8 +21,8 @@ namespace PMSPDFViewer.ViewModels
         private IPdfReader _pdfReader;
         private String _areaHost;
         private String _areaPort;
-        private String _couldHost;
-        private String _couldPort;
+        private String _cloudHost;
+        private String _cloudPort;
         private String _account;
         private String _password;
 
@@ -270,8 +270,8 @@ namespace PMSPDFViewer.ViewModels
         {
             AreaHost = areaHost;
             AreaPort = areaPort;
-            this._couldHost = cloudHost;
-            this._couldPort = cloudPort;
+            this._cloudHost = cloudHost;
+            this._cloudPort = cloudPort;
             this._account = account;
             this._password = password;
         }
@@ -384,7 +384,7 @@ namespace PMSPDFViewer.ViewModels
 
         public void CloudsElectronicSign()
         {
-            _pdfReader.SetRemoteServer(_couldHost, int.Parse(_couldPort));
+            _pdfReader.SetRemoteServer(_cloudHost, int.Parse(_cloudPort));
             // Cloud sealing also needs the account set by SetRemoteServer; both may still be null
             // if that was never called.
             _pdfReader.SetESignAccount(_account, _password);
