@@ -26,10 +26,10 @@ namespace PMSTBPDFPrint.View {
         }
 
         private void ButtonBaseTog_OnClick(object sender, RoutedEventArgs e) {
-            var am = sender as System.Windows.Controls.Primitives.ToggleButton;
+            var toggleButton = sender as System.Windows.Controls.Primitives.ToggleButton;
             // While the button is on, ticking a bookmark also ticks every other bookmark that has
             // the same title.
-            if (am != null && am.IsChecked.HasValue) ViewModel.Toggle = (bool) am.IsChecked;
+            if (toggleButton != null && toggleButton.IsChecked.HasValue) ViewModel.Toggle = (bool) toggleButton.IsChecked;
         }
 
         /// <summary>

@@ -139,11 +139,11 @@ namespace PMSTBPDFPrint.ViewModel {
         private Tuple<int, int> SetPageByChild(ObservableCollection<TreeViewList> myTreeViewLists) {
             // Works from the bottom up, so a parent's range spans from its first child's begin
             // page to its last child's end page.
-            foreach (TreeViewList MytreeViewList1 in myTreeViewLists) {
-                if (MytreeViewList1.TreeViewLists.Count > 0) {
-                    Tuple<int, int> tp = SetPageByChild(MytreeViewList1.TreeViewLists);
-                    MytreeViewList1.BeginPage = tp.Item1;
-                    MytreeViewList1.EndPage = tp.Item2;
+            foreach (TreeViewList treeViewList in myTreeViewLists) {
+                if (treeViewList.TreeViewLists.Count > 0) {
+                    Tuple<int, int> tp = SetPageByChild(treeViewList.TreeViewLists);
+                    treeViewList.BeginPage = tp.Item1;
+                    treeViewList.EndPage = tp.Item2;
                 }
             }
             // Indexing the first item assumes the collection is not empty. The top-level call
@@ -200,33 +200,33 @@ namespace PMSTBPDFPrint.ViewModel {
             list.Sort();
             string text = "";
             bool flag = true;
-            int Lastint = 0;
-            foreach (int dtint in list) {
+            int lastPage = 0;
+            foreach (int page in list) {
                 if (flag) {
-                    text += dtint;
+                    text += page;
                     flag = false;
                 }
                 else {
-                    if (Lastint == dtint - 1) {
+                    if (lastPage == page - 1) {
                         if (!(text[text.Length - 1]).Equals('-')) {
                             text += "-";
                         }
                         // A run is closed here only when it reaches the last number in the list.
                         // Any other run is closed when a gap is met.
-                        if (dtint == list[list.Count - 1]) {
-                            text += dtint;
+                        if (page == list[list.Count - 1]) {
+                            text += page;
                         }
                     }
                     else {
                         if ((text[text.Length - 1]).Equals('-')) {
-                            text += Lastint + "," + dtint;
+                            text += lastPage + "," + page;
                         }
                         else {
-                            text += "," + dtint;
+                            text += "," + page;
                         }
                     }
                 }
-                Lastint = dtint;
+                lastPage = page;
             }
             return text;
         }
@@ -444,8 +444,8 @@ namespace PMSTBPDFPrint.ViewModel {
         /// </summary>
         public void SetIsCheck(TreeViewList treeViewList, bool falg) {
             treeViewList.IsCheck = falg;
-            foreach (TreeViewList TreeViewList_1 in treeViewList.TreeViewLists) {
-                SetIsCheck(TreeViewList_1, falg);
+            foreach (TreeViewList childTreeViewList in treeViewList.TreeViewLists) {
+                SetIsCheck(childTreeViewList, falg);
             }
         }
     }
