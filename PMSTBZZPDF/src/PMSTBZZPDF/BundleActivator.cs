@@ -26,9 +26,8 @@ namespace PMSTBZZPDF
         /// </summary>
         public static IPlatformModuleService GetModuleSvr()
         {
-            IServiceReference name = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService ps = BundleContext.GetService<IPlatformModuleService>(name);
-            return ps;
+            IServiceReference serviceReference = BundleContext.GetServiceReference<IPlatformModuleService>();
+            return BundleContext.GetService<IPlatformModuleService>(serviceReference);
         }
 
         /// <summary>

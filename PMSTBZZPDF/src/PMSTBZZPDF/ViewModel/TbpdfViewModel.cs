@@ -104,10 +104,9 @@ namespace PMSTBZZPDF.ViewModel
         /// </summary>
         public void LoadPdfFile()
         {
-            var filePath = FileName;
             PdfReader?.SynchronyScrol(0);
             PdfReader?.DisplayToolbar(1);
-            PdfReader?.OpenFile(filePath);
+            PdfReader?.OpenFile(FileName);
         }
 
         /// <summary>
@@ -145,8 +144,7 @@ namespace PMSTBZZPDF.ViewModel
                 Filter = string.Format("导出文件(*{0})|*{1}", fileExt, fileExt),
                 FileName = TbModuleContext.Ref
             };
-            var isctreate = sfd.ShowDialog();
-            if (isctreate == true)
+            if (sfd.ShowDialog() == true)
             {
                 resultPath = sfd.FileName;
             }
@@ -225,9 +223,7 @@ namespace PMSTBZZPDF.ViewModel
         {
             try
             {
-                var n = PdfReader.GetCurPdfNum();
-
-                return n;
+                return PdfReader.GetCurPdfNum();
             }
             catch (Exception)
             {
@@ -237,9 +233,7 @@ namespace PMSTBZZPDF.ViewModel
 
         private static System.Windows.Window GetActiveWind()
         {
-            var bench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as System.Windows.Window;
-
-            return bench;
+            return PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as System.Windows.Window;
         }
 
         /// <summary>
