@@ -100,8 +100,7 @@ namespace PMSCore
         public static IPlatformModuleService GetModuleSvr()
         {
             IServiceReference reference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            IPlatformModuleService iPs = BundleContext.GetService<IPlatformModuleService>(reference);
-            return iPs;
+            return BundleContext.GetService<IPlatformModuleService>(reference);
         }
         /// <summary>
         /// 获取模板服务接口
@@ -110,8 +109,7 @@ namespace PMSCore
         public static ITemplateService GetTemplateService()
         {
             IServiceReference reference = BundleContext.GetServiceReference<ITemplateService>();
-            ITemplateService svr = BundleContext.GetService<ITemplateService>(reference);
-            return svr;
+            return BundleContext.GetService<ITemplateService>(reference);
         }
 
         /// <summary>
@@ -218,9 +216,7 @@ namespace PMSCore
         public static IButtonCommand GetButtonCommon(IBundleContext bundleContext)
         {
             IServiceReference reference = bundleContext.GetServiceReference<IButtonCommand>();
-            IButtonCommand iButtonCommon = bundleContext.GetService<IButtonCommand>(reference);
-
-            return iButtonCommon;
+            return bundleContext.GetService<IButtonCommand>(reference);
         }
 
 

@@ -26,9 +26,7 @@ namespace PMSPDFViewer
         public static IPlatformModuleService GetModuleSvr()
         {
             var serviceReference = BundleContext.GetServiceReference<IPlatformModuleService>();
-            var svrModule =
-                BundleContext.GetService<IPlatformModuleService>(serviceReference);
-            return svrModule;
+            return BundleContext.GetService<IPlatformModuleService>(serviceReference);
         }
 
         public static void RegisterModule()

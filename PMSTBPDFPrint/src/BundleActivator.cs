@@ -35,8 +35,7 @@ namespace PMSTBPDFPrint {
             // This assumes Start has already stored the context. If it has not, BundleContext is
             // null and this call throws.
             var sr = BundleContext.GetServiceReference<IPlatformModuleService>();
-            var service = BundleContext.GetService<IPlatformModuleService>(sr);
-            return service;
+            return BundleContext.GetService<IPlatformModuleService>(sr);
         }
 
         public void Stop(IBundleContext context) {
