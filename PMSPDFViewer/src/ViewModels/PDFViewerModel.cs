@@ -254,19 +254,19 @@ namespace PMSPDFViewer.ViewModels
         /// <summary>
         /// 选择文件
         /// </summary>
-        /// <param name="fter">筛选器</param>
+        /// <param name="filter">筛选器</param>
         /// <returns>文件名</returns>
-        private string OpenDilog(string fter)
+        private string OpenDilog(string filter)
         {
             // Several files may be selected, but only FileName, the first one selected, is
             // returned.
-            var f = new OpenFileDialog
+            var dialog = new OpenFileDialog
             {
-                Filter = fter,
+                Filter = filter,
                 Multiselect = true
             };
             // An empty string means the dialog was cancelled, and the caller then does nothing.
-            return f.ShowDialog() == true ? f.FileName : "";
+            return dialog.ShowDialog() == true ? dialog.FileName : "";
         }
         /// <summary>
         /// 打开PDF文件
