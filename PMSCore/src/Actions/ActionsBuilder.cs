@@ -129,8 +129,8 @@ namespace PMSCore.Actions
                     IWorkBench workBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
                     IWorkBenchWindow window = platFormSvr.CreateWorkBenchWindow(workBench, "main", "");
                     IServiceReference refService = BundleActivator.BundleContext.GetServiceReference<ITbConsleBuilder>();
-                    var builder2 = BundleActivator.BundleContext.GetService<ITbConsleBuilder>(refService);
-                    builder2.Build(window as ITbConsole, tbDataContext);
+                    var consoleBuilder = BundleActivator.BundleContext.GetService<ITbConsleBuilder>(refService);
+                    consoleBuilder.Build(window as ITbConsole, tbDataContext);
 
                     // The window is activated before UpdateActiveView so that the console
                     // refreshes the view that is now in front.
@@ -193,8 +193,8 @@ namespace PMSCore.Actions
             IWorkBench workBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
             IWorkBenchWindow window = platFormSvr.CreateWorkBenchWindow(workBench, "main", "");
             IServiceReference refService = BundleActivator.BundleContext.GetServiceReference<ITbConsleBuilder>();
-            var builder2 = BundleActivator.BundleContext.GetService<ITbConsleBuilder>(refService);
-            builder2.Build(window as ITbConsole, tbDataContext);
+            var consoleBuilder = BundleActivator.BundleContext.GetService<ITbConsleBuilder>(refService);
+            consoleBuilder.Build(window as ITbConsole, tbDataContext);
 
             window.WorkBenchWindowActive = true;
             if (window is ITbConsole)
@@ -405,8 +405,8 @@ namespace PMSCore.Actions
                 ditor?.SaveUiData(ditor?.TbDataContext);
 
                 IServiceReference svr = BundleActivator.BundleContext.GetServiceReference<ITbDataContextBuilder>();
-                var builder2 = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
-                if (builder2.SaveDataContext(ditor?.TbDataContext))
+                var dataContextBuilder = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
+                if (dataContextBuilder.SaveDataContext(ditor?.TbDataContext))
                 {
                     // The history entry uses the saved file's name, without its extension, as the
                     // project name.
@@ -761,7 +761,7 @@ namespace PMSCore.Actions
             Save();
             ditor?.SaveUiData(ditor?.TbDataContext);
             IServiceReference svr = BundleActivator.BundleContext.GetServiceReference<ITbDataContextBuilder>();
-            var builder2 = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
+            var dataContextBuilder = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
 
             var fileFilter = "投标文件(*.已加密投标文件;)|*.已加密投标文件;";
             // The project's version.ini can replace the default encrypted-bid extension through
@@ -851,10 +851,10 @@ namespace PMSCore.Actions
                         ITbConsole ditor = wind as ITbConsole;
                         ditor?.SaveUiData(ditor?.TbDataContext);
                         IServiceReference svr = BundleActivator.BundleContext.GetServiceReference<ITbDataContextBuilder>();
-                        var builder2 = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
+                        var dataContextBuilder = BundleActivator.BundleContext.GetService<ITbDataContextBuilder>(svr);
 
                         // If the release fails, any file left at the chosen path is deleted.
-                        if (builder2.ReleaseBidFile(ditor?.TbDataContext, BundleActivator.CreateDir))
+                        if (dataContextBuilder.ReleaseBidFile(ditor?.TbDataContext, BundleActivator.CreateDir))
                         {
                             BZMessageBoxEx.Info("生成成功", GetActiveWind());
                             // The project is closed, and informal files are saved silently, before

@@ -7,7 +7,7 @@ namespace PMSCore.Actions
 {
     class BarStatusHelper
     {
-        static IWorkBench _ben;
+        static IWorkBench _workBench;
        
         /// <summary>
         /// Fetches the active workbench on each call and refreshes its command bar on the window's
@@ -15,11 +15,11 @@ namespace PMSCore.Actions
         /// </summary>
         public static void UpdateBarButtonsStatus()
         {
-            _ben = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
+            _workBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
             // If the workbench is not a Window, nothing is refreshed.
-            Window window = _ben as Window;
+            Window window = _workBench as Window;
             window?.Dispatcher.Invoke(new Action(() =>{
-            _ben.CommandBar.UpdateStatus();
+            _workBench.CommandBar.UpdateStatus();
             }));           
         }
     }

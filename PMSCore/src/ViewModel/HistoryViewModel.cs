@@ -344,22 +344,22 @@ namespace PMSCore.ViewModel
             history.Nodes.Clear();
             foreach (var item in ListHistory)
             {
-                var t = new HistoryNode();
-                t.BzTime = item.BzTime;
-                t.bzr = item.bzr;
-                t.fddbr = item.fddbr;
-                t.fhdatetime = item.fhdatetime;
-                t.fhr = item.fhr;
-                t.ProjectName = item.ProjectName;
-                t.HistoryTime = item.ModifyTime;
-                t.Path = item.Path;
-                t.sectioncode = item.sectioncode;
-                t.sectionname = item.sectionname;
-                t.zbcode = item.zbcode;
-                t.zbr = item.zbr;
-                t.zjzxr = item.zjzxr;
-                t.zbname = item.zbname;
-                history.Nodes.Add(t);
+                var node = new HistoryNode();
+                node.BzTime = item.BzTime;
+                node.bzr = item.bzr;
+                node.fddbr = item.fddbr;
+                node.fhdatetime = item.fhdatetime;
+                node.fhr = item.fhr;
+                node.ProjectName = item.ProjectName;
+                node.HistoryTime = item.ModifyTime;
+                node.Path = item.Path;
+                node.sectioncode = item.sectioncode;
+                node.sectionname = item.sectionname;
+                node.zbcode = item.zbcode;
+                node.zbr = item.zbr;
+                node.zjzxr = item.zjzxr;
+                node.zbname = item.zbname;
+                history.Nodes.Add(node);
             }
             HistoryHelper.SaveHistorys(history);
             LoadHistoryFile();

@@ -152,10 +152,10 @@ namespace PMSCore.ViewModel
         /// </summary>
         private List<TreeViewNode> GetTreeData(int parentId, List<TreeViewNode> nodes)
         {
-            var node = nodes.Where(x => x.ParentId == parentId).ToList();
-            var Nodes = nodes.Where(x => x.ParentId != parentId).ToList();
-            foreach (var item in node) item.Nodes = GetTreeData(item.Id, Nodes);
-            return node;
+            var children = nodes.Where(x => x.ParentId == parentId).ToList();
+            var others = nodes.Where(x => x.ParentId != parentId).ToList();
+            foreach (var item in children) item.Nodes = GetTreeData(item.Id, others);
+            return children;
         }
 
         public ICommand SetSelectedTreeViewItemCommand { get => DelegateCommandFactory.Create<object>(OnSetSelectedTreeViewItemCommand); }

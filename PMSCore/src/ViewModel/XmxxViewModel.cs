@@ -38,8 +38,8 @@ namespace PMSCore.ViewModel
                     }
                     else
                     {
-                        var gg = XmxxLists.Find(a => a.Text.Equals(summary.Text));
-                        if (gg == null)
+                        var earlierList = XmxxLists.Find(a => a.Text.Equals(summary.Text));
+                        if (earlierList == null)
                         {
                             if (summary.SummaryItemList[0].SummaryItemList.Count > 0)
                             {
@@ -72,8 +72,8 @@ namespace PMSCore.ViewModel
                     }
 
                     // Titles that appear more than once keep only their first occurrence.
-                    var Gg = XmxxLists.Find(a => a.Text.Equals(summary.Text));
-                    if (Gg == null)
+                    var existingList = XmxxLists.Find(a => a.Text.Equals(summary.Text));
+                    if (existingList == null)
                     {
                         XmxxLists.Add(new XmxxList()
                         {
