@@ -146,9 +146,7 @@ namespace PMSCore
                 // With no resolver, external references in the toolbar file are not fetched.
                 reader.XmlResolver = null;
 
-                ToolBarList taglist = (ToolBarList)serializer.Deserialize(reader);
-
-                return taglist;
+                return (ToolBarList)serializer.Deserialize(reader);
             }
         }
 
@@ -174,7 +172,6 @@ namespace PMSCore
             platFormsvr.RegisterWorkBenchWindowFactory("history", "", CreateHisWorkBenchWindow);
             platFormsvr.AddPlatFormWorkListener(new MyPlatFrameWorkLisener());
 
-            IWorkBench activeWorkBench = PlatFormHelper.GetActiveWorkBench(context);
 
 
             ToolBarListAndCommands toolBarListAndCommands = new ToolBarListAndCommands();

@@ -328,9 +328,7 @@ public static class HistoryHelper
             // With no resolver, external entities and DTD references in the file are not fetched.
             reader.XmlResolver = null;
 
-            History taglist = (History)serializer.Deserialize(reader);
-
-            return taglist;
+            return (History)serializer.Deserialize(reader);
         }
     }
 

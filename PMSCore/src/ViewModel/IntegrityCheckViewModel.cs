@@ -522,13 +522,11 @@ namespace PMSCore.ViewModel
             // argument throws here, so callers pass only non-empty values.
             if (idNumber.Length == 18)
             {
-                bool check = CheckIdCard18(idNumber);
-                return check;
+                return CheckIdCard18(idNumber);
             }
             else if (idNumber.Length == 15)
             {
-                bool check = CheckIdCard15(idNumber);
-                return check;
+                return CheckIdCard15(idNumber);
             }
             else
             {

@@ -183,8 +183,7 @@ namespace PMSCore.ViewModel
 
         private static Window GetActiveWind()
         {
-            var front = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as Window;
-            return front;
+            return PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext) as Window;
         }
 
         public void Initialize()

@@ -220,10 +220,9 @@ namespace PMSCore.ViewModel
         private void OnFileCommand()
         {
             //source file
-            string filter = PmsConsts.FilterZbfile;
             var dialog = new Microsoft.Win32.OpenFileDialog
             {
-                Filter = filter,
+                Filter = PmsConsts.FilterZbfile,
                 Multiselect=true,
             };
             if (dialog.ShowDialog() == true)

@@ -29,8 +29,7 @@ namespace PMSCore.ViewModel
                     {
                         // Only the first SummaryItemList entry of each title is used; a title with
                         // no entries throws here.
-                        var xx = summary.SummaryItemList[0].SummaryItemList;
-                        foreach (var xmxx in xx)
+                        foreach (var xmxx in summary.SummaryItemList[0].SummaryItemList)
                         {
                             // Items in the tender-file and attachment sections are made read-only.
                             xmxx.IsReadOnly = "1";
@@ -60,8 +59,7 @@ namespace PMSCore.ViewModel
                                             // An empty location value becomes a two-choice combo
                                             // box.
                                             item.Kind = "Combox";
-                                            var list = new List<ComboxItemvalue>() { new ComboxItemvalue() { Name = "市内", Value = "市内" }, new ComboxItemvalue() { Name = "市外", Value = "市外" } };
-                                            item.ComboxItems = list;
+                                            item.ComboxItems = new List<ComboxItemvalue>() { new ComboxItemvalue() { Name = "市内", Value = "市内" }, new ComboxItemvalue() { Name = "市外", Value = "市外" } };
                                             item.Value = item.Value;
                                         }
                                     }
