@@ -51,7 +51,6 @@ namespace PMSCore.ViewModel
 
         private string zbnameField;
 
-        private string displayNameField;
         private string _index;
 
 
@@ -365,7 +364,6 @@ namespace PMSCore.ViewModel
             LoadHistoryFile();
             RaisePropertiesChanged("ListHistory");
         }
-        private string _xmlFileName;
         private History history;
         void LoadHistoryFile()
         {

@@ -42,7 +42,6 @@ namespace PMSPDFViewer.ViewModels
 
         private ClientPdfContext pdfContext;
         private string _fileName;
-        private event EventHandler PMSPrintEvent;
 
         /// <summary>
         /// Leaves the reader null afterwards, so any later call except GetCurPDFNum and

@@ -30,8 +30,6 @@ namespace SolraTra.ViewModel
 {
     public class MainViewModel : ViewModelBase
     {
-        AttachContent mainAttContent = null;
-
         private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
 
         public EditorConfig EdtConfig { get; set; }
