@@ -46,38 +46,38 @@ namespace SolraTra.Conventer
         /// Remembers the last source converted so ConvertBack can write into the same object; one
         /// converter instance shared by many bindings keeps only the latest one.
         /// </summary>
-        AddCategorys temp = new AddCategorys();
+        AddCategorys lastSource = new AddCategorys();
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            temp = value as AddCategorys;
+            lastSource = value as AddCategorys;
             // A null source skips this branch and the null-conditional chain below returns null.
-            if (temp?.AddCategoryList.Count == 0)
+            if (lastSource?.AddCategoryList.Count == 0)
             {
                 return "";
             }
             else
             {
               // Only the first category is read; a missing point_default key shows as null.
-              return  temp?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_default"))?.Value;
+              return  lastSource?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_default"))?.Value;
             }
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string tt = value as string;
-            // Throws when Convert has received a null source, since temp is then null.
-            if (temp.AddCategoryList.Count ==0)
+            string text = value as string;
+            // Throws when Convert has received a null source, since lastSource is then null.
+            if (lastSource.AddCategoryList.Count ==0)
             {
                 // An empty category list sends back an empty list, not the AddCategorys object.
                 return new List<AddCategory>();
             }
             else
             {
-                var item= temp.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_default"));
+                var item= lastSource.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_default"));
                 // The value is written into the shared object in place, so the source changes even
                 // if the binding ignores the return.
-                if(item!=null)item.Value = tt;
-                return temp;
+                if(item!=null)item.Value = text;
+                return lastSource;
             }
         }
     }
@@ -88,17 +88,17 @@ namespace SolraTra.Conventer
     /// </summary>
     public class GetPointvalue : IValueConverter
     {
-        AddCategorys temp = new AddCategorys();
+        AddCategorys lastSource = new AddCategorys();
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            temp = value as AddCategorys;
-            if (temp?.AddCategoryList.Count == 0)
+            lastSource = value as AddCategorys;
+            if (lastSource?.AddCategoryList.Count == 0)
             {
                 return "";
             }
             else
             {
-                var item= temp?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point"));
+                var item= lastSource?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point"));
                 if (item != null) return item.Value;
                 return "";
             }
@@ -106,16 +106,16 @@ namespace SolraTra.Conventer
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string tt = value as string;
-            if (temp.AddCategoryList.Count == 0)
+            string text = value as string;
+            if (lastSource.AddCategoryList.Count == 0)
             {
                 return new List<AddCategory>();
             }
             else
             {
-                var item= temp.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point"));
-                if (item != null) item.Value = tt;
-                return temp;
+                var item= lastSource.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point"));
+                if (item != null) item.Value = text;
+                return lastSource;
             }
         }
     }
@@ -125,32 +125,32 @@ namespace SolraTra.Conventer
     /// </summary>
     public class GetPointLowvalue : IValueConverter
     {
-        AddCategorys temp = new AddCategorys();
+        AddCategorys lastSource = new AddCategorys();
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            temp = value as AddCategorys;
-            if (temp?.AddCategoryList.Count == 0)
+            lastSource = value as AddCategorys;
+            if (lastSource?.AddCategoryList.Count == 0)
             {
                 return "";
             }
             else
             {
-                return temp?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_low"))?.Value;
+                return lastSource?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_low"))?.Value;
             }
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string tt = value as string;
-            if (temp.AddCategoryList.Count == 0)
+            string text = value as string;
+            if (lastSource.AddCategoryList.Count == 0)
             {
                 return new List<AddCategory>();
             }
             else
             {
-                var item= temp.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_low"));
-                if (item != null) item.Value = tt;
-                return temp;
+                var item= lastSource.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_low"));
+                if (item != null) item.Value = text;
+                return lastSource;
             }
         }
     }
@@ -160,32 +160,32 @@ namespace SolraTra.Conventer
     /// </summary>
     public class GetPointHighvalue : IValueConverter
     {
-        AddCategorys temp = new AddCategorys();
+        AddCategorys lastSource = new AddCategorys();
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            temp = value as AddCategorys;
-            if (temp?.AddCategoryList.Count == 0)
+            lastSource = value as AddCategorys;
+            if (lastSource?.AddCategoryList.Count == 0)
             {
                 return "";
             }
             else
             {
-                return temp?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_high"))?.Value;
+                return lastSource?.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_high"))?.Value;
             }
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            string tt = value as string;
-            if (temp.AddCategoryList.Count == 0)
+            string text = value as string;
+            if (lastSource.AddCategoryList.Count == 0)
             {
                 return new List<AddCategory>();
             }
             else
             {
-                var item= temp.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_high"));
-                if (item != null) item.Value = tt;
-                return temp;
+                var item= lastSource.AddCategoryList[0]?.Adds.AddList?.Find(a => a.Key.Equals("point_high"));
+                if (item != null) item.Value = text;
+                return lastSource;
             }
         }
     }
@@ -197,8 +197,8 @@ namespace SolraTra.Conventer
             // Resources are looked up from the cell upward; FindResource throws when a key is not
             // found.
             FrameworkElement element = container as FrameworkElement;
-            Parameter type= item as Parameter;
-            if (type != null)
+            Parameter parameter= item as Parameter;
+            if (parameter != null)
             {
                 // Parameter rows always get the combo box cell.
                 return element?.FindResource("CellTemplateComBox") as DataTemplate;
@@ -232,8 +232,8 @@ namespace SolraTra.Conventer
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             FrameworkElement element = container as FrameworkElement;
-            Parameter type = item as Parameter;
-            if (type != null)
+            Parameter parameter = item as Parameter;
+            if (parameter != null)
             {
                 // Here Parameter rows are read as plain strings, unlike MyDataTemplateSelector.
                 return element?.FindResource("CellTemplateString") as DataTemplate;          
@@ -273,8 +273,8 @@ namespace SolraTra.Conventer
         public override DataTemplate SelectTemplate(object item, DependencyObject container)
         {
             FrameworkElement element = container as FrameworkElement;
-            Parameter type = item as Parameter;
-            if (type != null)
+            Parameter parameter = item as Parameter;
+            if (parameter != null)
             {
                 return element?.FindResource("CellTemplateStringTextBlock") as DataTemplate;
             }
