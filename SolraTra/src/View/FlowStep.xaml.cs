@@ -159,12 +159,12 @@ namespace SolraTra.View
         /// </summary>
         private void FlowStep_OnLostFocus(object sender, RoutedEventArgs e)
         {
-            var b = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
-            var mainWindow = PlatFormHelper.GetMainWindow(b);
+            var workBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
+            var mainWindow = PlatFormHelper.GetMainWindow(workBench);
             if (mainWindow != null)
             {
-                var w = mainWindow as IZbConsole;
-                var review = w == null ? null : w.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
+                var console = mainWindow as IZbConsole;
+                var review = console == null ? null : console.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
                 if (review != null) review.ReviewContents.RcList = new List<ZbReviewContent>(vm.PsysList);
             }
         }

@@ -162,13 +162,13 @@ namespace SolraTra.View
         /// </summary>
         private void FlowStepScore_OnLostFocus(object sender, RoutedEventArgs e)
         {
-             var b = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
-            var mainWindow = PlatFormHelper.GetMainWindow(b);
+             var workBench = PlatFormHelper.GetActiveWorkBench(BundleActivator.BundleContext);
+            var mainWindow = PlatFormHelper.GetMainWindow(workBench);
             if (mainWindow != null)
             {
-                var w = mainWindow as IZbConsole;
+                var console = mainWindow as IZbConsole;
                 var r =
-                    w?.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
+                    console?.ZbDataContext.ReviewConig.Reviews.ReviewList.Find(a => a.Subjectref == Token);
                 // Only the local variable is reassigned here; the review list in the project still
                 // holds the object returned by Find.
                 r = vm.Rw;
@@ -196,8 +196,8 @@ namespace SolraTra.View
         /// </summary>
         private void MytextBox_OnGotFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.DependencyObject pareeee = System.Windows.Media.VisualTreeHelper.GetParent((sender as TextBox));
-            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(pareeee as ContentPresenter);
+            System.Windows.DependencyObject parent = System.Windows.Media.VisualTreeHelper.GetParent((sender as TextBox));
+            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         /// <summary>
@@ -205,8 +205,8 @@ namespace SolraTra.View
         /// </summary>
         private void MytextTextBlock_OnGotFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.DependencyObject pareeee = System.Windows.Media.VisualTreeHelper.GetParent((sender as TextBlock));
-            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(pareeee as ContentPresenter);
+            System.Windows.DependencyObject parent = System.Windows.Media.VisualTreeHelper.GetParent((sender as TextBlock));
+            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         /// <summary>
@@ -214,8 +214,8 @@ namespace SolraTra.View
         /// </summary>
         private void MytextComBox_OnGotFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.DependencyObject pareeee = System.Windows.Media.VisualTreeHelper.GetParent((sender as ComboBox));
-            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(pareeee as ContentPresenter);
+            System.Windows.DependencyObject parent = System.Windows.Media.VisualTreeHelper.GetParent((sender as ComboBox));
+            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         /// <summary>
@@ -223,8 +223,8 @@ namespace SolraTra.View
         /// </summary>
         private void MytextCheckBox_OnGotFocus(object sender, RoutedEventArgs e)
         {
-            System.Windows.DependencyObject pareeee = System.Windows.Media.VisualTreeHelper.GetParent((sender as CheckBox));
-            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(pareeee as ContentPresenter);
+            System.Windows.DependencyObject parent = System.Windows.Media.VisualTreeHelper.GetParent((sender as CheckBox));
+            ParPar = System.Windows.Media.VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
     }

@@ -200,23 +200,23 @@ namespace SolraTra.View {
         /// row is passed to the view model as the current row.
         /// </summary>
         private void MytextBox_OnGotFocus(object sender, RoutedEventArgs e) {
-            var pp = VisualTreeHelper.GetParent(sender as TextBox);
-            ParPar = VisualTreeHelper.GetParent(pp as ContentPresenter);
+            var parent = VisualTreeHelper.GetParent(sender as TextBox);
+            ParPar = VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         private void MytextTextBlock_OnGotFocus(object sender, RoutedEventArgs e) {
-            var pp = VisualTreeHelper.GetParent(sender as FrameworkElement);
-            ParPar = VisualTreeHelper.GetParent(pp as ContentPresenter);
+            var parent = VisualTreeHelper.GetParent(sender as FrameworkElement);
+            ParPar = VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         private void MytextComBox_OnGotFocus(object sender, RoutedEventArgs e) {
-            var pp = VisualTreeHelper.GetParent(sender as ComboBox);
-            ParPar = VisualTreeHelper.GetParent(pp as ContentPresenter);
+            var parent = VisualTreeHelper.GetParent(sender as ComboBox);
+            ParPar = VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         private void MytextCheckBox_OnGotFocus(object sender, RoutedEventArgs e) {
-            var pp = VisualTreeHelper.GetParent(sender as CheckBox);
-            ParPar = VisualTreeHelper.GetParent(pp as ContentPresenter);
+            var parent = VisualTreeHelper.GetParent(sender as CheckBox);
+            ParPar = VisualTreeHelper.GetParent(parent as ContentPresenter);
         }
 
         private void ScrollViewer_PreviewMouseWheel(object sender, MouseWheelEventArgs e) {
