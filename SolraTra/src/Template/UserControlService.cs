@@ -85,17 +85,17 @@ namespace SolraTra.Template
             // Creates the instance through its parameterless constructor by full type name from
             // the type's own assembly.
             object obj = type.Assembly.CreateInstance(type.ToString());
-            var obj1 = obj as PMSCommonApi.System.IPmsUserControl;
+            var control = obj as PMSCommonApi.System.IPmsUserControl;
             // A type that does not implement IPmsUserControl yields null and receives no token or
             // labels.
-            if (obj1 != null)
+            if (control != null)
             {
-                obj1.Token = aModuleToken;
-                obj1.Label = aModuleLabel;
-                obj1.Ref = aModuleRef;
-                obj1.Desc = aModuleDescription;
+                control.Token = aModuleToken;
+                control.Label = aModuleLabel;
+                control.Ref = aModuleRef;
+                control.Desc = aModuleDescription;
             }
-            return obj1;
+            return control;
         }
 
 

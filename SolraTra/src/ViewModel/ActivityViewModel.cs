@@ -234,18 +234,18 @@ namespace SolraTra.ViewModel
 		/// only pass a flag whose state is actually changing; checking an already checked box would
 		/// add it twice and corrupt other bits (e.g. 1 + 1 = 2 reads as Tec instead of Bus).
 		/// </summary>
-		private void SetViewFiles(bool selected, int iIndex, string propName)
+		private void SetViewFiles(bool selected, int flag, string propName)
 		{
 			// ViewFiles holds the sum of the selected file-kind flags as a decimal string;
 			// Convert.ToInt32 reads a null string as 0.
 			int viewFiles = Convert.ToInt32(_activityExtendText.ViewFiles);
 			if (selected)
 			{
-				_activityExtendText.ViewFiles = (viewFiles + iIndex).ToString();
+				_activityExtendText.ViewFiles = (viewFiles + flag).ToString();
 			}
 			else
 			{
-				_activityExtendText.ViewFiles = (viewFiles - iIndex).ToString();
+				_activityExtendText.ViewFiles = (viewFiles - flag).ToString();
 			}
 
 			// Writes the rebuilt text back into the activity at once, so the file flags survive

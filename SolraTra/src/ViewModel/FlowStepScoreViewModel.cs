@@ -62,16 +62,16 @@ namespace SolraTra.ViewModel
                     //这里需要用到里面, 所以每次都new 的
                     Rw.ReviewMethod.Adds = new ZbAdds();
                     //查找的每个参数 , 对每个参数赋值
-                    foreach (MethodAdd item1 in item.Adds.AddList)
+                    foreach (MethodAdd methodAdd in item.Adds.AddList)
                     {
                          Rw.ReviewMethod.Adds.AddList.Add(new ZbAdd()
                         {
-                            Datatype = item1.Datatype,
-                            Key = item1.Key,
-                            Text = item1.Text,
-                            Tokenref = item1.Tokenref,
-                            Value = item1.Value,
-                            DisplayName = item1.DisplayName
+                            Datatype = methodAdd.Datatype,
+                            Key = methodAdd.Key,
+                            Text = methodAdd.Text,
+                            Tokenref = methodAdd.Tokenref,
+                            Value = methodAdd.Value,
+                            DisplayName = methodAdd.DisplayName
                         });
                     }
 
@@ -253,8 +253,8 @@ namespace SolraTra.ViewModel
             // must run last because it ends the startup phase marked by firstin.
             Rw = rw;
             Cfg = config;
-            string path11 = System.IO.Path.Combine(BundleActivator.prjTemporaryDir, "Evaluation\\ReviewMethodRepository.xml");
-            ReviewMethodRepositoryMgr mng = new ReviewMethodRepositoryMgr(path11);
+            string repositoryPath = System.IO.Path.Combine(BundleActivator.prjTemporaryDir, "Evaluation\\ReviewMethodRepository.xml");
+            ReviewMethodRepositoryMgr mng = new ReviewMethodRepositoryMgr(repositoryPath);
             reviewMethodRepository = mng.GetReviewMethodRep();//初始化得方式汇总方式
             LoadData();
             setDes(rw);
@@ -541,16 +541,16 @@ namespace SolraTra.ViewModel
                 ZbReviewManager zbrm = new ZbReviewManager();
                 zbrm.Init(Rw);
 
-                string ss = zbrm.GetPointDefaultValue();
+                string point = zbrm.GetPointDefaultValue();
                 // An empty value from the manager is stored as "0", so the grid never shows a
                 // blank point.
-                rc.PointDefault = ss == string.Empty ? "0" : ss;
+                rc.PointDefault = point == string.Empty ? "0" : point;
 
-                ss = zbrm.GetPointLowValue();
-                rc.PointLow = ss == string.Empty ? "0" : ss;
+                point = zbrm.GetPointLowValue();
+                rc.PointLow = point == string.Empty ? "0" : point;
 
-                ss = zbrm.GetPointHighValue();
-                rc.PointHigh = ss == string.Empty ? "0" : ss;
+                point = zbrm.GetPointHighValue();
+                rc.PointHigh = point == string.Empty ? "0" : point;
 
                 // 获取默认参数
                 AddCategory addC = new AddCategory() { Methodkey = "default" };
@@ -659,7 +659,7 @@ namespace SolraTra.ViewModel
             ZbReviewContent rc = new ZbReviewContent();
             AddCategorys acs = new AddCategorys();
             AddCategory ac = new AddCategory();
-            Adds ass = new Adds()
+            Adds adds = new Adds()
             {
                 Innertext = "技术标得分参数",
                 Methodkey = "50001",
@@ -670,7 +670,7 @@ namespace SolraTra.ViewModel
             // the step's current values.
             foreach (ZbAdd item in Rw.Adds.AddList)
             {
-                ass.AddList.Add(new Add()
+                adds.AddList.Add(new Add()
                 {
                     Innertext = item.Innertext,
                     Text = item.Text,
@@ -681,7 +681,7 @@ namespace SolraTra.ViewModel
                     DisplayName = item.DisplayName
                 });
             }
-            ac.Adds = ass;
+            ac.Adds = adds;
             ac.Methodkey = "default";
             acs.AddCategoryList.Add(ac);
             // Methodkey and Defaultkey come from the first existing item, and so do the text and

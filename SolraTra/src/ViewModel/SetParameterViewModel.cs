@@ -36,30 +36,30 @@ namespace SolraTra.ViewModel
             AddCategories = thiszbReviewContent.AddCategorys.AddCategoryList;
             foreach (var addcategory in thiszbReviewContent.AddCategorys.AddCategoryList)
             {
-                string tempmethodkey;
-                string tempdefaultkey;
+                string methodKey;
+                string defaultKey;
                 // A method or default key on the content overrides the one on each category, so
                 // every category then uses the same group and default.
                 if (!string.IsNullOrEmpty(zbReviewContent.Methodkey))
                 {
-                    tempmethodkey = zbReviewContent.Methodkey;
+                    methodKey = zbReviewContent.Methodkey;
                 }else
                 {
-                    tempmethodkey = addcategory.Methodkey;
+                    methodKey = addcategory.Methodkey;
                 }
                 if (!string.IsNullOrEmpty(zbReviewContent.Defaultkey))
                 {
-                    tempdefaultkey = zbReviewContent.Defaultkey;
+                    defaultKey = zbReviewContent.Defaultkey;
                 }else
                 {
-                    tempdefaultkey = addcategory.Defaultkey;
+                    defaultKey = addcategory.Defaultkey;
                 }
                 var parameter = new Parameter { Text = addcategory.Text, Value = addcategory.Adds.Wayref, IsRoot = true };
-                // Throws if no repository group has tempmethodkey as its key.
-                parameter.ComboxItems =new ObservableCollection<MethodItem>(Rep.Groups.MethodgroupsList.Find(a => a.Key == tempmethodkey).MethodItems.MethodItemList);
+                // Throws if no repository group has methodKey as its key.
+                parameter.ComboxItems =new ObservableCollection<MethodItem>(Rep.Groups.MethodgroupsList.Find(a => a.Key == methodKey).MethodItems.MethodItemList);
                 // Setting SelectedIndex loads the method's default adds, Description and Value;
                 // the loop below then replaces AddList with the category's stored adds.
-                parameter.SelectedIndex = parameter.ComboxItems.FindIndex(a => a.MethodKey == tempdefaultkey);                
+                parameter.SelectedIndex = parameter.ComboxItems.FindIndex(a => a.MethodKey == defaultKey);                
                 parameter.Defaultkey = addcategory.Defaultkey;
                 parameter.AddList = new ObservableCollection<MyAdd>();
                 foreach (var add in addcategory.Adds.AddList)
