@@ -128,11 +128,10 @@ namespace SolraTra.FlowXml
         /// </summary>
         public override string ToString()
         {
-            string strValue = Code + "," + StatDesc + ","
+            return Code + "," + StatDesc + ","
                        + VoteFrom + "," + SumMtd + ","
                        + VoteMtd + "," + OneKeyPs + ","
                        + PsTenderBind + "," + ViewFiles;
-            return strValue;
         }
     }
 }

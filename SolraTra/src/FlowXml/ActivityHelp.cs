@@ -520,12 +520,11 @@ namespace SolraTra.FlowXml
             //但这样构建还有一个难题，活动环节中的流程状态需要用户指定每个活动环节都关联评标哪个请求，这很重要，也即是说用户完全可以同时操作
             //不同的评标请求，这给构建通用流程带来了挑战
 
-            List<Activity> activitys = new List<Activity>()
+            return new List<Activity>()
             {
                 GenCustomDummyActivity(name),
                GenCustomQbActivity(name+ActivityHelp.ActivityNamePrex_Qb,subject),  GenCustomPsActivity(name,subject) ,GenCustomVoteActivity(name+ActivityHelp.ActivityNamePrex_Vote,subject),GenCustomStatActivity(name+ActivityHelp.ActivityNamePrex_Sum,subject)
             };
-            return activitys;
         }
         /// <summary>
         /// Returns the dummy header "推荐中标候选人" followed by the TJ clearing, manual review, vote and
@@ -533,12 +532,11 @@ namespace SolraTra.FlowXml
         /// </summary>
         public static List<Activity> GenTjActivitys()//TJ
         {
-            List<Activity> activitys = new List<Activity>()
+            return new List<Activity>()
             {
                 GenCommonTjDummyActivity(),
                 GenCommonTjQbActivity(ActivityName_TJ+ActivityHelp.ActivityNamePrex_Qb),  GenCommonTjPsActivity(ActivityName_TJ) ,GenCommonTjVoteActivity(ActivityName_TJ+ActivityHelp.ActivityNamePrex_Vote),GenCommonTjSumActivity(ActivityName_TJ+ActivityHelp.ActivityNamePrex_Sum)
             };
-            return activitys;
         }
         /// <summary>
         /// Unlike GenTjActivitys, this builds no dummy header: it returns only the four TJPS steps.
@@ -547,12 +545,11 @@ namespace SolraTra.FlowXml
         /// </summary>
         public static List<Activity> GenTjPsActivitys()        //TJPS
         {
-            List<Activity> activitys = new List<Activity>()
+            return new List<Activity>()
             {
                GenCommonTjPsQbActivity(ActivityName_TJPS+ActivityHelp.ActivityNamePrex_Qb),  GenCommonTjPsPsActivity(ActivityName_TJPS) ,
                 GenCommonTjPsVoteActivity(ActivityName_TJPS+ActivityHelp.ActivityNamePrex_Vote),GenCommonTjPsSumActivity(ActivityName_TJPS+ActivityHelp.ActivityNamePrex_Sum)
             };
-            return activitys;
         }
 
         /// <summary>
@@ -564,7 +561,7 @@ namespace SolraTra.FlowXml
         /// </summary>
         public static List<Activity> GenPbbgActivitys()        //BJBG
         {
-            List<Activity> activitys = new List<Activity>()
+            return new List<Activity>()
             {
                 GenCommonPbbgDummyActivity(),
                 GenCommonPbbgQbActivity(ActivityName_Pbbg+ActivityHelp.ActivityNamePrex_Qb),  GenCommonPbbgPsActivity(ActivityName_Pbbg) ,
@@ -576,7 +573,6 @@ namespace SolraTra.FlowXml
                 GenCommonPbjsQbActivity(ActivityName_Pbjs+ActivityHelp.ActivityNamePrex_Qb),  GenCommonPbjsPsActivity(ActivityName_Pbjs) ,
                 GenCommonPbjsVoteActivity(ActivityName_Pbjs+ActivityHelp.ActivityNamePrex_Vote),GenCommonPbjsSumActivity(ActivityName_Pbjs+ActivityHelp.ActivityNamePrex_Sum)
             };
-            return activitys;
         }
 
         #endregion 
@@ -600,14 +596,13 @@ namespace SolraTra.FlowXml
         /// <returns></returns>
         public static ActivityTask GetActivityTask(string token, string label, string level = "1")
         {
-            var task = new ActivityTask()
+            return new ActivityTask()
             {
                 TaskToken = token,
                 TaskLabel = label,
                 TaskLevel = level,
                 DisplayName = "TEasyWorkFlowActivityTask"
             };
-            return task;
         }
         /// <summary>
         /// 活动环节扩展
@@ -631,7 +626,7 @@ namespace SolraTra.FlowXml
         /// <returns></returns>
         public static ActivityExtended GetActivityExtended(string type = "1", string uri = "", string votenmb = "0", string mid = "", string rule = "", string text = ",,,,")
         {
-            var extended = new ActivityExtended()
+            return new ActivityExtended()
             {
                 ExtendedType = type,
                 Uri = uri,
@@ -640,8 +635,6 @@ namespace SolraTra.FlowXml
                 AssignmentRule = rule,
                 Text = text,
             };
-
-            return extended;
         }
 
         /// <summary>
@@ -649,13 +642,12 @@ namespace SolraTra.FlowXml
         /// </summary>
         public static ActivityExternal ActivityExternal(string protocol = "", string uri = "", string port = "0")
         {
-            var external = new ActivityExternal()
+            return new ActivityExternal()
             {
                 Protocol = protocol,
                 Uri = uri,
                 Port = port
             };
-            return external;
         }
 
         public static ActivityTask GenTaskByTaskToken(string tasktoken)

@@ -255,8 +255,7 @@ namespace SolraTra.FlowXml
 
             // The result is 0 when no step has exactly this subject; ex adds one only when some
             // numbered suffix was found.
-            var ret = i > 0 ? (ex ? i + 1 : i) : i;
-            return ret;
+            return i > 0 ? (ex ? i + 1 : i) : i;
         }
 
         /// <summary>

@@ -80,8 +80,7 @@ namespace SolraTra.Template
             var temlist = GetTemplateDirectoryList();
             // Throws when the list is null; Text matching is exact and case-sensitive, and the
             // first match wins.
-            var filter= temlist.FirstOrDefault(p => p.Text.Equals(text));
-            return filter;
+            return temlist.FirstOrDefault(p => p.Text.Equals(text));
 
         }
 

@@ -66,8 +66,7 @@ namespace SolraTra.Template
         {
             // Index order follows the dictionary's key enumeration and may change after removals;
             // an index out of range throws.
-            string token = Repository.Keys.ElementAt(index);
-            return token;
+            return Repository.Keys.ElementAt(index);
         }
 
         /// <summary>

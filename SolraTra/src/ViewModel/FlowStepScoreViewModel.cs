@@ -51,7 +51,6 @@ namespace SolraTra.ViewModel
             var mw = PlatFormHelper.GetMainWindow(activeworkbench);
             if (mw != null)
             {
-                var console = mw as IZbConsole;
                 // The group is looked up by the step's ReviewMethod.Methodkey, and the item by the
                 // current combo selection; with no selection the double-click does nothing.
                 if (SelectIndex_psfs < 0) return;
@@ -96,7 +95,6 @@ namespace SolraTra.ViewModel
             var mw = PlatFormHelper.GetMainWindow(activeworkbench);
             if (mw != null)
             {
-                var console = mw as IZbConsole;
                 if (SelectIndex_hzfs < 0) return;
                 var mg = reviewMethodRepository.Groups.MethodgroupsList.Find(a => a.Key == Rw.ReviewPoint.Methodkey);
                 var item = mg.MethodItems.MethodItemList.Find(a => a.MethodKey == HzfsComboxItems[SelectIndex_hzfs].MethodKey);

@@ -116,11 +116,10 @@ namespace SolraTra.ViewModel
         public bool intied(string SubjectRef)
         {
             string srcPath = Path.Combine(BundleActivator.prjTemporaryDir, this.SourceReviewRepository);
-            string templaterep = this.TemplateReviewMethodRepository;
             string srcMethodPath = Path.Combine(BundleActivator.prjTemporaryDir, this.SourceReviewMethodRepository);
             if (!File.Exists(srcMethodPath))
             {
-                File.Copy(templaterep, srcMethodPath);
+                File.Copy(this.TemplateReviewMethodRepository, srcMethodPath);
             }
 
             if (!File.Exists(srcPath))
@@ -146,8 +145,7 @@ namespace SolraTra.ViewModel
         {
             string ffilePath = Path.Combine(AppHelper.AppDir, "EditorConfig.xml");
             if (!File.Exists(ffilePath)) return null;
-            EditorConfig editorConfig = XmlSerializerHelper.XmlDeserializeFromFile<EditorConfig>(ffilePath, Encoding.UTF8);
-            return editorConfig;
+            return XmlSerializerHelper.XmlDeserializeFromFile<EditorConfig>(ffilePath, Encoding.UTF8);
         }
 
         /// <summary>

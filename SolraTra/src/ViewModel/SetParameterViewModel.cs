@@ -104,7 +104,6 @@ namespace SolraTra.ViewModel
         /// </summary>
         public void OnButtonOk()
         {
-            ZbReviewContent temptzbReviewContent = thiszbReviewContent;
             ObservableCollection<Parameter> parameters = this.ParameterListGroup.ParameterList;
             // Each parameter is written only into the category it was built from, at the same position.
             foreach (var addcategory in thiszbReviewContent.AddCategorys.AddCategoryList)
