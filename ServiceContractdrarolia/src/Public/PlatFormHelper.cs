@@ -18,22 +18,19 @@ namespace ServiceContract.drarolia.Public
         public static IButtonCommand GetButtonCommandSvr(IBundleContext bundleContext)
         {
             IServiceReference reference = bundleContext.GetServiceReference<IButtonCommand>();
-            IButtonCommand MsgService = bundleContext.GetService<IButtonCommand>(reference);
-            return MsgService;
+            return bundleContext.GetService<IButtonCommand>(reference);
         }
 
         public static IInputCommand GetInputCommandSvr(IBundleContext bundleContext)
         {
             IServiceReference reference = bundleContext.GetServiceReference<IInputCommand>();
-            IInputCommand MsgService = bundleContext.GetService<IInputCommand>(reference);
-            return MsgService;
+            return bundleContext.GetService<IInputCommand>(reference);
         }
 
         public static IButtonCommandUpdate GetButtonCommandUpdateSvr(IBundleContext bundleContext)
         {
             IServiceReference reference = bundleContext.GetServiceReference<IButtonCommandUpdate>();
-            IButtonCommandUpdate MsgService = bundleContext.GetService<IButtonCommandUpdate>(reference);
-            return MsgService;
+            return bundleContext.GetService<IButtonCommandUpdate>(reference);
         }
 
         /// <summary>
