@@ -59,11 +59,11 @@ namespace ServiceContract.drarolia.Public
         /// <param name="workBench"></param>
         public static IWorkBenchWindow GetMainWindow(IWorkBench workBench)
         {
-            var activeWorkBench = GetActiveWorkWind(workBench);
-            var ietp = activeWorkBench as IEasyViewPart ;
-            if (ietp!=null && "main".Equals(ietp.ViewToken, StringComparison.OrdinalIgnoreCase))
+            var activeWindow = GetActiveWorkWind(workBench);
+            var viewPart = activeWindow as IEasyViewPart ;
+            if (viewPart!=null && "main".Equals(viewPart.ViewToken, StringComparison.OrdinalIgnoreCase))
             {
-                return activeWorkBench; 
+                return activeWindow; 
             }
             return null;
         }
