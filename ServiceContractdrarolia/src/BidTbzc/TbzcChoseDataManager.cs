@@ -41,8 +41,7 @@ namespace ServiceContract.drarolia.BidTbzc
         public GetSignXml.TjDataFileData CreatTj()
         {
             // Deserializes the whole sign-order file as UTF-8 into TjDataFileData.
-            var data = XmlSerializerHelper.XmlDeserializeFromFile<GetSignXml.TjDataFileData>(_filename, Encoding.UTF8, true);
-            return data;
+            return XmlSerializerHelper.XmlDeserializeFromFile<GetSignXml.TjDataFileData>(_filename, Encoding.UTF8, true);
         }
 
 

@@ -178,8 +178,7 @@ namespace ServiceContract.drarolia.Public
             s.Position = pos;
             byte[] buf = new byte[len];
             s.Read(buf, 0, len);
-            string str = System.Text.Encoding.Default.GetString(buf);
-            return str;
+            return System.Text.Encoding.Default.GetString(buf);
         }
 
         private static int GetInt32FromStream(Stream s, int pos, int len)
@@ -187,8 +186,7 @@ namespace ServiceContract.drarolia.Public
             s.Position = pos;
             byte[] buf = new byte[len];
             s.Read(buf, 0, len);
-            int iResult = BitConverter.ToInt16(buf, 0);
-            return iResult;
+            return BitConverter.ToInt16(buf, 0);
         }
 
         /// <summary>
