@@ -564,7 +564,7 @@ namespace ServiceContract.drarolia.Public
         {
             using (var fd = new FileDoc())
             {
-                fd._fileHead.FileType_v1 = (byte)(int)filetype;
+                fd._fileHead.FileType_v1 = (byte)filetype;
                 fd._fileHead.FileMajorVer_v1 = (ushort)majver;
                 fd._fileHead.FileMinorVer_v1 = (ushort)minver;
                 fd._fileHead.FileVersion = (short)filever; //文件版本4.3.1的情况
