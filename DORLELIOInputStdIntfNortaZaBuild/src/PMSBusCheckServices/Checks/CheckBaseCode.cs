@@ -236,14 +236,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
         }
         private CheckItem AddCheckItem()
         {
-            var item = new CheckItem()
+            return new CheckItem()
             {
                 CheckName = CheckName,
                 CheckStatus = CheckStatusEnum.NotStart,
                 CheckResult = CheckResultEnum.NotStart,
                 CheckToken = CheckToken
             };
-            return item;
         }
 
         #endregion
@@ -355,125 +354,102 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
         {
             // Every Get*List method returns null, not an empty list, when no helper is set, so
             // callers must check for null.
-            var l = SqliteDbHelper?.DataListFromTable<OtecRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OtecRecord>()?.ToList();
         }
 
         public List<oZbResponseCl> GetZbResponseCl()
         {
-            var l = SqliteDbHelper?.DataListFromTable<oZbResponseCl>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<oZbResponseCl>()?.ToList();
         }
 
         public List<BillDivisionItem> GetXFbfxList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<BillDivisionItem>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<BillDivisionItem>()?.ToList();
         }
         public List<BillTechItem> GetXTecList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<BillTechItem>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<BillTechItem>()?.ToList();
         }
         public List<XOther> GetXOtherList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<XOther>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<XOther>()?.ToList();
         }
 
         public List<OstdFeeRecord> GetOStdFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OstdFeeRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OstdFeeRecord>()?.ToList();
         }
         public List<StandardFeeType2> GetXStdFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<StandardFeeType2>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<StandardFeeType2>()?.ToList();
         }
         public List<FeeRow> GetXFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<FeeRow>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<FeeRow>()?.ToList();
         }
         public List<StandardFeeType> GetQStdFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<StandardFeeType>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<StandardFeeType>()?.ToList();
         }
 
         public List<OclRecord> GetOClList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OclRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OclRecord>()?.ToList();
         }
 
         public List<InpatientFbfxSubRecord> GetXfbfxSubRcjList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<InpatientFbfxSubRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<InpatientFbfxSubRecord>()?.ToList();
         }
 
         public List<BpXTecSubRcj> GetXtecSubrcjList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<BpXTecSubRcj>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<BpXTecSubRcj>()?.ToList();
         }
 
         public List<XOrg> GetXOrgList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<XOrg>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<XOrg>()?.ToList();
         }
         public List<OfeeRecord> GetOFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OfeeRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OfeeRecord>()?.ToList();
         }
         public List<OOrg> GetOOrgList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OOrg>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OOrg>()?.ToList();
         }
         public List<OInfo> GetOInfoList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OInfo>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OInfo>()?.ToList();
         }
         public List<OaRecord> GetOaList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OaRecord>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OaRecord>()?.ToList();
         }
         public List<OOther> GetOOtherList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<OOther>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<OOther>()?.ToList();
         }
         public List<FeeType> GetQFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<FeeType>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<FeeType>()?.ToList();
         }
         public List<QOther> GetQOtherList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<QOther>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<QOther>()?.ToList();
         }
         public List<QLimited> GetQLimitedList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<QLimited>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<QLimited>()?.ToList();
         }
         public List<QRgLimited> GetRgLimitedList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<QRgLimited>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<QRgLimited>()?.ToList();
         }
         public List<QServerFee> GetQServerFeeList()
         {
-            var l = SqliteDbHelper?.DataListFromTable<QServerFee>()?.ToList();
-            return l;
+            return SqliteDbHelper?.DataListFromTable<QServerFee>()?.ToList();
         }
         #endregion
 
