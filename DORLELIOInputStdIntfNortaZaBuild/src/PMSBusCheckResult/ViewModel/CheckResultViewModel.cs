@@ -250,7 +250,6 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.ViewModel
                 double doublerange = item.DoubleRange;
                 string descption = item.Descption;
                 int ismust = item.IsMust;
-                int checktype = checkType;
                 string group = item.Group;
 
                 // 通过插件服务获得 基础数据检查 相关实现（ICheck）
@@ -263,7 +262,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.ViewModel
                 }
                 // 初始化对象
                 var queryDataParams = new object[]{_dbHelper, AreaCode, name, token, descption, markcode,
-                    jsjs, fee, decimal_, doublerange, checktype, ismust, group};
+                    jsjs, fee, decimal_, doublerange, checkType, ismust, group};
                 check.Init(queryDataParams);
                 check.InitOther(new object[] { _dbZbQdHelper, GcflSxStdf, GcflXxStdf });
 

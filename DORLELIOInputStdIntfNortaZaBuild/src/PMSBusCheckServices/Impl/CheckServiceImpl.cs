@@ -85,8 +85,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
             if (_ac.ContainsKey(area))
             {
                 _ac.TryGetValue(area, out var dc);
-                var c = dc?.Values.ToList();
-                return c;
+                return dc?.Values.ToList();
             }
             return null;
         }
@@ -99,8 +98,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
             if (_tc.ContainsKey(token))
             {
                 _tc.TryGetValue(token, out var dc);
-                var c = dc?.Values.ToList();
-                return c;
+                return dc?.Values.ToList();
             }
             return null;
         }
@@ -111,8 +109,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
         {
             
             // Returns a new list each call, so changing it leaves the registry untouched.
-            var c = _dc?.Values.ToList();
-            return c;
+            return _dc?.Values.ToList();
             
         }
     }

@@ -30,8 +30,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode
             // Registers the connection string and the assembly holding the DbBase entities before
             // a connection is created.
             DbConnection.Initialise("Data Source=" + _aDbFilePath, Assembly.GetAssembly(typeof(PMSSqliteEnties.DbModels.DbBase)));
-            DbConnection aDbConnection = new DbConnection();
-            return aDbConnection;
+            return new DbConnection();
         }
 
         static long GetId<T>(T obj)
