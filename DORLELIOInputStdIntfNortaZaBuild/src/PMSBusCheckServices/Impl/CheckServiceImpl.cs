@@ -6,10 +6,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
 {
     public class CheckServiceImpl : ICheckService
     {
-        private readonly Dictionary<string, ICheck> _dc;
-        private readonly Dictionary<string ,Dictionary<string,ICheck>> _ac;
-        private readonly Dictionary<string ,Dictionary<string,ICheck>> _tc;
-        private static string preix=".";
+        private readonly Dictionary<string, ICheck> _checks;
+        private readonly Dictionary<string ,Dictionary<string,ICheck>> _checksByArea;
+        private readonly Dictionary<string ,Dictionary<string,ICheck>> _checksByToken;
+        private static string keySeparator=".";
         /// <summary>
         /// 注册规则
         /// </summary>
@@ -17,33 +17,33 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
         {
             // Key is area + "." + token, for example "3.abc"; an area or token containing "." can
             // collide with another pair.
-            var key = area + preix + token;
+            var key = area + keySeparator + token;
             // A duplicate area and token is ignored, so the first registration wins.
-            if (!_dc.ContainsKey(key))
+            if (!_checks.ContainsKey(key))
             {
-                _dc.Add(key, c);
+                _checks.Add(key, c);
                 Dictionary<string, ICheck> subdc=null;
-                if (!_ac.ContainsKey(area))
+                if (!_checksByArea.ContainsKey(area))
                 {
                     subdc = new Dictionary<string, ICheck>();
-                    _ac.Add(area,subdc);
+                    _checksByArea.Add(area,subdc);
                 }
                 else
                 {
-                    _ac.TryGetValue(area,out subdc);
+                    _checksByArea.TryGetValue(area,out subdc);
                 }
                 // Also indexes the check by area so GetChecksByArea can list it.
                 subdc?.Add(token,c);
                 
                 Dictionary<string, ICheck> subtc = null;
-                if (!_tc.ContainsKey(token))
+                if (!_checksByToken.ContainsKey(token))
                 {
                     subtc = new Dictionary<string, ICheck>();
-                    _tc.Add(token, subtc);
+                    _checksByToken.Add(token, subtc);
                 }
                 else
                 {
-                    _tc.TryGetValue(token, out subtc);
+                    _checksByToken.TryGetValue(token, out subtc);
                 }
                 // Also indexes the check by token so GetChecksByToken can list it.
                 subtc?.Add(area, c);
@@ -52,9 +52,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
 
         public CheckServiceImpl()
         {
-            _dc = new Dictionary<string, ICheck>();
-            _ac = new Dictionary<string, Dictionary<string, ICheck>>();
-            _tc = new Dictionary<string, Dictionary<string, ICheck>>();
+            _checks = new Dictionary<string, ICheck>();
+            _checksByArea = new Dictionary<string, Dictionary<string, ICheck>>();
+            _checksByToken = new Dictionary<string, Dictionary<string, ICheck>>();
         }
 
         public void UnRegistCheck()
@@ -64,16 +64,16 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
 
         public ICheck GetCheck(string area, string token)
         {
-            var key = area + preix + token;
-            if (_dc.ContainsKey(key))
+            var key = area + keySeparator + token;
+            if (_checks.ContainsKey(key))
             {
-                 _dc.TryGetValue(key,out var c);
+                 _checks.TryGetValue(key,out var c);
                  return c;
             }
             // When the area has no entry, falls back to area "0" with the same token, and returns
             // null if that is missing too.
-            key = "0" + preix + token;
-            _dc.TryGetValue(key,out var c1);
+            key = "0" + keySeparator + token;
+            _checks.TryGetValue(key,out var c1);
             return c1;
         }
 
@@ -82,9 +82,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
         /// </summary>
         public List<ICheck> GetChecksByArea(string area)
         {
-            if (_ac.ContainsKey(area))
+            if (_checksByArea.ContainsKey(area))
             {
-                _ac.TryGetValue(area, out var dc);
+                _checksByArea.TryGetValue(area, out var dc);
                 return dc?.Values.ToList();
             }
             return null;
@@ -95,9 +95,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
         /// </summary>
         public List<ICheck> GetChecksByToken(string token)
         {
-            if (_tc.ContainsKey(token))
+            if (_checksByToken.ContainsKey(token))
             {
-                _tc.TryGetValue(token, out var dc);
+                _checksByToken.TryGetValue(token, out var dc);
                 return dc?.Values.ToList();
             }
             return null;
@@ -109,7 +109,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl
         {
             
             // Returns a new list each call, so changing it leaves the registry untouched.
-            return _dc?.Values.ToList();
+            return _checks?.Values.ToList();
             
         }
     }
