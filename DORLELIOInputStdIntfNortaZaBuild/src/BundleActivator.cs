@@ -81,8 +81,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild
         /// </summary>
         private void GetDicClasses()
         {
-            var asms = Assembly.GetExecutingAssembly();
-            var types = asms.GetTypes();
+            var assembly = Assembly.GetExecutingAssembly();
+            var types = assembly.GetTypes();
             foreach (var t in types)
             {
                 // When two types share a short name, the first one returned by GetTypes wins and
@@ -102,11 +102,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild
             // A missing main config file makes deserialization fail and Start fails with it; the
             // Kzj file below is optional.
             string fileName = AppDomain.CurrentDomain.BaseDirectory + "Config\\Check\\checks.xml";
-            var ass = Assembly.GetExecutingAssembly();
+            var assembly = Assembly.GetExecutingAssembly();
             var conf = XmlSerializerHelper.XmlDeserializeFromFile<CheckConfig>(fileName, Encoding.UTF8, true);
 
-            AddCheckItems(sv, conf.RuleSpecial.CheckList, ass);
-            AddCheckItems(sv, conf.Rule.CheckList, ass);
+            AddCheckItems(sv, conf.RuleSpecial.CheckList, assembly);
+            AddCheckItems(sv, conf.Rule.CheckList, assembly);
             // Rules from the optional file are registered after the main ones under the same key
             // scheme, so a duplicate key depends on how RegistClasses in the service treats
             // repeats.
@@ -114,12 +114,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild
             if (File.Exists(fileName))
             {
                 conf = XmlSerializerHelper.XmlDeserializeFromFile<CheckConfig>(fileName, Encoding.UTF8, true);
-                AddCheckItems(sv, conf.RuleSpecial.CheckList, ass);
-                AddCheckItems(sv, conf.Rule.CheckList, ass);
+                AddCheckItems(sv, conf.RuleSpecial.CheckList, assembly);
+                AddCheckItems(sv, conf.Rule.CheckList, assembly);
             }
         }
 
-        private void AddCheckItems(ICheckService sv, List<ConfgItem> checkList, Assembly ass)
+        private void AddCheckItems(ICheckService sv, List<ConfgItem> checkList, Assembly assembly)
         {
 
             //遍历校验项
@@ -137,10 +137,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild
                 {
                     continue;
                 }
-                string testclassName = DicClasses[dictName];
+                string fullClassName = DicClasses[dictName];
 
 
-                Type tCheck = ass.GetType(testclassName);
+                Type tCheck = assembly.GetType(fullClassName);
                 if (tCheck == null) continue;
                 // Needs a public parameterless constructor, and the cast throws if the type does
                 // not implement ICheck.
