@@ -27,8 +27,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
         private DbConnection _conn;
 
         private DbBase _pmDatabase;
-        bool _isRepeatGjl = true;
-        bool returnbool = true;
+        bool _noRepeatGjl = true;
+        bool _moveSucceeded = true;
         private Dictionary<int, 人材机汇总表记录> _resourcesDictionary;
         private readonly 浙江省建设工程计价成果文件数据标准 _project;
 
@@ -110,14 +110,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             _pmDatabase = new DbBase();
             Type typeDbBase = _pmDatabase.GetType();
             // 获取表
-            FieldInfo[] fienDbBase = typeDbBase.GetFields();
+            FieldInfo[] dbBaseFields = typeDbBase.GetFields();
 
             _conn = new DbConnection();
 
             // 创建所有的表
             using (DbTransaction trans = DbTransaction.Open(SqliteTransactionType.CoverTables))
             {
-                foreach (var fieldInfo in fienDbBase)
+                foreach (var fieldInfo in dbBaseFields)
                 {
                     // The attributes are read from the field's type, not from the field itself, so
                     // only types marked as tables are created.
@@ -280,7 +280,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
         /// </summary>
         public bool MoveToDb()
         {
-            returnbool = true;
+            _moveSucceeded = true;
             using ( DbTransaction trans = DbTransaction.Open(SqliteTransactionType.CoverTables) )
             {
                 // The hardware and project info rows are written before units, so a duplicate
@@ -289,15 +289,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 WriteProjectInfo();
                 if ( !MonomialAndUnitToDb() )
                 {
-                    returnbool = false;
+                    _moveSucceeded = false;
                 }
 
                 trans.Commit();
             }
             // A duplicate resource ID takes precedence over the other failure flags when the
             // result is reported.
-            if ( !_isRepeatGjl ) return _isRepeatGjl;
-            return returnbool;
+            if ( !_noRepeatGjl ) return _noRepeatGjl;
+            return _moveSucceeded;
         }
 
         /// <summary>
@@ -319,7 +319,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 if ( _resourcesDictionary.ContainsKey(gljTemp.人材机ID) )
                 {
                     ShowError("导入失败，存在重复人材机记录！");
-                    _isRepeatGjl = false;
+                    _noRepeatGjl = false;
                     return false;
                 }
                 _resourcesDictionary.Add(gljTemp.人材机ID, gljTemp);
@@ -409,7 +409,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                     // remaining specialty projects of this unit.
                     if ( !Unit2Db(pid, zyNode, dwInfo) )
                     {
-                        returnbool = false;
+                        _moveSucceeded = false;
                     }
                 }
                 #endregion
@@ -712,7 +712,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                 // result is marked as failed. The import then continues.
                 ShowError($"人材机汇总表不存在该资源{sub.人材机ID}");
                 BundleActivator.Log.Error($"人材机汇总表不存在该资源{sub.人材机ID}:{ex}");
-                returnbool = false;
+                _moveSucceeded = false;
             }
             return newid;
         }
@@ -944,7 +944,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             {
                 ShowError($"人材机汇总表不存在该资源{sub.人材机ID}");
                 BundleActivator.Log.Error($"人材机汇总表不存在该资源{sub.人材机ID}:{ex}");
-                returnbool = false;
+                _moveSucceeded = false;
             }
             return newid;
         }
@@ -1034,7 +1034,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             // The provisional total is the specialty provisional amount from the other items plus
             // the two provisional sums. For example, 5000 + 1200 + 300 gives 6500. A missing other
             // item counts as 0.
-            double RRRsp = Convert.ToDouble(unit?.其他项目清单表?.Find(b => b.类别.Equals(其他项目清单表标题类别.专项工程暂估价))?.金额) + fbfxZgjSum + jscsZgjSum;
+            double provisionalSum = Convert.ToDouble(unit?.其他项目清单表?.Find(b => b.类别.Equals(其他项目清单表标题类别.专项工程暂估价))?.金额) + fbfxZgjSum + jscsZgjSum;
             #endregion
             #region 将【专业工程 11 三类费用】存入单位工程
             //********写入专业工程******
@@ -1049,7 +1049,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             _pmDatabase.bP_SingleUnit.Type = _dzpbVarHelper.TypeConfig.TypeList.Find(_ => _.In.Equals((long)unitInfo.专业类型)).Out;
             _pmDatabase.bP_SingleUnit.Price = Convert.ToDouble(unitInfo.专业工程金额);
             //暂估价合计
-            _pmDatabase.bP_SingleUnit.PaymentCap = Convert.ToDouble(RRRsp);
+            _pmDatabase.bP_SingleUnit.PaymentCap = Convert.ToDouble(provisionalSum);
             // When a fee category is absent from the summary, Find returns null and the field is
             // stored as 0.
             _pmDatabase.bP_SingleUnit.AmountWhole = Convert.ToDouble(unit?.工程项目费用汇总表?.Find(_ => _.费用类别.Equals(1211))?.金额);
@@ -1078,12 +1078,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
                     // remaining records of this specialty.
                     if ( _resourcesDictionary.Count <= 0 )
                     {
-                        returnbool = false;
+                        _moveSucceeded = false;
                         return;
                     }
                     if ( !_resourcesDictionary.ContainsKey(sub.人材机ID) )
                     {
-                        returnbool = false;
+                        _moveSucceeded = false;
                         BundleActivator.Log.Error($"人材机汇总表不存在该资源{sub.人材机ID}");
                         return;
                     }
