@@ -1049,7 +1049,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
             _pmDatabase.bP_SingleUnit.Type = _dzpbVarHelper.TypeConfig.TypeList.Find(_ => _.In.Equals((long)unitInfo.专业类型)).Out;
             _pmDatabase.bP_SingleUnit.Price = Convert.ToDouble(unitInfo.专业工程金额);
             //暂估价合计
-            _pmDatabase.bP_SingleUnit.PaymentCap = Convert.ToDouble(provisionalSum);
+            _pmDatabase.bP_SingleUnit.PaymentCap = provisionalSum;
             // When a fee category is absent from the summary, Find returns null and the field is
             // stored as 0.
             _pmDatabase.bP_SingleUnit.AmountWhole = Convert.ToDouble(unit?.工程项目费用汇总表?.Find(_ => _.费用类别.Equals(1211))?.金额);
