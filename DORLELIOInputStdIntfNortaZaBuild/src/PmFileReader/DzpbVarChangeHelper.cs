@@ -12,7 +12,6 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PmFileReader
     public class DzpbVarChangeHelper
     {
         private readonly PmsIndexs _pmsIndexs;
-        readonly Dictionary<string, 人材机汇总表记录> _resourcesDictionary;
         /// <summary>
         /// The config properties read through _pmsIndexs on every access, so it must not be null
         /// when they are used.
