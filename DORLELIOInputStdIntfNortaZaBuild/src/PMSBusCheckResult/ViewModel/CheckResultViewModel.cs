@@ -210,15 +210,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.ViewModel
                     : (mainWind as ITbConsole)?.TbDataContext.Configuration.Summarys.SummaryTitleList.Where(tt => "zbFj".Equals(tt.Token)).FirstOrDefault();
                 // First() throws when no item matches the token. The catch below then leaves the
                 // remaining limit(s) at -1.
-                string value0 = configuration?.SummaryItemList?.First()?.SummaryItemList?.Where(tt => PmsConsts.ZbFjztgcflsxstdf.Equals(tt.Token)).First()?.Value;
-                string value1 = configuration?.SummaryItemList?.First()?.SummaryItemList?.Where(tt => PmsConsts.ZbFjztgcflxxstdf.Equals(tt.Token)).First()?.Value;
-                if (float.TryParse(value0, out float d1))
+                string upperLimitText = configuration?.SummaryItemList?.First()?.SummaryItemList?.Where(tt => PmsConsts.ZbFjztgcflsxstdf.Equals(tt.Token)).First()?.Value;
+                string lowerLimitText = configuration?.SummaryItemList?.First()?.SummaryItemList?.Where(tt => PmsConsts.ZbFjztgcflxxstdf.Equals(tt.Token)).First()?.Value;
+                if (float.TryParse(upperLimitText, out float upperLimit))
                 {
-                    GcflSxStdf = d1;
+                    GcflSxStdf = upperLimit;
                 }
-                if (float.TryParse(value1, out float d2))
+                if (float.TryParse(lowerLimitText, out float lowerLimit))
                 {
-                    GcflXxStdf = d2;
+                    GcflXxStdf = lowerLimit;
                 }
             }
             catch (Exception e)

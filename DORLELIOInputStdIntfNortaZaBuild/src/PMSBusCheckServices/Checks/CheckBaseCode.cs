@@ -271,13 +271,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
         public virtual void InitData()
         {
             OInfoList = GetOInfoList();
-            var tt = OInfoList.FirstOrDefault(j => j.Mark == DefineMarkCode.PrjProjectName.ToString());
-            if (tt == null)
+            var projectNameInfo = OInfoList.FirstOrDefault(j => j.Mark == DefineMarkCode.PrjProjectName.ToString());
+            if (projectNameInfo == null)
             {
-                tt = OInfoList.FirstOrDefault(j => j.Name == "项目名称");
+                projectNameInfo = OInfoList.FirstOrDefault(j => j.Name == "项目名称");
             }
 
-            ProjectName = tt == null ? "整体工程" : tt.Name;
+            ProjectName = projectNameInfo == null ? "整体工程" : projectNameInfo.Name;
             // Both lookups key on Id through ToDictionary, so a duplicate Id in either table
             // throws. A null helper leaves both dictionaries null.
             DicMon = GetMonList();

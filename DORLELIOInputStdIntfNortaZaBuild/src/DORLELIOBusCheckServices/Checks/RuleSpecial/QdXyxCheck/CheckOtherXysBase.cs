@@ -128,15 +128,15 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckServices.Checks.Rule
             DicZbBpSingleUnit?.Clear();
             DicZbOInfo?.Clear();
             DicOInfo?.Clear();
-            var lst11 = SqliteDbHelper?.DataListFromTable<BpMonomial>()?.ToList();
-            DicBpMonomial = ToDictionary(lst11);
-            var lst2 = SqliteDbHelper?.DataListFromTable<BpSingleUnit>()?.ToList();
-            DicBpSingleUnit = ToDictionary(lst2);
+            var monomials = SqliteDbHelper?.DataListFromTable<BpMonomial>()?.ToList();
+            DicBpMonomial = ToDictionary(monomials);
+            var singleUnits = SqliteDbHelper?.DataListFromTable<BpSingleUnit>()?.ToList();
+            DicBpSingleUnit = ToDictionary(singleUnits);
             DicZbBpMonomial = GetZbBpMonomial();
             DicZbBpSingleUnit = GetZbBpSingleUnit();
             
-            var lst3 = SqliteDbHelper?.DataListFromTable<OInfo>()?.ToList();
-            DicOInfo = ToDictionary(lst3);
+            var infos = SqliteDbHelper?.DataListFromTable<OInfo>()?.ToList();
+            DicOInfo = ToDictionary(infos);
             DicZbOInfo = GetZbOInfoList();
 
         }

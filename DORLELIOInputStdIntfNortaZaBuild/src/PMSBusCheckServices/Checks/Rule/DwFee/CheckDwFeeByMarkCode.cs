@@ -92,9 +92,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.DwFe
 
                 // FixedFee of the tax row is a percentage rate. Example: a base of 1000 with a
                 // rate of 9 gives 1000 * 9 / 100 = 90.
-                double Sl = ToDoubleOrZero(QFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.SingleTax.Equals(tt.Mark)).FirstOrDefault()?.FixedFee);
+                double taxRate = ToDoubleOrZero(QFeeList?.Where(tt => tt.Pid == monid && DefineMarkCode.SingleTax.Equals(tt.Mark)).FirstOrDefault()?.FixedFee);
 
-                CalValue = TfValue * ToDoubleOrZero(Sl) / 100;
+                CalValue = TfValue * ToDoubleOrZero(taxRate) / 100;
             }
             else if (IsEquals(DefineMarkCode.SingleTotal))
             {

@@ -72,28 +72,28 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
             var model = (OfeeRecord)obj;
             if (model == null)
                 return false;
-            var dv1 = 0D;
-            var dv2 = ToDoubleOrZero(model.SelfPay);
+            var calcValue = 0D;
+            var statedValue = ToDoubleOrZero(model.SelfPay);
             // A mark code matching none of the branches leaves the recomputed value at zero, so
             // any nonzero stated amount is reported.
             if (IsEquals(DefineMarkCode.PrjMonTotal))
             {
                 //单价合计
-                dv1 = ToDoubleOrZero(QFeeList?.Where(w => DefineMarkCode.SingleTotal.Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
+                calcValue = ToDoubleOrZero(QFeeList?.Where(w => DefineMarkCode.SingleTotal.Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.PrjTecWorkFee))
             {
                 // Each technical-measure row contributes unit fee times quantity, e.g. 12.5 × 4 =
                 // 50; a missing value counts as zero.
-                dv1 = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.RegistrationFee) * ToDoubleOrZero(s.Amount)));
+                calcValue = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.RegistrationFee) * ToDoubleOrZero(s.Amount)));
             }
             else if (IsEquals(DefineMarkCode.PrjTecMachineFee))
             {
-                dv1 = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.ProcedureFee) * ToDoubleOrZero(s.Amount)));
+                calcValue = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.ProcedureFee) * ToDoubleOrZero(s.Amount)));
             }
             else if (IsEquals(DefineMarkCode.PrjTecManageFee))
             {
-                dv1 = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.ManagementFee) * ToDoubleOrZero(s.Amount)));
+                calcValue = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.ManagementFee) * ToDoubleOrZero(s.Amount)));
             }
             //标化部分
             else if (IsEquals(DefineMarkCode.PrjSumOrg))
@@ -102,23 +102,23 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
                 // mark appears in it are summed.
                 var exp = string.IsNullOrEmpty(Jsjs) ? DefineMarkCode.PrjSumOrgCaluExpression : Jsjs;
                 var dicOrg = StringToDictionary(exp, '+');
-                dv1 = ToDoubleOrZero(OOrgList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOrg.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                calcValue = ToDoubleOrZero(OOrgList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOrg.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.PrjSumTec))
             {
-                dv1 = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.SelfPay)));
+                calcValue = ToDoubleOrZero(OTecList?.Sum(s => ToDoubleOrZero(s.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.PrjSumWhole))
             {
                 var exp = string.IsNullOrEmpty(Jsjs) ? DefineMarkCode.PrjSumWholeCaluExpression : Jsjs;
                 var dicCsxm = StringToDictionary(exp, '+');
-                dv1 = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicCsxm.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                calcValue = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicCsxm.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.PrjSumOther))
             {
                 var exp = string.IsNullOrEmpty(Jsjs) ? DefineMarkCode.PrjSumOtherCaluExpression : Jsjs;
                 var dicOther = StringToDictionary(exp, '+');
-                dv1 = ToDoubleOrZero(OOtherList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOther.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                calcValue = ToDoubleOrZero(OOtherList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOther.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             else if (IsEquals(DefineMarkCode.PrjTax))
             {
@@ -126,11 +126,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
                 var dicTax = StringToDictionary(exp, '+');
                 // The tax base is the sum of the selected fee records, not the current record's
                 // own amount.
-                dv1 = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicTax.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                calcValue = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicTax.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
                 //税金
                 var f = ToDoubleOrZero(model.FixedFee);
                 // FixedFee is a percentage rate, e.g. a base of 20000 at 9 gives 1800.
-                dv1 = dv1 * f / 100;
+                calcValue = calcValue * f / 100;
             }
             else if (IsEquals(DefineMarkCode.PrjSumOtherTotal))
             {
@@ -138,14 +138,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
                 // records instead of other-item records.
                 var exp = string.IsNullOrEmpty(Jsjs) ? DefineMarkCode.PrjSumOtherCaluExpression : Jsjs;
                 var dicOtherTotal = StringToDictionary(exp, '+');
-                dv1 = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOtherTotal.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
+                calcValue = ToDoubleOrZero(OFeeList?.Where(tt => !string.IsNullOrEmpty(tt.Mark)).Where(tt => dicOtherTotal.ContainsKey(tt.Mark)).Sum(tt => ToDoubleOrZero(tt.SelfPay)));
             }
             // Rounding happens before the comparison, so a difference hidden by rounding is not
             // reported.
-            dv1 = GetFormatDoubleValue(dv1, DoubleDecimal);
-            this.CalueValue = DoubletoString(dv1);
+            calcValue = GetFormatDoubleValue(calcValue, DoubleDecimal);
+            this.CalueValue = DoubletoString(calcValue);
             // A difference exactly equal to the tolerance is not reported.
-            return Math.Abs(dv1 - dv2) - DoubleRange > 0;
+            return Math.Abs(calcValue - statedValue) - DoubleRange > 0;
         }
     }
 }

@@ -43,19 +43,19 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.Rule.ZtFe
             {
                 // The bidder price is the sum of the unit-price records marked Single_Whole plus
                 // the other-item total fee record, e.g. 100000 + 5000 = 105000.
-                var dv1 = ToDoubleOrZero(QFeeList?.Where(w => "Single_Whole".Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
+                var singleWholeSum = ToDoubleOrZero(QFeeList?.Where(w => "Single_Whole".Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
 
-                var dv2 = ToDoubleOrZero(OFeeList?.Where(w => DefineMarkCode.PrjSumOtherTotal.Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
+                var otherTotal = ToDoubleOrZero(OFeeList?.Where(w => DefineMarkCode.PrjSumOtherTotal.Equals(w.Mark)).Sum(s => ToDoubleOrZero(s.SelfPay)));
 
-                var dv = dv1 + dv2;
-                var dv3 = 0D;
+                var calcPrice = singleWholeSum + otherTotal;
+                var statedPrice = 0D;
                 // A Name that does not parse as a number counts as zero, so it is reported
                 // whenever the computed price exceeds the tolerance.
-                double.TryParse(model.Name,out dv3);
-                dv3 = ToDoubleOrZero(dv3);
+                double.TryParse(model.Name,out statedPrice);
+                statedPrice = ToDoubleOrZero(statedPrice);
                 // The computed price here is not rounded before the comparison.
-                this.CalueValue = DoubletoString(dv);
-                return Math.Abs(dv3 - dv) > DoubleRange;
+                this.CalueValue = DoubletoString(calcPrice);
+                return Math.Abs(statedPrice - calcPrice) > DoubleRange;
             }
             return base.CheckInfo(obj);
         }

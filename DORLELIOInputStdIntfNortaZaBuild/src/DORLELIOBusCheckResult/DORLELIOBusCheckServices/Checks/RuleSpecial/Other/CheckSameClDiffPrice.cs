@@ -17,13 +17,13 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
             var ocls = SqliteDbHelper?.DataListFromTable<OclRecord>()?.ToList();
             // Groups materials by code, name, unit and source; only groups with more than one row
             // can hold conflicting prices.
-            var pp = from m in ocls
+            var materialGroups = from m in ocls
                      group m by new { m.Code, m.Name, m.Unit, m.Source } into grp
                      select new { key = grp.Key, Count = grp.Count() };
-            var pps = pp?.Where(w => w.Count > 1)?.ToList();
-            if (pps != null)
+            var repeatedGroups = materialGroups?.Where(w => w.Count > 1)?.ToList();
+            if (repeatedGroups != null)
             {
-                foreach (var item in pps)
+                foreach (var item in repeatedGroups)
                 {
                     // Looks up the rows of one group again so they can be compared pairwise. This
                     // Equals call throws if any of the four fields is null on a row.
@@ -32,7 +32,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                     {
                         for (int i = 0; i < qds.Count; i++)
                         {
-                            bool xx = false;
+                            bool hasPriceDifference = false;
                             var q1 = qds[i];
                             // Compares each row with every later row. Each differing later row is
                             // reported every time an earlier row differs from it. Example: with
@@ -45,7 +45,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                                 // price next to a nonzero one is reported as a difference.
                                 if (Math.Abs(ToDoubleOrZero(q1.UpperLimit) - ToDoubleOrZero(q2.UpperLimit)) > 0)
                                 {
-                                    xx = true;
+                                    hasPriceDifference = true;
                                     var cl1 = new CheckResultData();
                                     cl1.CheckName = GetCheckName();
                                     cl1.CheckDesc = this.CheckDesc+ "(材料)";
@@ -60,7 +60,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                             }
                             // The earlier row of a differing pair is reported once after its inner
                             // loop, not once per pair.
-                            if (xx)
+                            if (hasPriceDifference)
                             {
                                 var cl1 = new CheckResultData();
                                 cl1.CheckName = GetCheckName();
@@ -70,7 +70,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.DORLELIOBusCheckResult.DORLELIOBusCh
                                 cl1.TendValue = DoubletoString(ToDoubleOrZero(q1.UpperLimit));
                                 lst.Add(cl1);
                             }
-                            xx = false;
+                            hasPriceDifference = false;
                         }
                     }
                 }

@@ -41,20 +41,20 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var xFbfx in DicTbXFbfx)
             {
                 
-                double dd = 0;
+                double expectedAmount = 0;
                 // UpperLimit times Amount is the expected amount, e.g. 12.5 × 40 = 500; a blank or
                 // unparsable field counts as zero, so a missing unit price expects 0.
-                dd= ToDoubleOrZero(xFbfx.UpperLimit) * ToDoubleOrZero(xFbfx.Amount);
+                expectedAmount= ToDoubleOrZero(xFbfx.UpperLimit) * ToDoubleOrZero(xFbfx.Amount);
                 // A mismatch beyond DoubleRange and a negative RiskFee are independent, so one
                 // item can add two results.
-                if ((Math.Abs(dd - ToDoubleOrZero(xFbfx.SelfPay)) > DoubleRange))
+                if ((Math.Abs(expectedAmount - ToDoubleOrZero(xFbfx.SelfPay)) > DoubleRange))
                 {
                     CheckResultData cr = new CheckResultData { CheckName = GetCheckName(xFbfx.Mid, xFbfx.Pid) };
                     cr.CheckDesc = CheckDesc ?? "";
                     cr.Code = string.Empty;
                     cr.Name = xFbfx.Name;
                     cr.TendValue = DoubletoString(ToDoubleOrZero(xFbfx.SelfPay));
-                    cr.StdValue = DoubletoString( ToDoubleOrZero(dd) );
+                    cr.StdValue = DoubletoString( ToDoubleOrZero(expectedAmount) );
                     lst.Add(cr);
                 }
 

@@ -60,8 +60,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 }
                 // Expected fee from the unit's own rate; unlike the lower limit, a deviation in
                 // either direction is reported.
-                var tt = ToDoubleOrZero(all?.FixedFee) * fee / 100;
-                if (Math.Abs(tt - ToDoubleOrZero(all?.SelfPay)) >= DoubleRange)
+                var expectedFee = ToDoubleOrZero(all?.FixedFee) * fee / 100;
+                if (Math.Abs(expectedFee - ToDoubleOrZero(all?.SelfPay)) >= DoubleRange)
                 {
                     CheckResultData back = new CheckResultData()
                     {
@@ -71,7 +71,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                     back.Code = string.Empty;
                     back.Name = string.Empty;
                     back.TendValue = $"{ToDoubleOrZero(all?.SelfPay)}";
-                    back.StdValue = $"{tt}";
+                    back.StdValue = $"{expectedFee}";
                     list.Add(back);
                 }
             }

@@ -34,8 +34,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 {
                     // UpperLimit is used as the unit price; for example 120 × 2.5 gives 300,
                     // compared with SelfPay.
-                    var a1 = ToDoubleOrZero(xlimited.UpperLimit) * ToDoubleOrZero(xlimited.Amount);
-                    if (Math.Abs(a1 - ToDoubleOrZero(xlimited.SelfPay)) > DoubleRange)
+                    var computedTotal = ToDoubleOrZero(xlimited.UpperLimit) * ToDoubleOrZero(xlimited.Amount);
+                    if (Math.Abs(computedTotal - ToDoubleOrZero(xlimited.SelfPay)) > DoubleRange)
                     {
                         var itemCheck = new CheckResultData
                         {
@@ -43,7 +43,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                             CheckDesc = CheckDesc,
                             Code = String.Empty,
                             Name = String.Empty,
-                            TendValue = $"{ToDoubleOrZero(a1)}",
+                            TendValue = $"{ToDoubleOrZero(computedTotal)}",
                             StdValue = $"{ToDoubleOrZero(xlimited.SelfPay)}"
                         };
                         checkres.Add(itemCheck);

@@ -41,20 +41,20 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             foreach (var key in DicTbXFee.Keys)
             {
                 var fbXFee = DicTbXFee[key];
-                double ddf = 0;
-                ddf = ToDoubleOrZero(fbXFee.ExtraRemark) * ToDoubleOrZero(fbXFee.FixedFee) / 100;
+                double expectedTax = 0;
+                expectedTax = ToDoubleOrZero(fbXFee.ExtraRemark) * ToDoubleOrZero(fbXFee.FixedFee) / 100;
                
                 
                 // The stated tax SelfPay may differ from the computed value by up to DoubleRange
                 // before a result is added.
-                if (Math.Abs(ddf - ToDoubleOrZero(fbXFee.SelfPay)) > DoubleRange)
+                if (Math.Abs(expectedTax - ToDoubleOrZero(fbXFee.SelfPay)) > DoubleRange)
                 {
                     CheckResultData cr = new CheckResultData { CheckName = GetCheckName(fbXFee.Mid, fbXFee.Pid) };
                     cr.CheckDesc = CheckDesc ?? "";
                     cr.Code = string.Empty;
                     cr.Name = fbXFee.Name;
                     cr.TendValue = DoubletoString( ToDoubleOrZero(fbXFee.SelfPay)) ;
-                    cr.StdValue = DoubletoString(ToDoubleOrZero(ddf));
+                    cr.StdValue = DoubletoString(ToDoubleOrZero(expectedTax));
                     lst.Add(cr);
                 }
             }
