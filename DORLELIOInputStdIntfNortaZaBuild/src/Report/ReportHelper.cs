@@ -356,8 +356,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                 {
                     _tabName = root.Text;
                     _bgWorker.ReportProgress(1);
-                    var temp = GetSqliteData(AppHelper.AppDir + root.FilePath, conn, root.Sqlnode, root.Text, space: root.Space);
-                    if (string.IsNullOrEmpty(temp.FilePath))
+                    var reportMark = GetSqliteData(AppHelper.AppDir + root.FilePath, conn, root.Sqlnode, root.Text, space: root.Space);
+                    if (string.IsNullOrEmpty(reportMark.FilePath))
                     {
                         // Returning early leaves the connection open and no merged PDF is written.
                         return false;
@@ -365,8 +365,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                     _bookMarkList.MarkList.Add(new Mark
                     {
                         MarkName = root.Text,
-                        FilePath = temp.FilePath,
-                        Bookmark = temp.Bookmark
+                        FilePath = reportMark.FilePath,
+                        Bookmark = reportMark.Bookmark
                     });
                 }
 
@@ -381,18 +381,18 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                         _dwName = dw.Name;
                         _tabName = report.Text;
                         _bgWorker.ReportProgress(1);
-                        var temp = GetSqliteData(AppHelper.AppDir + report.FilePath, conn, report.Sqlnode,
+                        var reportMark = GetSqliteData(AppHelper.AppDir + report.FilePath, conn, report.Sqlnode,
                             report.Text, dw.MonomialID, space: report.Space, monomialName: dw.Name);
 
-                        if (string.IsNullOrEmpty(temp.FilePath))
+                        if (string.IsNullOrEmpty(reportMark.FilePath))
                         {
                             return false;
                         }
                         monomial.MarkList.Add(new Mark
                         {
                             MarkName = report.Text,
-                            FilePath = temp.FilePath,
-                            Bookmark = temp.Bookmark
+                            FilePath = reportMark.FilePath,
+                            Bookmark = reportMark.Bookmark
                         });
                     }
                     foreach (var zy in dw.Units)
@@ -403,17 +403,17 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.Report
                             _zyName = unit.Name = zy.Name;
                             _tabName = report.Text;
                             _bgWorker.ReportProgress(1);
-                            var temp = GetSqliteData(AppHelper.AppDir + report.FilePath, conn, report.Sqlnode,
+                            var reportMark = GetSqliteData(AppHelper.AppDir + report.FilePath, conn, report.Sqlnode,
                                 report.Text, dw.MonomialID, zy.UnitID, monomialName: dw.Name, unitName: zy.Name, space: report.Space);
-                            if (string.IsNullOrEmpty(temp.FilePath))
+                            if (string.IsNullOrEmpty(reportMark.FilePath))
                             {
                                 return false;
                             }
                             unit.MarkList.Add(new Mark
                             {
                                 MarkName = report.Text,
-                                FilePath = temp.FilePath,
-                                Bookmark = temp.Bookmark
+                                FilePath = reportMark.FilePath,
+                                Bookmark = reportMark.Bookmark
                             });
                         }
                         monomial.units.Add(unit);

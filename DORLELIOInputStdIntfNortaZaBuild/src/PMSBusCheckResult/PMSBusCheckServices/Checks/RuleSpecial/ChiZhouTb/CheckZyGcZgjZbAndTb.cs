@@ -85,14 +85,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 }
             }
 
-            foreach (var zbtem in DicZbXUnitLimited.Keys)
+            foreach (var detailKey in DicZbXUnitLimited.Keys)
             {
-                var zbItem = DicZbXUnitLimited[zbtem];
+                var zbItem = DicZbXUnitLimited[detailKey];
                 // Details are keyed by "Pid-Mid-Code", so each detail row under a pair is matched
                 // with the row of the same code on the other side.
-                if (DicTbXUnitLimited.TryGetValue(zbtem, out XUnitLimited tbItem))
+                if (DicTbXUnitLimited.TryGetValue(detailKey, out XUnitLimited tbItem))
                 {
-                    var item = DicTbXUnitLimited[zbtem];
+                    var item = DicTbXUnitLimited[detailKey];
                     if (Math.Abs(ToDoubleOrZero(zbItem.SelfPay) - ToDoubleOrZero(item.SelfPay)) >= DoubleRange)
                     {
                         var result = new CheckResultData() { CheckName = GetCheckName(zbItem.Mid, zbItem.Pid), CheckDesc = "暂估价明细招投标不一致" };

@@ -89,22 +89,22 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             // one side only raise nothing.
             foreach (var key in DicOOther.Keys)
             {
-                var sj1 = DicOOther[key];
+                var tbOther = DicOOther[key];
                 if (DicZbOOther.ContainsKey(key))
                 {
-                    var zj2 = DicZbOOther[key];
+                    var zbOther = DicZbOOther[key];
                     // A missing or unreadable SelfPay counts as zero; differences up to 1e-6 are
                     // treated as equal.
-                    if (Math.Abs(ToDoubleOrZero(sj1.SelfPay) - ToDoubleOrZero(zj2.SelfPay)) > 1e-6)
+                    if (Math.Abs(ToDoubleOrZero(tbOther.SelfPay) - ToDoubleOrZero(zbOther.SelfPay)) > 1e-6)
                     {
                         CheckResultData dt = new CheckResultData
                         {
                             CheckName = "其他项目",
                             CheckDesc = CheckDesc + "(其他项目)",
                             Code = string.Empty,
-                            Name = sj1.Name,
-                            TendValue = DoubletoString(ToDoubleOrZero(sj1.SelfPay)),
-                            StdValue = DoubletoString(ToDoubleOrZero(zj2.SelfPay))
+                            Name = tbOther.Name,
+                            TendValue = DoubletoString(ToDoubleOrZero(tbOther.SelfPay)),
+                            StdValue = DoubletoString(ToDoubleOrZero(zbOther.SelfPay))
                         };
                         lst.Add(dt);
                     }

@@ -88,22 +88,22 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             // Items without a matching tender key are skipped and raise no result.
             foreach (var key in DicQOther.Keys)
             {
-                var sj1 = DicQOther[key];
+                var tbOther = DicQOther[key];
                 if (DicZbQOther.ContainsKey(key))
                 {
-                    var zj2 = DicZbQOther[key];
+                    var zbOther = DicZbQOther[key];
                     // Empty SelfPay reads as zero; a gap above 1e-6 is reported with the bidder
                     // value as TendValue and the tender value as StdValue.
-                    if (Math.Abs(ToDoubleOrZero(sj1.SelfPay) - ToDoubleOrZero(zj2.SelfPay)) > 1e-6)
+                    if (Math.Abs(ToDoubleOrZero(tbOther.SelfPay) - ToDoubleOrZero(zbOther.SelfPay)) > 1e-6)
                     {
                         CheckResultData dt = new CheckResultData
                         {
                             CheckName = "其他项目",
                             CheckDesc = CheckDesc + "(其他项目)",
                             Code = string.Empty,
-                            Name = sj1.Name,
-                            TendValue = DoubletoString(ToDoubleOrZero(sj1.SelfPay)),
-                            StdValue = DoubletoString(ToDoubleOrZero(zj2.SelfPay))
+                            Name = tbOther.Name,
+                            TendValue = DoubletoString(ToDoubleOrZero(tbOther.SelfPay)),
+                            StdValue = DoubletoString(ToDoubleOrZero(zbOther.SelfPay))
                         };
                         lst.Add(dt);
                     }
