@@ -119,15 +119,12 @@ namespace PMSCore.ViewModel
             {
                 // ShowDialog blocks until UpdateModel closes the page, so the worker has to be
                 // started before the dialog is shown.
+                // While the worker is still busy no new load starts and no loading page is shown.
                 if (bgWorker.IsBusy) return;
                 Tip = new WPF.PMSUI.WaitControl.LoadingPage(GetActiveWind(), false);
                 Tip?.SetProgress(0);
 
-                // While the worker is still busy no new load starts and no loading page is shown.
-                if (!bgWorker.IsBusy)
-                {
-                    bgWorker.RunWorkerAsync();
-                }
+                bgWorker.RunWorkerAsync();
 
 
                 Tip?.ShowDialog($"正在打开{(_selectTreeViewNode.Text)},请稍候...");
@@ -321,10 +318,7 @@ namespace PMSCore.ViewModel
                 Tip = new WPF.PMSUI.WaitControl.LoadingPage(GetActiveWind(), false);
                 Tip?.SetProgress(0);
 
-                if (!bgWorker.IsBusy)
-                {
-                    bgWorker.RunWorkerAsync();
-                }
+                bgWorker.RunWorkerAsync();
                 Tip?.ShowDialog($"正在打开{_selectTreeViewNode.Text},请稍候...");
             }
         }
