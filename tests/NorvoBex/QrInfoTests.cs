@@ -37,12 +37,15 @@ namespace Tests.NorvoBex
             Assert.NotNull(msg.ErrMsg);
         }
 
-        [Fact]
-        public void Validate_refuses_a_token_shorter_than_its_prefix()
+        [Theory]
+        [InlineData("13")]
+        [InlineData("13CA1234")]
+        [InlineData("13CAabcdefghijkl")]
+        public void Validate_refuses_a_token_without_its_prefix_or_its_time(string des)
         {
-            var msg = new QrInfo { platformcode = "P01", des = "13", certobject = new CertObject() }.Validate();
+            var msg = new QrInfo { platformcode = "P01", des = des, certobject = new CertObject() }.Validate();
             Assert.Equal("des", msg.ErrField);
-            Assert.NotNull(msg.ErrMsg);
+            Assert.Equal("缺少des", msg.ErrMsg);
         }
     }
 }

@@ -51,12 +51,17 @@ namespace NorvoBex.TBFile
                 msg.ErrMsg = "缺少des";
                 return msg;
             }
-            // The last 12 characters must parse as a number or long.Parse throws; a des under 12
-            // characters makes Substring throw.
+            // The last 12 characters are the issue time in seconds; a des without them is refused as
+            // the prefix check refuses it.
             int i2 = des.Length - 12;
-            string tsstr = des.Substring(i2);
+            if (i2 < 0 || !long.TryParse(des.Substring(i2), out long issued))
+            {
+                msg.ErrField = "des";
+                msg.ErrMsg = "缺少des";
+                return msg;
+            }
             // Adds 30 days in seconds: 30 * 24 * 3600 = 2592000.
-            long time = long.Parse(tsstr) + 30 * 24 * 3600;
+            long time = issued + 30 * 24 * 3600;
             DateTime dt1 = DateConvertUtil.GetDate(time + "");
             DateTime dt2 = DateTime.Now;
             if (dt1 < dt2)
