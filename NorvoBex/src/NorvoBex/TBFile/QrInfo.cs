@@ -43,18 +43,12 @@ namespace NorvoBex.TBFile
                 msg.ErrMsg = "缺少des";
                 return msg;
             }
-            // A des shorter than four characters fails the prefix check below.
+            // A des shorter than four characters fails the prefix check below; its last 12
+            // characters are the issue time in seconds, and a des without them fails it too.
             string hzcode = des.Length < 4 ? des : des.Substring(0, 4);
-            if (!hzcode.Equals("13CA") && !hzcode.Equals("10CA") && !hzcode.Equals("10ZS") && !hzcode.Equals("13ZS"))
-            {
-                msg.ErrField = "des";
-                msg.ErrMsg = "缺少des";
-                return msg;
-            }
-            // The last 12 characters are the issue time in seconds; a des without them is refused as
-            // the prefix check refuses it.
             int i2 = des.Length - 12;
-            if (i2 < 0 || !long.TryParse(des.Substring(i2), out long issued))
+            if (!hzcode.Equals("13CA") && !hzcode.Equals("10CA") && !hzcode.Equals("10ZS") && !hzcode.Equals("13ZS")
+                || i2 < 0 || !long.TryParse(des.Substring(i2), out long issued))
             {
                 msg.ErrField = "des";
                 msg.ErrMsg = "缺少des";
