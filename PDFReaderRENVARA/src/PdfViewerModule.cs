@@ -236,10 +236,10 @@ namespace PDFReader.RENVARA
             switch (aBrowerType)
             {
                 case PdfBrowerType.ReadOnly:
-                    PdfViewMode = true;
+                    PdfViewMode = false;
                     break;
                 case PdfBrowerType.EditAndRead:
-                    PdfViewMode = false;
+                    PdfViewMode = true;
                     break;
             }
         }

@@ -183,12 +183,12 @@ namespace PMSTBService
         private bool CheckVerson(string temPath) {
             try
             {
-                // Both values come from the same key in the same file, so they always match and
-                // this returns false only if an exception occurs first.
+                // The project's file format version is compared with the program's own
+                // version.ini; a project without one is accepted, as a tender without one is.
                 PMSFramework.Utils.Ini version = new PMSFramework.Utils.Ini(temPath+"\\version.ini");
                 string clientversion = version.ReadValue("version", "tfileformat");
-                string serversion = version.ReadValue("version", "tfileformat");
-                if (!serversion.Equals(clientversion))
+                string serversion = new PMSFramework.Utils.Ini(AppHelper.AppversionPath).ReadValue("version", "tfileformat");
+                if (clientversion != string.Empty && !serversion.Equals(clientversion))
                 {
                     ErrorWrap.Log(Log, null, "文件版本"+ clientversion+"与软件版本"+serversion+"不一致!");
                     return false;

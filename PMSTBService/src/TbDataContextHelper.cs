@@ -291,8 +291,9 @@ namespace PMSTBService
                 {
                     var fileHead = new FileHeader();
                     fileHead.FileStatus_v1 = (int)FileStatus.Encrypted;
-                    // The header keeps the braced token, not the stripped key.
-                    fileHead.token_v1 = FileDoc.CodeBytes(sourceToken, 39);
+                    // The header keeps a fresh braced token of the same form; the key itself is
+                    // stored only in its CA-protected form.
+                    fileHead.token_v1 = FileDoc.CodeBytes(Guid.NewGuid().ToString("B"), 39);
                     fileHead.FileMajorVer_v1 = 1;//投标文件
                     fileHead.FileMinorVer_v1 = 0;
                     fileHead.FileType_v1 = (int)FileType.TbDoc;

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Xml.Serialization;
 using CaKey;
@@ -100,11 +101,25 @@ namespace Tests.BidData
                     Assert.True(caSvr.VerifyString(info.FileMd5, info.SignData));
                     string key;
                     Assert.True(caSvr.DecryptString(info.EncryptData, out key));
+                    Assert.DoesNotContain(key.Substring(0, 8), Encoding.ASCII.GetString(File.ReadAllBytes(released)));
                     var opened = new TbDataContext(AppHelper.AppTemporaryDir, released);
                     Assert.True(FileDoc.DescryptFile(info.FileName, key, dir.File("opened.7z")));
                     Assert.True(TbDataContextHelper.Un7ZProject(dir.File("opened.7z"), opened.TemporaryPath));
                     Assert.Equal(Xml(bid.Configuration), Xml(opened.Configuration));
                 }
+            }
+        }
+
+        [Fact]
+        public void A_bid_project_of_another_file_format_version_is_refused_on_opening()
+        {
+            using (var dir = new TempDir())
+            {
+                var checkVersion = typeof(DataContextService).GetMethod("CheckVerson", BindingFlags.NonPublic | BindingFlags.Instance);
+                File.Copy(AppHelper.AppversionPath, dir.File(PmsConsts.FileVersion));
+                Assert.True((bool)checkVersion.Invoke(new DataContextService(), new object[] { dir.Path }));
+                File.WriteAllText(dir.File(PmsConsts.FileVersion), "[tfileformat]\r\nversion=0.9.0\r\n");
+                Assert.False((bool)checkVersion.Invoke(new DataContextService(), new object[] { dir.Path }));
             }
         }
 

@@ -1,7 +1,9 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
+using System.Text.RegularExpressions;
 using DORLELIO.InputStdIntfNortaZaBuild;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Impl;
 using DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteBusinessCode.DbCode;
@@ -67,8 +69,12 @@ namespace Tests.NortaZa
                 item.DoubleDecimal, item.DoubleRange, 0, item.IsMust, item.Group);
             check.InitOther(new PmDbHelper(zbDb), -1f, -1f);
             check.Run();
+            Status = check.CkItem.CheckStatus;
             return check.CheckReuslt;
         }
+
+        /// <summary>The status the last Run left on the check's list item: End, or Error when it threw.</summary>
+        public CheckStatusEnum Status { get; private set; }
     }
 
     [Collection("NortaZa")]
@@ -81,9 +87,15 @@ namespace Tests.NortaZa
             {
                 PricingXml.Import(tender(dir.File("zb.xml")), dir.File("zb.db")).Dispose();
                 PricingXml.Import(bid(dir.File("tb.xml")), dir.File("tb.db")).Dispose();
-                return CheckRunner.Instance.Run(className, dir.File("tb.db"), dir.File("zb.db"));
+                var result = CheckRunner.Instance.Run(className, dir.File("tb.db"), dir.File("zb.db"));
+                Assert.Equal(CheckStatusEnum.End, CheckRunner.Instance.Status);
+                return result;
             }
         }
+
+        /// <summary>The plain file with each match of pattern replaced.</summary>
+        private static Func<string, string> PlainWith(string pattern, string replacement = "") =>
+            f => { File.WriteAllText(f, Regex.Replace(File.ReadAllText(Plain(f)), pattern, replacement)); return f; };
 
         private static string Plain(string f) => PricingXml.Write(f);
 
@@ -161,6 +173,33 @@ namespace Tests.NortaZa
             {
                 Assert.True(CheckResultEnum.Pass == Check(check, Provisional(200), Provisional(200)), check);
                 Assert.True(CheckResultEnum.Fail == Check(check, Provisional(200), Provisional(250)), check);
+            }
+        }
+
+        [Fact]
+        public void Rows_without_a_remark_unit_name_spec_or_bid_price_are_checked_and_do_not_abort_the_check()
+        {
+            var tendered = PlainWith(@" 主要材料=""true""", @" 主要材料=""true"" 招标材料=""1""");
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckClSbresponse", tendered, tendered));
+            var noUnits = PlainWith(@" 计量单位=""[^""]*""");
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckUnitDiffZbQd", noUnits, noUnits));
+            var noNames = PlainWith(@" 项目名称=""[^""]*""");
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckXmccDiffZbQd", noNames, noNames));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckGuiGeXingHaoSanXuanYi", PlainWith(@" 规格型号=""[^""]*"""), Plain));
+            Assert.Equal(CheckResultEnum.Pass, Check("CheckTbSum", Plain, Plain));
+            Assert.Equal(CheckResultEnum.Fail, Check("CheckTbSum", Plain, PlainWith("<建设项目投标报价信息表[^>]*>")));
+        }
+
+        [Fact]
+        public void A_check_that_throws_after_a_passed_run_fails()
+        {
+            using (var dir = new TempDir())
+            {
+                PricingXml.Import(Plain(dir.File("tb.xml")), dir.File("tb.db")).Dispose();
+                Assert.Equal(CheckResultEnum.Pass, CheckRunner.Instance.Run("CheckTbSum", dir.File("tb.db"), dir.File("tb.db")));
+                File.WriteAllText(dir.File("damaged.db"), "no database");
+                Assert.Equal(CheckResultEnum.Fail, CheckRunner.Instance.Run("CheckTbSum", dir.File("damaged.db"), dir.File("tb.db")));
+                Assert.Equal(CheckStatusEnum.Error, CheckRunner.Instance.Status);
             }
         }
     }

@@ -59,6 +59,7 @@ namespace Tests.ServiceContract
                     Assert.Null(info);
                 }
                 Assert.Equal(FileType.FtUnknow, FileDoc.GetFileFileType(plain));
+                Assert.False(FileDoc.UnPackFile(plain, "", FileType.FtPackage));
             }
         }
 
@@ -80,8 +81,7 @@ namespace Tests.ServiceContract
                 Assert.NotEqual(File.ReadAllBytes(source), File.ReadAllBytes(encrypted));
 
                 Assert.True(FileDoc.DescryptFile(encrypted, key, decrypted));
-                // Encryption pads the last block with zeros; the content comes back before them.
-                Assert.Equal(content, File.ReadAllText(decrypted, Encoding.ASCII).TrimEnd('\0'));
+                Assert.Equal(content, File.ReadAllText(decrypted, Encoding.ASCII));
             }
         }
     }

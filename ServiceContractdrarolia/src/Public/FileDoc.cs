@@ -392,7 +392,10 @@ namespace ServiceContract.drarolia.Public
             {
                 using (FileStream myout = new FileStream(aOutFileName, FileMode.Create, FileAccess.ReadWrite))
                 {
-                    fs.Position = 8;
+                    // EncryptFile writes the original length first, little-endian, in 8 bytes.
+                    byte[] sizeBuffer = new byte[8];
+                    fs.Read(sizeBuffer, 0, sizeBuffer.Length);
+                    long fileSize = BitConverter.ToInt64(sizeBuffer, 0);
                     byte[] src = System.Text.Encoding.Default.GetBytes(aKey);
                     byte[] decoding = new byte[16];
 
@@ -421,6 +424,8 @@ namespace ServiceContract.drarolia.Public
                         byte[] ret = decryptor.TransformFinalBlock(segment1, 0, segment1.Length);
                         myout.Write(ret, 0, ret.Length);
                     }
+                    // The zeros that pad the last block are cut off.
+                    myout.SetLength(fileSize);
                 }
             }
             stp.Stop();
@@ -614,7 +619,8 @@ namespace ServiceContract.drarolia.Public
             using (var fd = new FileDoc())
             {
                 BidFileInfor bfi;
-                fd.LoadFromFile(file,out bfi);
+                if (!fd.LoadFromFile(file, out bfi))
+                    return false;
                 File.Copy(bfi.FileName,file,true);
             }   
             return true;

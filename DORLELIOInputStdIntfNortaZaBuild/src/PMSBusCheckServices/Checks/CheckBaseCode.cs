@@ -265,7 +265,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
             return false;
         }
         /// <summary>
-        /// Looks up the project name by its mark code first, then by the row whose Name is "项目名称". If
+        /// Looks up the project name by its mark code first, then by the row whose Code is "项目名称". If
         /// neither row exists, the name "整体工程" is used.
         /// </summary>
         public virtual void InitData()
@@ -274,7 +274,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
             var projectNameInfo = OInfoList.FirstOrDefault(j => j.Mark == DefineMarkCode.PrjProjectName.ToString());
             if (projectNameInfo == null)
             {
-                projectNameInfo = OInfoList.FirstOrDefault(j => j.Name == "项目名称");
+                projectNameInfo = OInfoList.FirstOrDefault(j => j.Code == "项目名称");
             }
 
             ProjectName = projectNameInfo == null ? "整体工程" : projectNameInfo.Name;
@@ -313,7 +313,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks
                 BundleActivator.Log.Error(BundleActivator.Log, ex);
                 CheckStatus = CheckStatusEnum.Error;
                 CkItem.CheckStatus = CheckStatus;
-                CkItem.CheckResult = CheckResultEnum.Fail;
+                CheckReuslt = CkItem.CheckResult = CheckResultEnum.Fail;
                 CkItem.ExceptionInfo = ex.Message;
             }
             finally

@@ -102,8 +102,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
 
 
         /// <summary>
-        /// Group code shares the integer type with MarkCode and Coefficient; K is stored as long,
-        /// so fractional coefficients would be lost.
+        /// Group code shares the integer type with MarkCode.
         /// </summary>
         [Field(Name = "Gc")]
         public long GroupCode { get; set; }
@@ -142,10 +141,10 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSSqliteEnties.DbModels
         public long MarkCode { get; set; }
 
         /// <summary>
-        /// Stored as long; a fractional coefficient cannot be kept in this column.
+        /// Stored as a real number, so a fractional coefficient such as 1.15 is kept.
         /// </summary>
         [Field(Name = "K")]
-        public long Coefficient { get; set; }
+        public double Coefficient { get; set; }
 
         [Field(Name = "Cp")]
         public double? CappedPrice { get; set; }

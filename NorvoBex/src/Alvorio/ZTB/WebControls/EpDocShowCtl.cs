@@ -32,8 +32,9 @@ namespace Alvorio.ZTB.WebControls
             string GetQZEndTime(string strLic);
         }
         /// <summary>
-        /// As written, GetSealCnt returns 0 while HasSeal and SignCheck return true, so a seal
-        /// count cannot be inferred from HasSeal or the reverse.
+        /// As written, GetSealCnt returns 0 while HasSeal returns true, so a seal count cannot be
+        /// inferred from HasSeal or the reverse; SignCheck checks nothing here and so accepts no
+        /// signature.
         /// </summary>
         public class PDF29 : IPdf
         {
@@ -88,7 +89,7 @@ namespace Alvorio.ZTB.WebControls
             }
             public bool SignCheck(string pdfPath, string pin, string LicenseKey)
             {
-                return true;
+                return false;
             }
             public string GetQZEndTime(string strLic)
             {
@@ -120,7 +121,7 @@ namespace Alvorio.ZTB.WebControls
             }
             public bool SignCheck(string pdfPath, string pin, string LicenseKey)
             {
-                return true;
+                return false;
             }
             public string GetQZEndTime(string strLic)
             {
@@ -168,7 +169,7 @@ namespace Alvorio.ZTB.WebControls
             }
             public bool SignCheck(string pdfPath, string pin, string LicenseKey)
             {
-                return true;
+                return false;
             }
             public string GetQZEndTime(string strLic)
             {

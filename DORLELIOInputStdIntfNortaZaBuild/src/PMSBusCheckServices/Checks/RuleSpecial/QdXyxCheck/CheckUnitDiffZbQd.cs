@@ -44,9 +44,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             return obj1 switch
             {
                 BillDivisionItem valueTuple
-                    => valueTuple.Unit.ToString() == ((BillDivisionItem)obj2).Unit.ToString(),
+                    => valueTuple.Unit == ((BillDivisionItem)obj2).Unit,
                 BillTechItem valueTuple
-                    => valueTuple.Unit.ToString() == ((BillTechItem)obj2).Unit.ToString(),
+                    => valueTuple.Unit == ((BillTechItem)obj2).Unit,
                 _
                     => true,
             };

@@ -43,9 +43,9 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
             return obj1 switch
             {
                 BillDivisionItem valueTuple
-                    => valueTuple.Name.ToString() == ((BillDivisionItem)obj2).Name.ToString(),
+                    => valueTuple.Name == ((BillDivisionItem)obj2).Name,
                 BillTechItem valueTuple
-                    => valueTuple.Name.ToString() == ((BillTechItem)obj2).Name.ToString(),
+                    => valueTuple.Name == ((BillTechItem)obj2).Name,
                 _
                     => true,
             };

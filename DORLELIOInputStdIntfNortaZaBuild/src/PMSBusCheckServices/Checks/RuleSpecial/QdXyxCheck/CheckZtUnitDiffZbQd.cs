@@ -27,12 +27,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         public override bool CheckInfo(object obj1, object obj2)
         {
             // Anything other than a bill item counts as matching. The second argument is cast
-            // without a check, so it must be a bill item too, and a null unit on either side
-            // throws.
+            // without a check, so it must be a bill item too; a missing unit differs from any
+            // recorded one.
             if (obj1 as OtecRecord is OtecRecord td)
             {
                 var td2 = (OtecRecord)obj2;
-                return td.Unit.ToString() == td2.Unit.ToString();
+                return td.Unit == td2.Unit;
             }
             return true;
         }

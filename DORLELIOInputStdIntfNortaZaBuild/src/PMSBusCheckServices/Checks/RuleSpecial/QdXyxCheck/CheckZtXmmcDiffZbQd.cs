@@ -27,11 +27,11 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckServices.Checks.RuleSpeci
         public override bool CheckInfo(object obj1, object obj2)
         {
             // Anything other than a bill item counts as matching. The second argument must also be
-            // a bill item, and a null name on either side throws.
+            // a bill item; a missing name differs from any recorded one.
             if (obj1 as OtecRecord is OtecRecord td)
             {
                 var td2 = (OtecRecord)obj2;
-                return td.Name.ToString() == td2.Name.ToString();
+                return td.Name == td2.Name;
             }
             return true;
         }

@@ -16,13 +16,12 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
         public override void InitData()
         {
             base.InitData();
-            // Remark is compared without a null check, so a row with null Remark throws here.
             ZbClzgList = SqliteZbQdDbHelper?.DataListFromTable<JgType>()
-                ?.Where(tt => tt.Remark.Equals("unit_clzg"))
+                ?.Where(tt => "unit_clzg".Equals(tt.Remark))
                 .ToList();
 
             TbClzgList = SqliteDbHelper?.DataListFromTable<JgType>()
-                ?.Where(tt => tt.Remark.Equals("unit_clzg"))
+                ?.Where(tt => "unit_clzg".Equals(tt.Remark))
                 .ToList();
             TbsubrcjList = SqliteDbHelper?.DataListFromTable<InpatientFbfxSubRecord>()
                 ?.ToList();

@@ -40,7 +40,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                         d += ToDoubleOrZero(f.SelfPay);
                 }
 
-                if (Math.Abs(ToDoubleOrZero(d) - Convert.ToDouble(x.Name)) > DoubleRange)
+                if (Math.Abs(ToDoubleOrZero(d) - ToDoubleOrZero(x.Name)) > DoubleRange)
                 {
                     var t = new CheckResultData
                     {

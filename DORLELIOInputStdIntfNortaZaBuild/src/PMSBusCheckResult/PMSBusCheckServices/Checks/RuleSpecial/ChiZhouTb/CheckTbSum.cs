@@ -19,8 +19,8 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             List<CheckResultData> lst = new List<CheckResultData>();
             /*查询总计价、总报价总计*/
             List<BpMonomial> linq = SqliteDbHelper.DataListFromTable<BpMonomial>().ToList();
-            // Find returns null if no row is marked "Prj_BidderPrice", and label.Name would then
-            // throw; the row is taken from OInfoList after InitData.
+            // Without a row marked "Prj_BidderPrice" the bid total reads as zero and is reported;
+            // the row is taken from OInfoList after InitData.
             var label = OInfoList.Find(a => !string.IsNullOrEmpty(a.Mark) && a.Mark.Equals("Prj_BidderPrice"));
             double priceSum = 0;
             foreach (var checkInterim in linq)
@@ -29,14 +29,14 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
                 priceSum += ToDoubleOrZero(checkInterim.Price);
             } 
             
-            if ((Math.Abs(priceSum - Convert.ToDouble(label.Name)) > DoubleRange))
+            if ((Math.Abs(priceSum - ToDoubleOrZero(label?.Name)) > DoubleRange))
             {
                 CheckResultData cr = new CheckResultData { CheckName = "总报价", CheckDesc = CheckDesc };
                 cr.Code = string.Empty;
               cr.Name = string.Empty;
                 // The bid total is reported as stored, while the computed sum is formatted with
                 // the invariant culture.
-                cr.TendValue = label.Name;
+                cr.TendValue = label?.Name;
                 cr.StdValue = priceSum.ToString("G", System.Globalization.CultureInfo.InvariantCulture);
                 lst.Add(cr);
             }

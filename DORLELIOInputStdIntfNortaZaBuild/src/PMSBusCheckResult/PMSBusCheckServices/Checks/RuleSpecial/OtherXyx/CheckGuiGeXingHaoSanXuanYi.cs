@@ -74,7 +74,7 @@ namespace DORLELIO.InputStdIntfNortaZaBuild.PMSBusCheckResult.PMSBusCheckService
             {
                 // Only rows with more than one option are checked; a single brand without '|' is
                 // never compared.
-                if(zbItem.Value.Source.Contains('|'))
+                if(zbItem.Value.Source?.Contains('|') == true)
                 {
                     string[] split = zbItem.Value.Source.Split('|');
                     // Any key that matches is a non-null string, so null here means the tender key
