@@ -122,16 +122,18 @@ namespace SolraTra.ViewModel
             }
         }
         /// <summary>
-        /// Replaces the controls only; _stepMgr is left as it was, so a later file save does not
-        /// include these activities.
+        /// Replaces the controls and _stepMgr's activities, so a later file save writes these
+        /// activities.
         /// </summary>
         public void loadactivity(List<Activity> activityList)
         {
             UserControlList.Clear();
+            _stepMgr.GetActivities().Clear();
             foreach (Activity activity in activityList)
             {
                 var ap = new ActivityProp(activity);
                 UserControlList.Add(ap);
+                _stepMgr.AddActivity(activity);
             }
             RaisePropertiesChanged("UserControlList");
         }
