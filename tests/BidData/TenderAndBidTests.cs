@@ -116,10 +116,11 @@ namespace Tests.BidData
             using (var dir = new TempDir())
             {
                 var checkVersion = typeof(DataContextService).GetMethod("CheckVerson", BindingFlags.NonPublic | BindingFlags.Instance);
+                var service = new DataContextService();
                 File.Copy(AppHelper.AppversionPath, dir.File(PmsConsts.FileVersion));
-                Assert.True((bool)checkVersion.Invoke(new DataContextService(), new object[] { dir.Path }));
+                Assert.True((bool)checkVersion.Invoke(service, new object[] { dir.Path }));
                 File.WriteAllText(dir.File(PmsConsts.FileVersion), "[tfileformat]\r\nversion=0.9.0\r\n");
-                Assert.False((bool)checkVersion.Invoke(new DataContextService(), new object[] { dir.Path }));
+                Assert.False((bool)checkVersion.Invoke(service, new object[] { dir.Path }));
             }
         }
 
